@@ -1,0 +1,11 @@
+namespace BranoVex.Avatar
+{
+    /// <summary>
+    /// Currency used to price items such as avatars.
+    /// </summary>
+    public enum CurrencyType
+    {
+        CHIPS,
+        GOLD
+    }
+}

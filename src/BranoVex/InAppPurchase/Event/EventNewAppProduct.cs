@@ -1,0 +1,9 @@
+using BranoVex.EventDispatcher;
+using BranoVex.Data;
+
+namespace BranoVex.InAppPurchase.Event
+{
+	public class EventNewAppProduct : DispatchedEvent {
+	    public DataContainer<AppProduct> AppProduct { get; internal set; }
+	}
+}

@@ -1,0 +1,8 @@
+using BranoVex.EventDispatcher;
+
+namespace BranoVex.InAppPurchase.Event
+{
+	public class EventReceivedSalesConfigsPacket : DispatchedEvent {
+		
+	}
+}

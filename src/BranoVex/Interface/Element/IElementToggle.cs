@@ -1,0 +1,6 @@
+namespace BranoVex.Interface.Element {
+
+    public interface IElementToggle : IGuiElement {
+        void SetToggle(bool on);
+    }
+}

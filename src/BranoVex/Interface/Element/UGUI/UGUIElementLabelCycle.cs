@@ -1,0 +1,58 @@
+using System.Collections;
+using System.Collections.Generic;
+using BranoVex.Interface.Element.UGUI;
+using BranoVex.Interface.Views;
+using UnityEngine;
+
+namespace BranoVex.Interface.Element.UGUI
+{
+    /// <summary>
+    /// Label that rotates through game-data keys at a fixed interval.
+    /// </summary>
+    public class UGUIElementLabelCycle : UGUIElementLabel, IElementLabelCycle
+    {
+        private readonly List<GameDataKey> ListCycle = new List<GameDataKey>();
+        public float CycleIntervalSeconds;
+        private int cycleIndex;
+        /// <summary>
+        /// Index of the last key, -1 when the list is empty.
+        /// </summary>
+        private int cycleIndexLength { get { return ListCycle.Count - 1; } }
+
+        public void AddKey(GameDataKey key)
+        {
+            ListCycle.Add(key);
+        }
+
+        public void RemoveKey(GameDataKey key)
+        {
+            ListCycle.Remove(key);
+        }
+        public void StartCyclingLabels()
+        {
+            StartCoroutine(CoroutineCycleLabels());
+        }
+
+        private IEnumerator CoroutineCycleLabels()
+        {
+            while (true)
+            {
+                if (ListCycle.Count > 0)
+                {
+                    // Wraps to 0 after the last key, so the first pass starts at index 1 when more
+                    // than one key exists.
+                    cycleIndex = cycleIndex >= cycleIndexLength ? 0 : ++cycleIndex;
+                    SetGameDataText(ListCycle[cycleIndex]);
+                }
+                // Waits even when the list is empty, so keys added later are picked up on the next
+                // tick.
+                yield return new WaitForSeconds(CycleIntervalSeconds);
+            }
+        }
+
+        void OnDisable()
+        {
+            StopCoroutine(CoroutineCycleLabels());
+        }
+    }
+}

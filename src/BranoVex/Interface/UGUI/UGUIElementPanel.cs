@@ -1,0 +1,33 @@
+using BranoVex.Interface.Element;
+using BranoVex.Interface.Element.UGUI;
+using BranoVex.Interface.UGUI;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace BranoVex.Interface.UGUI
+{
+    /// <summary>
+    /// Panel backed by an Image; depth changes only log an error.
+    /// </summary>
+    [RequireComponent(typeof(Image))]
+    public class UGUIElementPanel : UGUIElementGraphic<Image>, IElementPanel
+    {
+        protected override void Awake()
+        {
+            base.Awake();
+        }
+
+        public void SetDepth(int depth)
+        {
+            Debug.LogError("SetDepth on Panel currently not supported with UGUI.");
+        }
+
+        /// <summary>
+        /// Renames the current sprite instead of swapping it.
+        /// </summary>
+        public void SetPanelImage(string spriteName)
+        {
+            Component.sprite.name = spriteName;
+        }
+    }
+}

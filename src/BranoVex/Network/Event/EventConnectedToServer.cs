@@ -1,0 +1,14 @@
+using BranoVex.EventDispatcher;
+
+namespace BranoVex.Network.Event 
+{
+    /// <summary>
+    /// Carries no data; listeners react to the event type alone.
+    /// </summary>
+    public class EventConnectedToServer : DispatchedEvent
+    {
+        public EventConnectedToServer()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using BranoVex.EventDispatcher;
+
+namespace BranoVex.Request.Event
+{
+    /// <summary>
+    /// Event with no payload, dispatched through the global event dispatcher.
+    /// </summary>
+    public class EventReceivedGameRequest : DispatchedEvent
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace BranoVex.Scripts.Rate {
+    public class RateConditionChecker
+    {
+        public virtual bool ShouldShowRatePopup() {
+            return true;
+        }
+    }
+}

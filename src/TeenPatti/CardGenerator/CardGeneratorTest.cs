@@ -1,0 +1,16 @@
+using CmnTools.Suice;
+using BranoVex.CardGame.Model;
+using UnityEngine;
+
+namespace TeenPatti.CardGenerator
+{
+	/// <summary>
+	/// Needs a GuiView on the same object.
+	/// </summary>
+	[System.Serializable, RequireComponent(typeof(GuiView))]
+	public class CardGeneratorTest : MonoBehaviour
+	{
+		public CardSuit Suit { get; internal set; }
+		public CardRank Rank { get; internal set; }
+	}
+}
