@@ -108,7 +108,7 @@ namespace BranoVex.Network
 			foreach (PreloadingPacket result in PendingClientPackets.OfType<PreloadingPacket>())
 			{
 				Debug.Log("Sending preloading packet: " + result.GetType().FullName);
-				SendPacket(result);
+				SendPacket((Packet) result);
 			}
 			PendingClientPackets.RemoveAll(p => p is PreloadingPacket);
 		}

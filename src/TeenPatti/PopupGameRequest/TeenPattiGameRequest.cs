@@ -8,6 +8,7 @@ using BranoVex.Interface.Common.PopupConfirmation;
 using BranoVex.EventDispatcher;
 using BranoVex.Network.Event;
 using BranoVex.Network;
+using BranoVex.Network.Packets;
 using BranoVex.Request;
 using TeenPatti.Network.Packets;
 using TeenPatti.GameRequests;

@@ -42,9 +42,9 @@ namespace BranoVex.Network.Packets
         public override void RegisterPacketListeners(object objectInstance)
         {
             var type = objectInstance.GetType();
-            // Only public instance methods marked with PacketListener are registered.
+            // Public and non-public instance methods marked with PacketListener are registered.
             var publicMethods = type.GetMethods(BindingFlags.FlattenHierarchy | BindingFlags.Instance |
-                                                BindingFlags.Public);
+                                                BindingFlags.Public | BindingFlags.NonPublic);
 
             foreach (var method in publicMethods)
             {
