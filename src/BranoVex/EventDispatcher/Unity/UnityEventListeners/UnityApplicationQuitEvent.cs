@@ -1,0 +1,9 @@
+namespace BranoVex.EventDispatcher.Unity.UnityEventListeners
+{
+    /// <summary>
+    /// Posted when the app quits.
+    /// </summary>
+    public struct UnityApplicationQuitEvent : DispatchedEvent
+    {
+    }
+}
