@@ -1,0 +1,112 @@
+// Stand-in for the game's server: the fixed templates and settings every player gets at login.
+using TeenPatti.Game;
+using TeenPatti.Gift;
+using TeenPatti.Network.Packets;
+using TeenPatti.Player;
+using TeenPatti.Store;
+
+namespace GameServer
+{
+    public static class Catalog
+    {
+        private static readonly string[] LevelNames =
+            { "Beginner", "Novice", "Player", "Regular", "Skilled", "Expert", "Master", "Champion", "Legend", "King" };
+
+        /// <summary>Sorted by Exp, the first at 0 (the client requires both).</summary>
+        public static SM_LEVEL_TEMPLATES Levels()
+        {
+            var levels = new LevelTemplatePacketData[LevelNames.Length];
+            for (var i = 0; i < levels.Length; i++)
+            {
+                levels[i] = new LevelTemplatePacketData { Level = i + 1, Exp = 500L * i * i, Name = LevelNames[i], ChipsBonus = 1000 * i };
+            }
+            return new SM_LEVEL_TEMPLATES { MaxLevel = levels.Length, Levels = levels };
+        }
+
+        public static SM_CONFIG Config()
+        {
+            return new SM_CONFIG
+            {
+                nonLimitTables = true, fairDealTables = true, muflisGameTypeTables = true, bestOfFourGameTypeTables = true,
+                imagineOneGameTypeTables = true, royalGameTypeTables = true, royalPrivateTables = true, nonLimitPrivateTables = true,
+                sweepstakesTileText = "", privateTablesEnabled = true, sng = true, displayFreeChipsLobbyTile = true,
+                invitationToLimitedTableEnabled = true, invitationToNonLimitedTableEnabled = true
+            };
+        }
+
+        public static SM_GIFT_TEMPLATES Gifts()
+        {
+            return new SM_GIFT_TEMPLATES
+            {
+                gifts = new[]
+                {
+                    Gift(1, "Tea", 50, GiftCategory.DRINK), Gift(2, "Samosa", 100, GiftCategory.FOOD),
+                    Gift(3, "Cake", 500, GiftCategory.FOOD), Gift(4, "Rose", 1000, GiftCategory.MISC)
+                }
+            };
+        }
+
+        private static GiftTemplatePacketData Gift(int id, string name, int cost, GiftCategory category)
+        {
+            return new GiftTemplatePacketData
+            {
+                Id = id, Name = name, RequiredLevel = 1, Cost = cost, CostType = CostType.CHIPS, GiftCategory = category,
+                Featured = id == 1, DisplayOrder = (short) id, Version = 1
+            };
+        }
+
+        public static SM_DEALER_TEMPLATES Dealers()
+        {
+            return new SM_DEALER_TEMPLATES
+            {
+                dealers = new[]
+                {
+                    new DealerTemplatePacketData { Id = 1, Name = "Priya", Cost = 0, CostType = CostType.CHIPS, DisplayOrder = 1, Version = 1 },
+                    new DealerTemplatePacketData { Id = 2, Name = "Rahul", Cost = 5, CostType = CostType.GOLD, DisplayOrder = 2, Version = 1 }
+                }
+            };
+        }
+
+        public static SM_AVATARS_CONFIG Avatars()
+        {
+            var avatars = new AvatarPacketData[6];
+            for (var i = 0; i < avatars.Length; i++)
+            {
+                avatars[i] = new AvatarPacketData
+                {
+                    id = i + 1, gender = i % 2 == 0 ? Gender.MALE : Gender.FEMALE, nickName = "Avatar " + (i + 1),
+                    requiredLevel = 1, cost = i < 4 ? 0 : 1000, costType = CostType.CHIPS, purchased = i < 4,
+                    displayOrder = (short) (i + 1), version = 1
+                };
+            }
+            return new SM_AVATARS_CONFIG { avatars = avatars };
+        }
+
+        public static SM_PRIVATE_TABLES_TEMPLATES PrivateTables()
+        {
+            return new SM_PRIVATE_TABLES_TEMPLATES
+            {
+                tables = new[]
+                {
+                    new PrivateTablePacketData { Id = 1, Boot = 100, MinBet = 100, MaxBet = 12800, PotLimit = 102400, BlindRounds = 4 },
+                    new PrivateTablePacketData { Id = 2, Boot = 1000, MinBet = 1000, MaxBet = 128000, PotLimit = 1024000, BlindRounds = 4 }
+                }
+            };
+        }
+
+        public static SM_SNG_TEMPLATES Sng()
+        {
+            return new SM_SNG_TEMPLATES
+            {
+                templates = new[]
+                {
+                    new SngTemplatePD
+                    {
+                        id = 1, gameType = TeenPattiGameType.TEENPATTI, limitedTable = true, buyInType = CostType.CHIPS,
+                        buyInValue = 1000, fee = 100, playerCnt = 5, winnerRewards = new byte[] { 60, 30, 10 }
+                    }
+                }
+            };
+        }
+    }
+}

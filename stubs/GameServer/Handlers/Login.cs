@@ -1,0 +1,87 @@
+// Stand-in for the game's server: SM_INIT on connect, and log in by device id or Facebook token (notes/network.md §4).
+using System;
+using BranoVex.Auth;
+using BranoVex.Network;
+using BranoVex.State;
+using TeenPatti.Game;
+using TeenPatti.Network.Packets;
+using BranoVex.CardGame.Model;
+
+namespace GameServer.Handlers
+{
+    public class DeviceAuthHandler : PacketHandler<CM_DEVICE_AUTH>
+    {
+        protected override void Handle(Session session, CM_DEVICE_AUTH packet)
+        {
+            Login.LogIn(session, "device:" + packet.deviceId);
+        }
+    }
+
+    public class FacebookAuthHandler : PacketHandler<CM_FACEBOOK_AUTH>
+    {
+        protected override void Handle(Session session, CM_FACEBOOK_AUTH packet)
+        {
+            Login.LogIn(session, "facebook:" + packet.fbAuthToken);
+        }
+    }
+
+    public static class Login
+    {
+        public static long Now()
+        {
+            return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        }
+
+        /// <summary>No minimum or latest version for any client source, so no update is asked for.</summary>
+        public static SM_INIT Init()
+        {
+            var sources = (ClientSource[]) Enum.GetValues(typeof(ClientSource));
+            var versions = new ClientVersionHolder[sources.Length];
+            for (var i = 0; i < versions.Length; i++)
+            {
+                versions[i] = new ClientVersionHolder { clientSource = sources[i] };
+            }
+            return new SM_INIT { serverTime = Now(), versions = versions, config = new InitConfig() };
+        }
+
+        public static void LogIn(Session session, string loginKey)
+        {
+            var player = session.Server.Players.FindOrCreate(loginKey, Now());
+            session.Player = player;
+            session.Send(
+                Catalog.Levels(),
+                PlayerInfo(player),
+                Catalog.Config(),
+                new SM_PURCHASES_CONFIGURATION { purchaseConfiguration = new PurchaseConfigPacketData[0] },
+                new SM_SALES_CONFIGURATION { sales = new SalePacketData[0] },
+                Catalog.Gifts(),
+                Catalog.Dealers(),
+                Catalog.Avatars(),
+                Catalog.PrivateTables(),
+                Catalog.Sng(),
+                new SM_FRIEND_INFO { friendsList = new FriendData[0], firstPacket = true },
+                new SM_GAME_REQUESTS { gameRequests = new GameRequest[0], creationTimestamps = new long[0] },
+                new SM_AUTH_RESPONSE { authResponse = AuthResponse.SUCCESS, gameState = GameState.LOBBY },
+                new SM_GAME_STATE_UPDATE { gameState = GameState.LOBBY });
+        }
+
+        public static SM_PLAYER_INFO PlayerInfo(Player player)
+        {
+            var noCard = new Card { suit = CardSuit.SPADES, rank = CardRank.TWO };
+            return new SM_PLAYER_INFO
+            {
+                info = new PlayerInfoPacketData
+                {
+                    uniqueId = player.Id, userName = player.Name, avatarId = player.AvatarId, chips = player.Chips,
+                    online = true, isVip = player.Vip, exp = player.Exp
+                },
+                stats = new PublicPlayerStats
+                {
+                    biggestHand = new TeenpattiHand { cards = new[] { noCard, noCard, noCard }, handType = TeenPattiHandType.OTHER },
+                    registrationDate = player.RegistrationDate
+                },
+                gold = player.Gold
+            };
+        }
+    }
+}

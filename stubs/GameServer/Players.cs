@@ -1,0 +1,39 @@
+// Stand-in for the game's server: players kept in memory for the life of the process.
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class Player
+    {
+        public long Id;
+        public string Name;
+        public int AvatarId = 1;
+        public long Chips = 10000;
+        public int Gold = 10;
+        public long Exp;
+        public bool Vip;
+        public long RegistrationDate;
+    }
+
+    public class PlayerStore
+    {
+        private readonly Dictionary<string, Player> byLogin = new Dictionary<string, Player>();
+        private long nextId = 1001;
+
+        /// <summary>The player logging in with this key (a device id or a Facebook token), created on first use.</summary>
+        public Player FindOrCreate(string loginKey, long now)
+        {
+            lock (byLogin)
+            {
+                Player player;
+                if (!byLogin.TryGetValue(loginKey, out player))
+                {
+                    player = new Player { Id = nextId++, RegistrationDate = now };
+                    player.Name = "Guest " + player.Id;
+                    byLogin[loginKey] = player;
+                }
+                return player;
+            }
+        }
+    }
+}
