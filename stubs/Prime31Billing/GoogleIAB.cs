@@ -1,0 +1,163 @@
+// Stands in for the Prime31 Google Play billing plugin (GoogleIAB calls, GoogleIABManager events, GooglePurchase,
+// GoogleSkuInfo) and its cross-platform IAP helper (IAP, IAPProduct). Billing is supported, but a purchase answers
+// "not paid" unless a test's own call sets BillingStandIn.Paid; a paid purchase stays in the inventory until consumed.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+public class GooglePurchase
+{
+    public enum GooglePurchaseState
+    {
+        Purchased,
+        Canceled,
+        Refunded
+    }
+
+    public string orderId;
+    public string productId;
+    public GooglePurchaseState purchaseState;
+    public string originalJson;
+    public string signature;
+
+    public override string ToString()
+    {
+        return originalJson;
+    }
+}
+
+public class GoogleSkuInfo
+{
+    public string productId;
+}
+
+public class IAPProduct
+{
+    public string productId;
+}
+
+public static class GoogleIABManager
+{
+    public static event Action billingSupportedEvent;
+    public static event Action<string> billingNotSupportedEvent;
+    public static event Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
+    public static event Action<string> queryInventoryFailedEvent;
+    public static event Action<GooglePurchase> purchaseSucceededEvent;
+    public static event Action<string, int> purchaseFailedEvent;
+    public static event Action<GooglePurchase> consumePurchaseSucceededEvent;
+    public static event Action<string> consumePurchaseFailedEvent;
+
+    internal static void Clear()
+    {
+        billingSupportedEvent = null;
+        billingNotSupportedEvent = null;
+        queryInventorySucceededEvent = null;
+        queryInventoryFailedEvent = null;
+        purchaseSucceededEvent = null;
+        purchaseFailedEvent = null;
+        consumePurchaseSucceededEvent = null;
+        consumePurchaseFailedEvent = null;
+    }
+
+    internal static void OnInit()
+    {
+        if (!BillingStandIn.BillingSupported)
+        {
+            billingNotSupportedEvent?.Invoke("billing unavailable");
+            return;
+        }
+        billingSupportedEvent?.Invoke();
+        queryInventorySucceededEvent?.Invoke(new List<GooglePurchase>(IAP.androidPurchasedItems), new List<GoogleSkuInfo>());
+    }
+
+    internal static void OnPurchase(GooglePurchase purchase, string error)
+    {
+        if (purchase != null)
+        {
+            purchaseSucceededEvent?.Invoke(purchase);
+        }
+        else
+        {
+            purchaseFailedEvent?.Invoke(error, 1);
+        }
+    }
+
+    internal static void OnConsume(GooglePurchase purchase, string productId)
+    {
+        if (purchase != null)
+        {
+            consumePurchaseSucceededEvent?.Invoke(purchase);
+        }
+        else
+        {
+            consumePurchaseFailedEvent?.Invoke("not owned: " + productId);
+        }
+    }
+}
+
+public static class GoogleIAB
+{
+    public static void init(string publicKey)
+    {
+        GoogleIABManager.OnInit();
+    }
+
+    public static void consumeProduct(string productId)
+    {
+        GooglePurchase purchase = IAP.androidPurchasedItems.Find(p => p.productId == productId);
+        IAP.androidPurchasedItems.Remove(purchase);
+        GoogleIABManager.OnConsume(purchase, productId);
+    }
+
+    public static void unbindService()
+    {
+    }
+}
+
+public static class IAP
+{
+    public static List<GooglePurchase> androidPurchasedItems = new List<GooglePurchase>();
+
+    public static void requestProductData(string[] iosProductIdentifiers, string[] androidSkus, Action<List<IAPProduct>> completionHandler)
+    {
+        completionHandler(BillingStandIn.BillingSupported
+            ? Array.ConvertAll(androidSkus, sku => new IAPProduct { productId = sku }).ToList()
+            : null);
+    }
+
+    public static void purchaseConsumableProduct(string productId, Action<bool, string> completionHandler)
+    {
+        if (!BillingStandIn.Paid)
+        {
+            GoogleIABManager.OnPurchase(null, "not paid");
+            completionHandler(false, "not paid");
+            return;
+        }
+        string orderId = "order." + Guid.NewGuid().ToString("N");
+        GooglePurchase purchase = new GooglePurchase
+        {
+            orderId = orderId, productId = productId, purchaseState = GooglePurchase.GooglePurchaseState.Purchased,
+            originalJson = "{\"orderId\":\"" + orderId + "\",\"productId\":\"" + productId + "\",\"purchaseState\":0}",
+            signature = "stand-in"
+        };
+        androidPurchasedItems.Add(purchase);
+        GoogleIABManager.OnPurchase(purchase, null);
+        completionHandler(true, null);
+    }
+}
+
+/// <summary>Stand-in only: what the billing answers.</summary>
+public static class BillingStandIn
+{
+    /// <summary>False: every purchase fails as not paid. Only a test sets it.</summary>
+    public static bool Paid;
+    public static bool BillingSupported = true;
+
+    public static void Reset()
+    {
+        Paid = false;
+        BillingSupported = true;
+        IAP.androidPurchasedItems.Clear();
+        GoogleIABManager.Clear();
+    }
+}
