@@ -109,7 +109,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject src, Dictionary<object, object> map, Transform parent)
         {
-            GameObject go = new GameObject(src.m_Name, parent == null ? (bool?)false : null, src.transform is RectTransform);
+            GameObject go = new GameObject(src.m_Name, parent == null ? (bool?)true : null, src.transform is RectTransform);
             go.tag = src.tag;
             go.layer = src.layer;
             go.activeSelfField = src.activeSelfField;

@@ -141,12 +141,15 @@ namespace UnityEngine
             if (json.TryGetProperty("active", out v)) go.activeSelfField = v.GetBoolean();
             if (json.TryGetProperty("components", out v))
             {
+                List<Component> listed = new List<Component>();
                 foreach (JsonElement c in v.EnumerateArray())
                 {
                     string typeName = c.GetProperty("type").GetString();
                     Type type = FindType(typeName);
                     if (type == null) throw new InvalidDataException("Prefab " + defaultName + ": unknown component type " + typeName);
-                    Component comp = go.AddComponentQuiet(type);
+                    // A component a listed one required is reused when it is listed after it.
+                    Component comp = go.components.Find(x => x.GetType() == type && !listed.Contains(x)) ?? go.AddComponentQuiet(type);
+                    listed.Add(comp);
                     JsonElement e;
                     if (c.TryGetProperty("enabled", out e) && comp is Behaviour b) b.enabledField = e.GetBoolean();
                     if (c.TryGetProperty("fields", out e)) fields.Add(new KeyValuePair<Component, JsonElement>(comp, e));
