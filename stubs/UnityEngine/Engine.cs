@@ -135,7 +135,7 @@ namespace UnityEngine
         /// <summary>Steps for the given simulated time.</summary>
         public static void Run(float seconds, float step = 1f / 30)
         {
-            for (float t = 0; t < seconds - 1e-5f; t += step) Step(step);
+            for (int n = (int)Math.Ceiling(seconds / step - 1e-3); n > 0; n--) Step(step);
         }
 
         /// <summary>Steps until cond holds or maxSeconds of game time pass; sleeps each step's real time when realTime.</summary>

@@ -29,6 +29,7 @@ namespace UnityEngine
             inScene = scene ?? false;
             Component.pending = this;
             components.Add(rect ? new RectTransform() : new Transform());
+            Component.pending = null;
             if (scene == true) Engine.AddRoot(transform);
         }
 
@@ -109,6 +110,7 @@ namespace UnityEngine
             Transform old = transform;
             Component.pending = this;
             RectTransform rt = new RectTransform();
+            Component.pending = null;
             rt.CopyFrom(old);
             rt.TakeOver(old);
             components[0] = rt;

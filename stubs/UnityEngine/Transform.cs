@@ -37,10 +37,12 @@ namespace UnityEngine
             bool wasActive = go.activeInHierarchy;
             Vector3 pos = position, scale = lossyScale;
             Quaternion rot = rotation;
+            bool scene = root.gameObject.inScene;
             Detach();
             if (p == null)
             {
-                if (go.inScene || wasActive) { go.inScene = true; Engine.AddRoot(this); }
+                go.inScene = scene;
+                if (scene) Engine.AddRoot(this);
             }
             else
             {
