@@ -1,4 +1,4 @@
-// Stand-in only (no Unity counterpart): the scene, the frame loop and the hooks hosts and tests use to drive the engine stand-in.
+// Stand-in for Unity's player loop (UnityEngine): Engine, a stand-in-only class holding the scene and the frame loop that hosts and tests drive.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -33,7 +33,19 @@ namespace UnityEngine
                 return loaded;
             }
         }
-        internal override void Complete() { Object a = asset; base.Complete(); }
+        internal override void Complete()
+        {
+            try
+            {
+                Object a = asset;
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+                loadedSet = true;
+            }
+            base.Complete();
+        }
     }
 
     public static class Resources
@@ -110,7 +122,7 @@ namespace UnityEngine
         public static void UnloadAsset(Object assetToUnload) { }
     }
 
-    /// <summary>Builds a prefab asset from the JSON format of the stand-in (see Engine's notes in the README).</summary>
+    /// <summary>Builds a prefab asset: {"name","tag","layer","active","rect","components":[{"type","enabled","fields"}],"children":[...]}.</summary>
     static class Prefab
     {
         internal static GameObject Build(string file, string path)
@@ -182,7 +194,7 @@ namespace UnityEngine
                         if (x.Name == name) matches.Add(x);
                     }
                 }
-                catch (ReflectionTypeLoadException) { }
+                catch (Exception) { }
             }
             if (found == null && matches.Count > 1) matches.RemoveAll(x => !typeof(Component).IsAssignableFrom(x));
             if (found == null && matches.Count == 1) found = matches[0];
