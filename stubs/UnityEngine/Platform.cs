@@ -43,7 +43,6 @@ namespace UnityEngine
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static string loadedLevelName { get { return "Main"; } }
         public static int loadedLevel { get { return 0; } }
-        public static string version { get { return "1.0"; } }
         public static int targetFrameRate { get; set; } = 30;
         public static bool runInBackground { get; set; }
 
@@ -87,7 +86,6 @@ namespace UnityEngine
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static float dpi { get { return 160; } }
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
     }
 
