@@ -22,6 +22,11 @@ namespace BranoVex.Util.Extension
 			return (order * orderFactor).ToString();
 		}
 
+		public static string Balancify(this int currentBal)
+		{
+			return ((long)currentBal).Balancify();
+		}
+
 		public static string IndianCommaFormat(this int currentBal)
 		{
 			if (currentBal >= 1000 && currentBal < 10000) {
