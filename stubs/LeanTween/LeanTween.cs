@@ -265,7 +265,7 @@ public static class LeanTween
         return Add(gameObject, time, () =>
         {
             Quaternion from = t.rotation;
-            return Lerp(0f, add, a => t.rotation = Quaternion.AngleAxis(a, axis) * from);
+            return Lerp(0f, add, a => t.rotation = AngleAxis(a, axis) * from);
         });
     }
 
@@ -276,7 +276,7 @@ public static class LeanTween
         return Add(gameObject, time, () =>
         {
             Quaternion from = t.localRotation;
-            return Lerp(0f, add, a => t.localRotation = from * Quaternion.AngleAxis(a, axis));
+            return Lerp(0f, add, a => t.localRotation = from * AngleAxis(a, axis));
         });
     }
 
@@ -315,34 +315,46 @@ public static class LeanTween
     /// <summary>Drops the object's tweens where they are, without their completion handlers.</summary>
     public static void cancel(GameObject gameObject)
     {
-        tweens.RemoveAll(d => d.gameObject == gameObject);
+        Live.RemoveAll(d => d.gameObject == gameObject);
     }
 
     public static void cancel(int id)
     {
-        tweens.RemoveAll(d => d.id == id);
+        Live.RemoveAll(d => d.id == id);
     }
 
     public static bool isTweening(GameObject gameObject)
     {
-        return tweens.Exists(d => d.gameObject == gameObject);
+        return Live.Exists(d => d.gameObject == gameObject);
     }
 
     /// <summary>True from creation, while delayed or paused too, until the tween completes or is cancelled.</summary>
     public static bool isTweening(int id)
     {
-        return tweens.Exists(d => d.id == id);
+        return Live.Exists(d => d.id == id);
+    }
+
+    /// <summary>The tweens, none once the engine has destroyed the runner (as Engine.Reset does).</summary>
+    private static List<LTDescr> Live
+    {
+        get
+        {
+            if (runner == null)
+            {
+                tweens.Clear();
+            }
+            return tweens;
+        }
     }
 
     private static LTDescr Add(GameObject gameObject, float time, Func<Action<float>> init)
     {
+        LTDescr descr = new LTDescr(gameObject, time, init);
+        Live.Add(descr);
         if (runner == null)
         {
-            tweens.Clear();
             runner = new GameObject("~LeanTween").AddComponent<LeanTweenRunner>();
         }
-        LTDescr descr = new LTDescr(gameObject, time, init);
-        tweens.Add(descr);
         return descr;
     }
 
@@ -365,11 +377,6 @@ public static class LeanTween
                 descr.Complete();
             }
         }
-    }
-
-    internal static void Clear()
-    {
-        tweens.Clear();
     }
 
     /// <summary>Tweens a whole vector of the transform; angles go the shorter way round.</summary>
@@ -402,6 +409,13 @@ public static class LeanTween
         });
     }
 
+    private static Quaternion AngleAxis(float angle, Vector3 axis)
+    {
+        double half = angle * Math.PI / 360;
+        float s = (float)(Math.Sin(half) / Math.Sqrt(axis.x * axis.x + axis.y * axis.y + axis.z * axis.z));
+        return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(half));
+    }
+
     private static Action<float> Lerp(float from, float to, Action<float> set)
     {
         return r => set(from + (to - from) * r);
@@ -420,10 +434,5 @@ internal class LeanTweenRunner : MonoBehaviour
     private void Update()
     {
         LeanTween.Update(Time.deltaTime);
-    }
-
-    private void OnDestroy()
-    {
-        LeanTween.Clear();
     }
 }

@@ -3,7 +3,6 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : UIBehaviour
     {
         private Color m_Color = Color.white;
@@ -21,7 +20,7 @@ namespace UnityEngine.UI
         /// </summary>
         public virtual Material material
         {
-            get { return m_Material ?? (m_Material = new Material(Shader.Find("UI/Default"))); }
+            get { return m_Material ?? (m_Material = new Material()); }
             set { m_Material = value; }
         }
 

@@ -4,19 +4,16 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    [RequireComponent(typeof(RectTransform))]
     public class ScrollRect : UIBehaviour
     {
         /// <summary>0 is the left or bottom edge of the content, 1 the right or top edge.</summary>
         public Vector2 normalizedPosition { get; set; }
     }
 
-    [RequireComponent(typeof(RectTransform))]
     public class Mask : UIBehaviour
     {
     }
 
-    [RequireComponent(typeof(RectTransform))]
     public abstract class LayoutGroup : UIBehaviour
     {
     }
