@@ -15,3 +15,7 @@ namespace BranoVex.NetworkPackets.Packets
 namespace TeenPatti.Network.Protocol
 {
 }
+
+namespace BranoVex.Interface.PopupPayment
+{
+}
