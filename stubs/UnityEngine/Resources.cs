@@ -33,7 +33,19 @@ namespace UnityEngine
                 return loaded;
             }
         }
-        internal override void Complete() { Object a = asset; base.Complete(); }
+        internal override void Complete()
+        {
+            try
+            {
+                Object a = asset;
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+                loadedSet = true;
+            }
+            base.Complete();
+        }
     }
 
     public static class Resources
@@ -110,7 +122,7 @@ namespace UnityEngine
         public static void UnloadAsset(Object assetToUnload) { }
     }
 
-    /// <summary>Builds a prefab asset from the JSON format of the stand-in (see Engine's notes in the README).</summary>
+    /// <summary>Builds a prefab asset: {"name","tag","layer","active","rect","components":[{"type","enabled","fields"}],"children":[...]}.</summary>
     static class Prefab
     {
         internal static GameObject Build(string file, string path)
@@ -141,12 +153,15 @@ namespace UnityEngine
             if (json.TryGetProperty("active", out v)) go.activeSelfField = v.GetBoolean();
             if (json.TryGetProperty("components", out v))
             {
+                List<Component> listed = new List<Component>();
                 foreach (JsonElement c in v.EnumerateArray())
                 {
                     string typeName = c.GetProperty("type").GetString();
                     Type type = FindType(typeName);
                     if (type == null) throw new InvalidDataException("Prefab " + defaultName + ": unknown component type " + typeName);
-                    Component comp = go.AddComponentQuiet(type);
+                    // A component a listed one required is reused when it is listed after it.
+                    Component comp = go.components.Find(x => x.GetType() == type && !listed.Contains(x)) ?? go.AddComponentQuiet(type);
+                    listed.Add(comp);
                     JsonElement e;
                     if (c.TryGetProperty("enabled", out e) && comp is Behaviour b) b.enabledField = e.GetBoolean();
                     if (c.TryGetProperty("fields", out e)) fields.Add(new KeyValuePair<Component, JsonElement>(comp, e));
@@ -179,7 +194,7 @@ namespace UnityEngine
                         if (x.Name == name) matches.Add(x);
                     }
                 }
-                catch (ReflectionTypeLoadException) { }
+                catch (Exception) { }
             }
             if (found == null && matches.Count > 1) matches.RemoveAll(x => !typeof(Component).IsAssignableFrom(x));
             if (found == null && matches.Count == 1) found = matches[0];
