@@ -82,6 +82,10 @@ namespace BranoVex.Interface {
                 // last popup registered under it.
                 popupControllers[type] = popupController;
             }
+            // And under its interfaces, so OpenPopup<IControllerPopupIAP> finds it too.
+            foreach (var type in popupController.GetType().GetInterfaces()) {
+                popupControllers[type] = popupController;
+            }
             // Every disable goes through OnPopupDisabled, which is how the queue advances.
             popupController.RegisterDisabledEvent(() => OnPopupDisabled(popupController), false);
         }

@@ -67,11 +67,11 @@ namespace BranoVex.Interface
         void ExecuteWhenViewIsEnabled<T>(Action actionToExecute) where T : IGuiViewController;
         void ExecuteWhenPopupIsEnabled<T>(Action actionToExecute) where T : IGuiPopupController;
         /// <summary>
-        /// With isOnce set, the handler is dropped after its first call.
+        /// With notifyOnce set, the handler is dropped after its first call.
         /// </summary>
-        void RegisterViewOnDisabledEvent<T>(Action onDisabled, bool isOnce) where T : IGuiViewController;
-        void RegisterViewOnEnabledEvent<T>(Action onEnabled, bool isOnce) where T : IGuiViewController;
-        void RegisterPopupOnDisabledEvent<T>(Action onDisabled, bool isOnce) where T : IGuiPopupController;
-        void RegisterPopupOnEnabledEvent<T>(Action onEnabled, bool isOnce) where T : IGuiPopupController;
+        void RegisterViewOnDisabledEvent<T>(Action onDisabled, bool notifyOnce = false) where T : IGuiViewController;
+        void RegisterViewOnEnabledEvent<T>(Action onEnabled, bool notifyOnce = false) where T : IGuiViewController;
+        void RegisterPopupOnDisabledEvent<T>(Action onDisabled, bool notifyOnce = false) where T : IGuiPopupController;
+        void RegisterPopupOnEnabledEvent<T>(Action onEnabled, bool notifyOnce = false) where T : IGuiPopupController;
     }
 }

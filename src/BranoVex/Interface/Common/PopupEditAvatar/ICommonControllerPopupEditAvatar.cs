@@ -1,0 +1,9 @@
+namespace BranoVex.Interface.Common.PopupEditAvatar
+{
+    /// <summary>
+    /// Avatar picker popup.
+    /// </summary>
+    public interface ICommonControllerPopupEditAvatar : IGuiPopupController
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace BranoVex.Interface.Common.PopupIAP
+{
+    /// <summary>
+    /// Pooled store pack item.
+    /// </summary>
+    public interface IControllerCommonDynamicIAP : IGuiPoolItemController
+    {
+    }
+}
