@@ -89,12 +89,22 @@ public class UIButton : UIButtonColor
 
 public class UIProgressBar : UIWidgetContainer
 {
+    public List<EventDelegate> onChange = new List<EventDelegate>();
     private float mValue = 1f;
 
+    /// <summary>A new value runs onChange.</summary>
     public float value
     {
         get { return mValue; }
-        set { mValue = Mathf.Clamp01(value); }
+        set
+        {
+            value = Mathf.Clamp01(value);
+            if (mValue != value)
+            {
+                mValue = value;
+                EventDelegate.Execute(onChange);
+            }
+        }
     }
 }
 

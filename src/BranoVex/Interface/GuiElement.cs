@@ -76,6 +76,11 @@ namespace BranoVex.Interface
             get { return GetComponent<RectTransform>(); }
         }
 
+        T IGuiElement.GetComponent<T>()
+        {
+            return GetComponent<T>();
+        }
+
         protected virtual void Awake()
         {
             RegisterToView();

@@ -11,3 +11,8 @@ namespace BranoVex.Interface.Element.Label { }
 namespace BranoVex.Unity.Core { }
 namespace Cmn.Utilities { }
 namespace CmnTools.Utils.Pooling { }
+namespace BranoVex.Asset { }
+namespace BranoVex.AssetBundles { }
+namespace BranoVex.Audio { }
+namespace BranoVex.Audio.Core { }
+namespace BranoVex.Inapp { }

@@ -11,7 +11,7 @@ namespace BranoVex.CardGame.Interface
     /// </summary>
     public abstract class ControllerCommonPlayingCard : GuiPoolItemController, IControllerCommonPlayingCard
     {
-        protected Color redColor = Color.red;
+        protected Color redColor;
         protected IElementButton ButtonCard;
         protected IGuiElement GroupFaceUp;
         protected IGuiElement GroupFaceDown;

@@ -11,7 +11,7 @@ namespace BranoVex.Interface.Element.NGUI
     [RequireComponent(typeof(BoxCollider))]
     [RequireComponent(typeof(UIButton))]
     [RequireComponent(typeof(UIWidget))]
-    public class NGUIElementButton : GuiElement, ICommonElementButton
+    public class NGUIElementButton : GuiElement, IElementButton
     {
         #region Fields
 

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 namespace BranoVex.Interface.Element.NGUI
@@ -18,6 +19,24 @@ namespace BranoVex.Interface.Element.NGUI
         public void SetValue(float value)
         {
             widget.value = value;
+        }
+
+        public void RegisterOnValueChange(Action<float> callback)
+        {
+            widget.onChange.Add(new EventDelegate(() => callback(widget.value)));
+        }
+
+        /// <summary>
+        /// An NGUI slider always runs from 0 to 1, so the range setters only log.
+        /// </summary>
+        public void SetMinValue(float value)
+        {
+            Debug.LogWarning("Slider range not supported by NGUI");
+        }
+
+        public void SetMaxValue(float value)
+        {
+            Debug.LogWarning("Slider range not supported by NGUI");
         }
 
         protected override void Awake()
