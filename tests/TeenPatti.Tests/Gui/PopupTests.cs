@@ -70,7 +70,8 @@ namespace TeenPatti.Tests.Gui
             Assert.Equal("Chat off", Text(view, ElementsViewCommonPopupMessage.LabelTitle));
             Assert.Equal("No side show chat", Text(view, ElementsViewCommonPopupMessage.LabelMessage));
 
-            GuiScene.Click(view, ElementsViewCommonPopupMessage.ButtonConfirm);
+            Engine.PressKey(KeyCode.Escape);
+            Engine.Step();
             Assert.False(popup.Enabled);
             Assert.False(gui.IsPopupOpen<ControllerPopupMessage>());
             Assert.Empty(Engine.Exceptions);
