@@ -4,6 +4,7 @@ using UnityEngine;
 using BranoVex.Network.Buffer;
 using BranoVex.Network.Packets;
 using Toolbox.Util;
+using Debug = UnityEngine.Debug;
 using CmnTools.Suice;
 
 namespace BranoVex.Network

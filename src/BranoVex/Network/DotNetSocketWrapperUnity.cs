@@ -43,7 +43,7 @@ namespace BranoVex.Network
         }
 
         [EventListener]
-        private void OnUpdate(UnityEventListeners.UnityUpdateEvent updateEvent)
+        private void OnUpdate(BranoVex.EventDispatcher.Unity.UnityEventListeners.UnityUpdateEvent updateEvent)
         {
             ProcessSyncronousSocketRead();
         }

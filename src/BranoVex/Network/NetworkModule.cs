@@ -19,9 +19,9 @@ namespace BranoVex.Network
     public abstract class NetworkModule<PacketFactoryType> : AbstractModule
         where PacketFactoryType : IPacketFactory
     {
-        private readonly Injector injector;
+        private readonly CmnTools.Suice.Injector injector;
 
-        protected NetworkModule(Injector injector)
+        protected NetworkModule(CmnTools.Suice.Injector injector)
         {
             this.injector = injector;
         }

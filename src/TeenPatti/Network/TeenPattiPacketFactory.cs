@@ -57,7 +57,7 @@ namespace TeenPatti.Network
 			RegisterPacket<REMOVED_FriendJoinedTableNotification>(31);
 			RegisterPacket<REMOVED_FriendNotification>(32);
 			RegisterPacket<REMOVED_FriendOnlineEventNotification>(33);
-			RegisterPacket<GameRequest>(34);
+			RegisterPacket<TeenPatti.Network.Packets.GameRequest>(34);
 			RegisterPacket<GamerInfo>(35);
 			RegisterPacket<LeaderBoardPlayer>(36);
 			RegisterPacket<REMOVED_Notification>(37);

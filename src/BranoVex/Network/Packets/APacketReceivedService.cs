@@ -31,7 +31,7 @@ namespace BranoVex.Network.Packets
         }
 
         [EventListener]
-        protected void OnUpdate(UnityEventListeners.UnityUpdateEvent updateEvent)
+        protected void OnUpdate(BranoVex.EventDispatcher.Unity.UnityEventListeners.UnityUpdateEvent updateEvent)
         {
             ExecuteReceivedPacketTask();
         }
