@@ -79,7 +79,9 @@ namespace MilaDex.BranoVex.Network
                     socket.EndConnect(result);
 
                     // The first receive writes at offset 0. The new buffer's limit is 0, so no
-                    // bytes are readable until ReadByteBuffer extends it.
+                    // bytes are readable until ReadByteBuffer extends it. Active is set first, as
+                    // the first receive can complete before OnConnected runs.
+                    active = true;
                     var readStateObject = new ReadStateObject();
                     var buffer = readStateObject.ReadBuffer;
                     socket.BeginReceive(buffer.array(), 0, buffer.Capacity, SocketFlags.None,
