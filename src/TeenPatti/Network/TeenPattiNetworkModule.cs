@@ -7,7 +7,7 @@ namespace TeenPatti.Network
 {
     public class TeenPattiNetworkModule : NetworkModule<TeenPattiPacketFactory>
     {
-        public TeenPattiNetworkModule(Injector injector) : base (injector)
+        public TeenPattiNetworkModule(CmnTools.Suice.Injector injector) : base (injector)
         {
             // Only one auth protocol instance exists for the injector's lifetime.
             Bind<IAuthProtocol>().To<TeenpattiAuthProtocol>().In(Scope.SINGLETON);
