@@ -5,7 +5,6 @@ using BranoVex.Network;
 using BranoVex.Network.Buffer;
 using BranoVex.Network.Crypto;
 using BranoVex.Network.Packets;
-using BranoVex.State;
 using TeenPatti.Network;
 using TeenPatti.Network.Packets;
 

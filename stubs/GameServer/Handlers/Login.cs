@@ -1,11 +1,11 @@
 // Stand-in for the game's server: SM_INIT on connect, and log in by device id or Facebook token (notes/network.md §4).
 using System;
 using BranoVex.Auth;
+using BranoVex.CardGame.Model;
 using BranoVex.Network;
 using BranoVex.State;
 using TeenPatti.Game;
 using TeenPatti.Network.Packets;
-using BranoVex.CardGame.Model;
 
 namespace GameServer.Handlers
 {
