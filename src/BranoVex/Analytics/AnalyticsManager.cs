@@ -25,7 +25,7 @@ namespace BranoVex.Analytics
         [EventListener]
         private void OnSceneTransition(SceneTransitionEvent evt)
         {
-            ReportScreenTransition(evt.FromScreenName, evt.ToScreenName);
+            ReportScreenTransition(evt.FromScene, evt.ToScene);
         }
 
         [EventListener]

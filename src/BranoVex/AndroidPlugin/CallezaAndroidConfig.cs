@@ -3,7 +3,7 @@ using System;
 namespace BranoVex.AndroidPlugin
 {
     /// <summary>
-    /// Settings of the native Android plugin.
+    /// The device plugin's part of BranoVexConfig.
     /// </summary>
     [Serializable]
     public class CallezaAndroidConfig

@@ -3,17 +3,17 @@ using BranoVex.EventDispatcher;
 namespace BranoVex.Analytics.Events
 {
     /// <summary>
-    /// The player moved from one screen to another.
+    /// Broadcast when a view starts loading: the scene it leaves and the view it goes to.
     /// </summary>
     public class SceneTransitionEvent : DispatchedEvent
     {
-        public readonly string FromScreenName;
-        public readonly string ToScreenName;
-
-        public SceneTransitionEvent(string fromScreenName, string toScreenName)
+        public SceneTransitionEvent(string fromScene, string toScene)
         {
-            FromScreenName = fromScreenName;
-            ToScreenName = toScreenName;
+            FromScene = fromScene;
+            ToScene = toScene;
         }
+
+        public string FromScene { get; private set; }
+        public string ToScene { get; private set; }
     }
 }
