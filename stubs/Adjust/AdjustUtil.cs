@@ -1,16 +1,11 @@
-// Stands in for the Adjust SDK's AdjustUtil: the log levels a config may name.
+// Stand-in for the Adjust analytics SDK: the log level that AdjustConfig names.
 namespace com.adjust.sdk
 {
-    public static class AdjustUtil
+    public class AdjustUtil
     {
         public enum LogLevel
         {
-            Verbose,
-            Debug,
-            Info,
-            Warn,
-            Error,
-            Assert
+            Info
         }
     }
 }
