@@ -23,7 +23,7 @@ namespace BranoVex.GameState.Event
         public float TimeSinceGameStartup()
         {
             if(IsGameStarted()){
-                return Time.realtimeSinceStartup;
+                return UnityEngine.Time.realtimeSinceStartup;
             }
             return 0;
         }

@@ -40,7 +40,7 @@ namespace BranoVex.Util.TaskManager
 
         void Update()
         {
-            var now = Time.realtimeSinceStartup;
+            var now = UnityEngine.Time.realtimeSinceStartup;
             lock (addedTasks)
             {
                 foreach (var task in addedTasks)

@@ -14,6 +14,8 @@ using UnityEngine;
 
 namespace BranoVex.Interface.Common.Notification
 {
+    using GameState = BranoVex.State.GameState;
+
     public abstract class ControllerCommonNotification : GuiViewController
     {
         /// <summary>

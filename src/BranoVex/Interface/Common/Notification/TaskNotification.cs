@@ -7,6 +7,8 @@ using BranoVex.Data;
 
 namespace BranoVex.Interface.Common.Notification
 {
+    using GameState = BranoVex.State.GameState;
+
     /// <summary>
     /// One queued notification. Its title and message are observable containers, so the text can
     /// change while it is on screen.

@@ -23,7 +23,7 @@ namespace BranoVex.Interface.Common.PopupConfirmation
     /// </summary>
     public class PopupCommonMessageData : PopupMessageData, IPopupCommonMessageData
     {
-        public PopupCommonMessageData(ILocalizationText title, ILocalizationText message, ILocalizationText confirmButton, Boolean isClosable)
+        public PopupCommonMessageData(ILocalizationText title, ILocalizationText message, ILocalizationText confirmButton, Boolean isClosable = true)
             : base(title, message, confirmButton)
         {
             IsClosable = isClosable;
