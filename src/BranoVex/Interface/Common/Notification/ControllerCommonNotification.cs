@@ -43,12 +43,12 @@ namespace BranoVex.Interface.Common.Notification
             TaskManager = taskManager;
         }
 
-        private IElementLabel LabelTitleNormal { get { return View.GetElement<IElementLabel>(ElementsViewCommonNotification.ElementLabelMessageNormal); } }
-        private IElementLabel LabelMessageNormal { get { return View.GetElement<IElementLabel>(ElementsViewCommonNotification.ElementLabelTitleNormal); } }
+        private IElementLabel LabelTitleNormal { get { return View.GetElement<IElementLabel>(ElementsViewCommonNotification.ElementLabelTitleNormal); } }
+        private IElementLabel LabelMessageNormal { get { return View.GetElement<IElementLabel>(ElementsViewCommonNotification.ElementLabelMessageNormal); } }
         private IElementButton NotificationBarNormal { get { return View.GetElement<IElementButton>(ElementsViewCommonNotification.ElementButtonNotificationNormal); } }
 
-        private IElementLabel LabelTitleAdmin { get { return View.GetElement<IElementLabel>(ElementsViewCommonNotification.ElementLabelMessageAdmin); } }
-        private IElementLabel LabelMessageAdmin { get { return View.GetElement<IElementLabel>(ElementsViewCommonNotification.ElementLabelTitleAdmin); } }
+        private IElementLabel LabelTitleAdmin { get { return View.GetElement<IElementLabel>(ElementsViewCommonNotification.ElementLabelTitleAdmin); } }
+        private IElementLabel LabelMessageAdmin { get { return View.GetElement<IElementLabel>(ElementsViewCommonNotification.ElementLabelMessageAdmin); } }
         private IElementButton NotificationBarAdmin { get { return View.GetElement<IElementButton>(ElementsViewCommonNotification.ElementButtonNotificationAdmin); } }
         
         private Boolean isShowing { get { return currentNotification != null; } }
