@@ -8,6 +8,8 @@ using UnityEngine;
 
 namespace BranoVex.Analytics
 {
+    using GameState = BranoVex.State.GameState;
+
     /// <summary>
     /// Passes every report on to the Localytics service, and reports screen transitions and
     /// rate-us answers from their events.

@@ -6,6 +6,8 @@ using UnityEngine;
 
 namespace BranoVex.Analytics
 {
+    using GameState = BranoVex.State.GameState;
+
     /// <summary>
     /// Every method is a no-op, so callers can report events and nothing is sent or recorded.
     /// </summary>

@@ -1,10 +1,11 @@
 using System.Collections.Generic;
 using BranoVex.Purchase;
-using BranoVex.State;
 using UnityEngine;
 
 namespace BranoVex.Analytics
 {
+    using GameState = BranoVex.State.GameState;
+
     /// <summary>
     /// The game's analytics reports; each implementation passes them to one analytics service.
     /// </summary>

@@ -4,6 +4,8 @@ using UnityEngine.UI;
 
 namespace BranoVex.Interface.UGUI
 {
+    using Image = UnityEngine.UI.Image;
+
     [RequireComponent (typeof (Image))]
     public class UGUIElementCheckbox : UGUIElementButton, IElementCheckbox
     {

@@ -6,6 +6,8 @@ using UnityEngine.UI;
 
 namespace BranoVex.Interface.UGUI
 {
+    using Image = UnityEngine.UI.Image;
+
     /// <summary>
     /// Panel backed by an Image; depth changes only log an error.
     /// </summary>

@@ -24,7 +24,6 @@ namespace TeenPatti.GameTable.Interface {
     using TeenPatti.Game;
     using TeenPatti.Game.Model;
     using TeenPatti.GameTable.Dealer;
-    using TeenPatti.GameTable.Interface.Enum;
     using TeenPatti.GameTable.PlayerHud;
     using TeenPatti.GameTable.PlayerSeat;
     using TeenPatti.Gift;
@@ -39,6 +38,7 @@ namespace TeenPatti.GameTable.Interface {
     using TMPro;
     using UnityEngine;
     using Teenpatti.Interface.Views;
+    using FriendData = BranoVex.Friend.FriendData;
 
     /// <summary>
     /// Singleton table screen controller; it maps server seat indices to the fixed local HUD slots,

@@ -1,6 +1,6 @@
 namespace TeenPatti.GameTable.Interface {
     using BranoVex.Interface;
-    using Card = TeenPatti.GameTable.Model.Card;
+    using Card = TeenPatti.GameTable.Card;
     using BranoVex.CardGame.Model;
     using System;
     using BranoVex.Interface.Element;

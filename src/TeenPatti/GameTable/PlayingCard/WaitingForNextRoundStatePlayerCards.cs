@@ -1,5 +1,6 @@
 using BranoVex.Interface;
 using BranoVex.Interface.RectTrans;
+using TeenPatti.GameTable.Interface;
 using TeenPatti.GameTable.Queue;
 using BranoVex.Interface.Element;
 

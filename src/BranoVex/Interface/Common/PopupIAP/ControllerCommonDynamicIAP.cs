@@ -41,7 +41,7 @@ namespace BranoVex.Interface.Common.PopupIAP
         protected abstract void OnUpdateView();
 
         protected abstract IElementButton ButtonIAP { get; }
-        protected abstract IElementSprite IconIAP { get; }
+        protected virtual IElementSprite IconIAP { get { return iconIAP; } }
         protected abstract IElementSprite IconVIP { get; }
         protected abstract IElementSprite RibbonSale { get; }
         protected abstract IElementLabel LabelPackage { get; }
@@ -52,7 +52,7 @@ namespace BranoVex.Interface.Common.PopupIAP
 
         protected abstract IElementSprite SpriteBestDealRibbon { get; }
 
-        protected abstract IElementSprite SpriteComboBestDealAndSaleRibbon { get; }
+        protected virtual IElementSprite SpriteComboBestDealAndSaleRibbon { get { return spriteComboBestDealAndSaleRibbon; } }
 
         protected abstract Dictionary<string, string> GetPurchaseAnalyticsAttributes();
 

@@ -36,8 +36,6 @@ namespace BranoVex.Interface.Common.PopupIAP
         protected abstract IElementScroll ScrollBuyChip { get; }
         protected abstract ControllerCommonListBuyChip ListBuyChip { get; }
 
-        protected abstract Enum EnumBack();
-
         protected abstract ControllerCommonDynamicIAP SpawnItemIAP(DataContainer<AppProduct> product);
         public abstract void OpenChipsTab();
         public abstract void OpenCoinsTab();

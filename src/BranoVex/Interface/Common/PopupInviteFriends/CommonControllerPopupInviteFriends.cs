@@ -13,6 +13,7 @@ using BranoVex.SocialPlatforms.Facebook;
 using BranoVex.Analytics;
 using BranoVex.Interface.Views;
 using BranoVex.State;
+using TeenPatti.PopupInviteFriends.Interface;
 
 namespace BranoVex.Interface.Common.PopupInviteFriends
 {

@@ -5,6 +5,8 @@ using UnityEngine.UI;
 
 namespace BranoVex.Interface.Element.UGUI
 {
+    using Image = UnityEngine.UI.Image;
+
     /// <summary>
     /// Image element; RuntimeSprites is the pool SetSpriteName picks from by sprite name.
     /// </summary>

@@ -5,6 +5,8 @@ using UnityEngine.UI;
 
 namespace BranoVex.Interface.Element.UGUI
 {
+    using Image = UnityEngine.UI.Image;
+
     /// <summary>
     /// Input field wrapper that raises events on change and on end of editing.
     /// </summary>

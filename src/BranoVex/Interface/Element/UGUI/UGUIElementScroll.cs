@@ -5,6 +5,8 @@ using UnityEngine.UI;
 
 namespace BranoVex.Interface.Element.UGUI
 {
+    using Image = UnityEngine.UI.Image;
+
     /// <summary>
     /// Scroll view base; derived types define how content is found and reset.
     /// </summary>
