@@ -96,3 +96,4 @@ namespace TeenPatti.Payment { }
 namespace BranoVex.Imagetools.Avatar { }
 namespace TeenPatti.Main.Manager { }
 namespace TeenPatti.Main.Manager.AssetBundles { }
+namespace BranoVex.Input.UI { }

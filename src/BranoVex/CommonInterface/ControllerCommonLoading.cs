@@ -88,7 +88,7 @@ namespace BranoVex.CommonInterface
             SetLoadingComplete(false);
             // This start time identifies the current loading run. TimeOutLoading compares against
             // it to detect a newer or finished run.
-            loadingStartTime = Time.realtimeSinceStartup;
+            loadingStartTime = UnityEngine.Time.realtimeSinceStartup;
             taskManager.StartCoroutine(TimeOutLoading());
         }
 

@@ -96,7 +96,7 @@ namespace BranoVex.InAppPurchase {
 
         void UpdateSaleInfoForChips(DataContainer<AppProduct> item, SalePacketData saleConfig)
         {
-            if (item.Data.Type == ProductType.CHIPS_SHOP)
+            if (item.Data.Type == ProductType.CHIPS)
             {
                 UpdateSaleInfoForProduct(item.Data.ProductId, saleConfig);
             }
@@ -150,7 +150,7 @@ namespace BranoVex.InAppPurchase {
             AppProduct lowestChipsProduct = appProducts.Values.Last().Data;
             appProducts.Values.ToList().ForEach(p => 
             {
-                if(p.Data.Type == ProductType.CHIPS_SHOP)
+                if(p.Data.Type == ProductType.CHIPS)
                 {
                     if(p.Data.ItemTypeCount * p.Data.BaseBonusPrecentage * p.Data.SaleBonusPrecentage >= minChips)
                     {                       

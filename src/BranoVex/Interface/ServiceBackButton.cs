@@ -25,7 +25,7 @@ namespace BranoVex.Interface
         private void OnUnityUpdate(UnityUpdateEvent evt)
         {
             // Escape maps to the Android back key. It fires once, on release.
-            if (backButtonHandlers.Count > 0 && Input.GetKeyUp(KeyCode.Escape))
+            if (backButtonHandlers.Count > 0 && UnityEngine.Input.GetKeyUp(KeyCode.Escape))
             {
                 backButtonHandlers[0].OnBackButtonPressed();
             }

@@ -97,7 +97,7 @@ namespace TeenPatti.Friend
 			// Friends missing from the friend list are dropped. The event carries only the id.
 			if(friendService.HasFriend(packet.playerId))
 			{	
-				FriendData friendData = friendService.GetFriend(packet.playerId);
+				BranoVex.Friend.FriendData friendData = friendService.GetFriend(packet.playerId);
 				ged.BroadcastEvent(new EventFriendToJoinDataReceived{ FriendId = packet.playerId });
 			}
 		}

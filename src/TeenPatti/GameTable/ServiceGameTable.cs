@@ -296,7 +296,7 @@ namespace TeenPatti.GameTable
 					TypePlayerStatus typePlayerStatus = GamerStatusExtension.ToTypePlayerStatus(gamer.Status);
 					// When the local player is only watching after reconnect, it is drawn as blind
 					// instead of watching.
-					if (IsMyPlayer(gamer.SeatId) && gamer.Status == global::TeenPatti.Game.Model.GamerStatus.WATCHING)
+					if (IsMyPlayer(gamer.SeatId) && gamer.Status == global::TeenPatti.Game.Gamer.GamerStatus.WATCHING)
 					{
 						typePlayerStatus = TypePlayerStatus.BLIND;
 					}
@@ -573,7 +573,7 @@ namespace TeenPatti.GameTable
 			// checked for null here.
 			if (controllerGameTable.Enabled && gamePlayers != null && serviceFriend.HasFriend(friendId))
 			{
-				FriendData friend = serviceFriend.GetFriend(friendId);
+				BranoVex.Friend.FriendData friend = serviceFriend.GetFriend(friendId);
 				controllerGameTable.DisplayInviteOnFirstEmptySeat(friend);
 			}
 		}

@@ -10,7 +10,7 @@ namespace BranoVex.Interface.Common.Notifications
         /// <value>Field <c>showConnectionNotifications</c> determines if connection notifications should be shown or not by the implementations</value>
         public bool showConnectionNotifications;
 
-        public EventShowConnectionNotificationStatus(bool status)
+        public EventShowConnectionNotificationStatus(bool status = true)
         {
             this.showConnectionNotifications = status;
         }
