@@ -173,9 +173,10 @@ public static class HostConsole
     {
         string[] names = path.Split('/');
         IEnumerable<GameObject> scope = OpenViews();
-        if (names.Length > 1 && scope.Any(view => view.name == names[0]))
+        string viewName = names[0];
+        if (names.Length > 1 && scope.Any(view => view.name == viewName))
         {
-            scope = scope.Where(view => view.name == names[0]);
+            scope = scope.Where(view => view.name == viewName);
             names = names.Skip(1).ToArray();
         }
         foreach (GameObject view in scope)

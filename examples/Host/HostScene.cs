@@ -36,7 +36,7 @@ public static class HostScene
         foreach (string entry in PrecachedViews)
         {
             string[] parts = entry.Split('/');
-            GameObject view = Instantiate("Views/" + parts[1], GameObject.Find(parts[0]).transform);
+            GameObject view = Instantiate("Views/" + parts[1], GameObject.Find(parts[0]).transform, "skipped");
             if (view != null)
             {
                 view.name = parts[1];
@@ -47,10 +47,9 @@ public static class HostScene
             GameObject holder = new GameObject(tag, typeof(RectTransform));
             holder.tag = tag;
             holder.SetActive(false);
-            GameObject item = Instantiate("Pools/" + tag, holder.transform);
+            GameObject item = Instantiate("Pools/" + tag, holder.transform, "an empty item instead");
             if (item == null)
             {
-                // An empty item keeps the pool manager working until its file exists.
                 item = new GameObject(tag + "Item", typeof(RectTransform), typeof(GuiView));
                 item.transform.SetParent(holder.transform, false);
             }
@@ -65,17 +64,23 @@ public static class HostScene
         }
     }
 
-    public static TeenPattiInjector AddInjector()
+    public static Component AddInjector()
     {
-        return new GameObject("TeenPattiInjector").AddComponent<TeenPattiInjector>();
+        Type injector = Type.GetType("TeenPattiInjector, TeenPatti");
+        if (injector == null)
+        {
+            Log("host: TeenPattiInjector is not in the build yet, skipped");
+            return null;
+        }
+        return new GameObject("TeenPattiInjector").AddComponent(injector);
     }
 
-    private static GameObject Instantiate(string path, Transform parent)
+    private static GameObject Instantiate(string path, Transform parent, string note)
     {
         GameObject prefab = Resources.Load<GameObject>(path);
         if (prefab == null)
         {
-            Log("host: no file Resources/" + path + ", skipped");
+            Log("host: no file Resources/" + path + ".json, " + note);
             return null;
         }
         GameObject obj = (GameObject)UnityEngine.Object.Instantiate(prefab);
