@@ -1,11 +1,16 @@
-// Stand-in for the Adjust analytics SDK: the log level that AdjustConfig names.
+// Stands in for the Adjust SDK's AdjustUtil: the log levels a config may name.
 namespace com.adjust.sdk
 {
-    public class AdjustUtil
+    public static class AdjustUtil
     {
         public enum LogLevel
         {
-            Info
+            Verbose,
+            Debug,
+            Info,
+            Warn,
+            Error,
+            Assert
         }
     }
 }

@@ -3,10 +3,11 @@ using System;
 namespace BranoVex.AndroidPlugin
 {
     /// <summary>
-    /// The device plugin's part of BranoVexConfig. Nothing reads a setting of it.
+    /// Settings of the native Android plugin.
     /// </summary>
     [Serializable]
     public class CallezaAndroidConfig
     {
+        public string GcmSenderId;
     }
 }

@@ -3,17 +3,17 @@ using BranoVex.EventDispatcher;
 namespace BranoVex.Analytics.Events
 {
     /// <summary>
-    /// Broadcast when a view starts loading: the scene it leaves and the view it goes to.
+    /// The player moved from one screen to another.
     /// </summary>
     public class SceneTransitionEvent : DispatchedEvent
     {
-        public SceneTransitionEvent(string fromScene, string toScene)
-        {
-            FromScene = fromScene;
-            ToScene = toScene;
-        }
+        public readonly string FromScreenName;
+        public readonly string ToScreenName;
 
-        public string FromScene { get; private set; }
-        public string ToScene { get; private set; }
+        public SceneTransitionEvent(string fromScreenName, string toScreenName)
+        {
+            FromScreenName = fromScreenName;
+            ToScreenName = toScreenName;
+        }
     }
 }
