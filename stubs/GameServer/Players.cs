@@ -13,6 +13,10 @@ namespace GameServer
         public long Exp;
         public bool Vip;
         public long RegistrationDate;
+        public int GamesPlayed, PotsWon, CountPacked, CountAllIn;
+        public long BiggestPotWon;
+        /// <summary>The best hand this player has won with, null before the first win.</summary>
+        public Hand BiggestHand;
     }
 
     public class PlayerStore

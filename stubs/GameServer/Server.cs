@@ -17,6 +17,7 @@ namespace GameServer
     {
         public readonly PacketCodec Codec;
         public readonly PlayerStore Players = new PlayerStore();
+        public readonly TableStore Tables;
         /// <summary>Receives one line per event when set (the console program sets it).</summary>
         public Action<string> Log;
 
@@ -29,6 +30,7 @@ namespace GameServer
         public Server(ServerSettings settings)
         {
             this.settings = settings;
+            Tables = new TableStore(this, settings);
             Codec = new PacketCodec(settings.PacketIdType);
             foreach (var type in typeof(Server).Assembly.GetTypes())
             {
@@ -116,11 +118,34 @@ namespace GameServer
             }
         }
 
+        /// <summary>Runs the action after delayMs of real time, under the handlers' lock.</summary>
+        public void After(long delayMs, Action action)
+        {
+            System.Threading.Tasks.Task.Delay((int) delayMs).ContinueWith(t =>
+            {
+                lock (gate)
+                {
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception e)
+                    {
+                        Write("timer error: " + e);
+                    }
+                }
+            });
+        }
+
         internal void Closed(Session session)
         {
             lock (sessions)
             {
                 sessions.Remove(session);
+            }
+            lock (gate)
+            {
+                Tables.Leave(session);
             }
             Write("client disconnected" + (session.Player == null ? "" : " (player " + session.Player.Id + ")"));
         }

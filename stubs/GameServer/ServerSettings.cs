@@ -11,6 +11,11 @@ namespace GameServer
         /// <summary>Port on 127.0.0.1; 0 takes a free one (Server.Port tells which).</summary>
         public int Port;
         public PacketIdType PacketIdType = PacketIdType.SHORT;
+        /// <summary>Table timings in milliseconds of real time.</summary>
+        public long ActionTimeMs = 15000, FirstTurnDelayMs = 2500, SideShowTimeMs = 10000, BotDelayMs = 1200,
+            StartDelayMs = 4000, NextRoundDelayMs = 6000;
+        /// <summary>Seeds the shuffles when not 0.</summary>
+        public int Seed;
 
         public static ServerSettings Load(string path)
         {
@@ -18,11 +23,20 @@ namespace GameServer
             using (var doc = JsonDocument.Parse(File.ReadAllText(path), options))
             {
                 var root = doc.RootElement;
-                return new ServerSettings
+                var settings = new ServerSettings
                 {
                     Port = root.GetProperty("Port").GetInt32(),
                     PacketIdType = (PacketIdType) Enum.Parse(typeof(PacketIdType), root.GetProperty("PacketIdType").GetString())
                 };
+                JsonElement value;
+                foreach (var field in typeof(ServerSettings).GetFields())
+                {
+                    if (field.FieldType != typeof(PacketIdType) && field.Name != "Port" && root.TryGetProperty(field.Name, out value))
+                    {
+                        field.SetValue(settings, Convert.ChangeType(value.GetInt64(), field.FieldType));
+                    }
+                }
+                return settings;
             }
         }
     }

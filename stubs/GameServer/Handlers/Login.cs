@@ -77,7 +77,10 @@ namespace GameServer.Handlers
                 },
                 stats = new PublicPlayerStats
                 {
-                    biggestHand = new TeenpattiHand { cards = new[] { noCard, noCard, noCard }, handType = TeenPattiHandType.OTHER },
+                    gamesPlayed = player.GamesPlayed, potsWon = player.PotsWon, biggestPotWon = player.BiggestPotWon,
+                    countPacked = player.CountPacked, countAllIn = player.CountAllIn,
+                    biggestHand = player.BiggestHand != null ? player.BiggestHand.ToPacket()
+                        : new TeenpattiHand { cards = new[] { noCard, noCard, noCard }, handType = TeenPattiHandType.OTHER },
                     registrationDate = player.RegistrationDate
                 },
                 gold = player.Gold
