@@ -24,7 +24,6 @@ namespace TeenPatti.GameTable.Interface {
     using TeenPatti.Game;
     using TeenPatti.Game.Model;
     using TeenPatti.GameTable.Dealer;
-    using TeenPatti.GameTable.Interface.Enum;
     using TeenPatti.GameTable.PlayerHud;
     using TeenPatti.GameTable.PlayerSeat;
     using TeenPatti.Gift;

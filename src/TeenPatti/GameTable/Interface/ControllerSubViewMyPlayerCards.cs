@@ -215,6 +215,20 @@ namespace TeenPatti.GameTable.Interface
 		}
 
 		/// <summary>
+		/// Turns the cards face up, and after the seconds back to the state the hand was in.
+		/// </summary>
+		public void ShowCardsForSeconds(float seconds)
+		{
+			var previousState = CurrentState;
+			SeenCards();
+			taskManager.AddTask(() =>
+			{
+				previousState.Execute();
+				CurrentState = previousState;
+			}, (long)(seconds * 1000));
+		}
+
+		/// <summary>
 		/// Only as many card views are filled as there are cards; passing more than four throws.
 		/// </summary>
 		public void SetCards(ICard[] cards)

@@ -1,4 +1,4 @@
-using Teenpatti.GameTable.PlayerSeat;
+using TeenPatti.GameTable.PlayerSeat;
 using BranoVex.Interface;
 using TeenPatti.GameTable.ActionBetBar;
 using TeenPatti.GameTable.Avatar;

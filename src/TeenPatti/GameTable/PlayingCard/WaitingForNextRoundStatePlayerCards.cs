@@ -1,4 +1,5 @@
 using BranoVex.Interface;
+using TeenPatti.GameTable.Interface;
 using BranoVex.Interface.RectTrans;
 using TeenPatti.GameTable.Queue;
 using BranoVex.Interface.Element;

@@ -1,4 +1,5 @@
 using BranoVex.Interface;
+using TeenPatti.GameTable.Interface;
 using TeenPatti.GameTable.Queue;
 using BranoVex.Interface.RectTrans;
 using BranoVex.Interface.Element;

@@ -37,7 +37,7 @@ namespace TeenPatti.GameTable.Queue
 		}
 
 		[EventListener]
-		protected void UnityUpdate(UnityEventListeners.UnityUpdateEvent evt){
+		protected void UnityUpdate(BranoVex.EventDispatcher.Unity.UnityEventListeners.UnityUpdateEvent evt){
             if (queue.Count > 0 && IsFinished(queue.Peek()))
             {
                 queue.Dequeue();

@@ -3,6 +3,7 @@ using BranoVex.Network.Buffer;
 using BranoVex.Network.Packets;
 using TeenPatti.Game.Gamer;
 using TeenPatti.Game.Model;
+using GamerStatus = TeenPatti.Game.Gamer.GamerStatus;
 
 namespace TeenPatti.Network.Packets
 {

@@ -8,7 +8,7 @@ namespace TeenPatti.Network.Packets
 	/// <summary>
 	/// One chip movement: a type byte, source and target seat bytes, then the amount.
 	/// </summary>
-	public class PotAction : Packet
+	public partial class PotAction : Packet
 	{
 		public PotActionType type;
 
