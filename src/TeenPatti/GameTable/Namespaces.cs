@@ -9,3 +9,9 @@ namespace TMPro { }
 namespace DG.Tweening { }
 namespace MadPixel.GameServices.GameDate { }
 namespace I2.TeenPatti { }
+namespace TeenPatti.Events { }
+namespace TeenPatti.Settings { }
+namespace TeenPatti.Main { }
+namespace BranoVex.Imagetools { }
+namespace BranoVex.Player.Events { }
+namespace BranoVex.Locale { }
