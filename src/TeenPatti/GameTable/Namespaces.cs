@@ -11,7 +11,9 @@ namespace MadPixel.GameServices.GameDate { }
 namespace I2.TeenPatti { }
 namespace TeenPatti.Events { }
 namespace TeenPatti.Settings { }
-namespace TeenPatti.Main { }
-namespace BranoVex.Imagetools { }
+namespace TeenPatti.Main.Manager.AssetBundles { }
+namespace BranoVex.Imagetools.Avatar { }
 namespace BranoVex.Player.Events { }
 namespace BranoVex.Locale { }
+namespace CmnTools.Advertisement { }
+namespace CmnTools.Plugins.AntiAbuse { }
