@@ -127,13 +127,18 @@ namespace GameServer
         {
             current = seat;
             seat.Turns++;
+            // The client marks every player still blind as seen when the blinds end.
             if (!blindsOver && seat.Turns > Config.blindRounds)
             {
                 blindsOver = true;
                 Send(new SM_END_OF_BLINDS { gameId = gameId });
                 foreach (var s in Seats.Where(s => s != null && s.Active && !s.Seen))
                 {
-                    See(s);
+                    s.Seen = true;
+                    if (!s.IsBot)
+                    {
+                        s.Session.Send(new SM_MY_CARDS { gameId = gameId, hand = s.Hand.ToPacket() });
+                    }
                 }
             }
             SendTurn(Config.actionTime);

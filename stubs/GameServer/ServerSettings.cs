@@ -11,9 +11,9 @@ namespace GameServer
         /// <summary>Port on 127.0.0.1; 0 takes a free one (Server.Port tells which).</summary>
         public int Port;
         public PacketIdType PacketIdType = PacketIdType.SHORT;
-        /// <summary>Table timings in milliseconds of real time.</summary>
+        /// <summary>Table timings in milliseconds of real time (the client counts 7 seconds down before a round).</summary>
         public long ActionTimeMs = 15000, FirstTurnDelayMs = 2500, SideShowTimeMs = 10000, BotDelayMs = 1200,
-            StartDelayMs = 4000, NextRoundDelayMs = 6000;
+            StartDelayMs = 7000, NextRoundDelayMs = 6000;
         /// <summary>Seeds the shuffles when not 0.</summary>
         public int Seed;
 
