@@ -39,7 +39,6 @@ namespace BranoVex.Chat { }
 namespace TeenPatti.Server.Config { }
 namespace BranoVex.Threading.Tasks { }
 namespace TeenPatti.GameTable.Queue { }
-namespace TeenPatti.Game.Gamer.GamerHand { }
 namespace TeenPatti.GameTable.PlayerPot { }
 namespace TeenPatti.GameTable.Dealer { }
 namespace TeenPatti.GameTable.PlayerHud { }

@@ -1,11 +1,13 @@
+using System;
+
 namespace BranoVex.Chat
 {
     /// <summary>
-    /// A chat line from the player at a seat, with the colour of the sender's name.
+    /// One line of table chat: the sender's seat and name, the text and the color of the name.
     /// </summary>
     public class ChatMessage : IChatMessage
     {
-        public ChatMessage(int seatIndex, string displayName, string message, string nameColor)
+        public ChatMessage(int seatIndex, String displayName, String message, String nameColor)
         {
             SeatIndex = seatIndex;
             DisplayName = displayName;
@@ -14,8 +16,8 @@ namespace BranoVex.Chat
         }
 
         public int SeatIndex { get; private set; }
-        public string DisplayName { get; private set; }
-        public string Message { get; private set; }
-        public string NameColor { get; private set; }
+        public String DisplayName { get; private set; }
+        public String Message { get; private set; }
+        public String NameColor { get; private set; }
     }
 }

@@ -1,9 +1,10 @@
+using BranoVex.EventDispatcher;
 using BranoVex.Setting;
 
 namespace BranoVex.Chat
 {
     /// <summary>
-    /// Chat on or off, kept in the player's common settings.
+    /// Chat is on or off as the common settings' chat flag says; an EventChatStatus switches it.
     /// </summary>
     public abstract class CommonServiceChat : ICommonServiceChat
     {
@@ -18,6 +19,12 @@ namespace BranoVex.Chat
         {
             get { return settings.ChatData.Data; }
             set { settings.ChatData.Data = value; }
+        }
+
+        [EventListener]
+        public void OnChatStatus(EventChatStatus status)
+        {
+            IsChatOn = status.ChatEnabled;
         }
     }
 }

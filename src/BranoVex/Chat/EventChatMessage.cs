@@ -3,7 +3,7 @@ using BranoVex.EventDispatcher;
 namespace BranoVex.Chat
 {
     /// <summary>
-    /// A chat message said at the table.
+    /// A chat line for the table and the chat window.
     /// </summary>
     public class EventChatMessage : DispatchedEvent
     {
