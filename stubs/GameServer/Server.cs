@@ -25,6 +25,7 @@ namespace GameServer
         private readonly List<Session> sessions = new List<Session>();
         private readonly object gate = new object();
         private TcpListener listener;
+        private ContentServer content;
 
         public Server(ServerSettings settings)
         {
@@ -40,6 +41,22 @@ namespace GameServer
             }
         }
 
+        public ServerSettings Settings
+        {
+            get { return settings; }
+        }
+
+        public Session[] Sessions
+        {
+            get
+            {
+                lock (sessions)
+                {
+                    return sessions.ToArray();
+                }
+            }
+        }
+
         public int Port
         {
             get { return ((IPEndPoint) listener.LocalEndpoint).Port; }
@@ -49,18 +66,23 @@ namespace GameServer
         {
             listener = new TcpListener(IPAddress.Loopback, settings.Port);
             listener.Start();
+            if (settings.Pushes.ContentPort > 0)
+            {
+                content = new ContentServer(settings.Pushes.ContentPort);
+            }
             new Thread(AcceptLoop) { IsBackground = true, Name = "GameServer accept" }.Start();
         }
 
         public void Stop()
         {
             listener.Stop();
-            lock (sessions)
+            if (content != null)
             {
-                foreach (var session in sessions.ToArray())
-                {
-                    session.Close();
-                }
+                content.Dispose();
+            }
+            foreach (var session in Sessions)
+            {
+                Pushes.Close(session, BranoVex.Network.ConnectionCloseReason.SERVER_RESTART);
             }
         }
 

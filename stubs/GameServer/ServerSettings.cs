@@ -11,6 +11,7 @@ namespace GameServer
         /// <summary>Port on 127.0.0.1; 0 takes a free one (Server.Port tells which).</summary>
         public int Port;
         public PacketIdType PacketIdType = PacketIdType.SHORT;
+        public GameServer.Handlers.PushSettings Pushes = new GameServer.Handlers.PushSettings();
 
         public static ServerSettings Load(string path)
         {
@@ -21,7 +22,8 @@ namespace GameServer
                 return new ServerSettings
                 {
                     Port = root.GetProperty("Port").GetInt32(),
-                    PacketIdType = (PacketIdType) Enum.Parse(typeof(PacketIdType), root.GetProperty("PacketIdType").GetString())
+                    PacketIdType = (PacketIdType) Enum.Parse(typeof(PacketIdType), root.GetProperty("PacketIdType").GetString()),
+                    Pushes = GameServer.Handlers.PushSettings.Read(root)
                 };
             }
         }

@@ -11,6 +11,7 @@ namespace GameServer
         public readonly Server Server;
         /// <summary>Set when the client has logged in.</summary>
         public Player Player;
+        public bool Closed { get; private set; }
 
         private readonly TcpClient client;
         private readonly NetworkStream stream;
@@ -45,6 +46,7 @@ namespace GameServer
 
         public void Close()
         {
+            Closed = true;
             client.Close();
         }
 

@@ -63,6 +63,7 @@ namespace GameServer.Handlers
                 new SM_GAME_REQUESTS { gameRequests = new GameRequest[0], creationTimestamps = new long[0] },
                 new SM_AUTH_RESPONSE { authResponse = AuthResponse.SUCCESS, gameState = GameState.LOBBY },
                 new SM_GAME_STATE_UPDATE { gameState = GameState.LOBBY });
+            Pushes.LoggedIn(session);
         }
 
         public static SM_PLAYER_INFO PlayerInfo(Player player)
