@@ -11,6 +11,7 @@ namespace GameServer
         public long Chips = 10000;
         public int Gold = 10;
         public long Exp;
+        public int GamesPlayed;
         public bool Vip;
         public long RegistrationDate;
     }

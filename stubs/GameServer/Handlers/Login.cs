@@ -79,7 +79,8 @@ namespace GameServer.Handlers
                 stats = new PublicPlayerStats
                 {
                     biggestHand = new TeenpattiHand { cards = new[] { noCard, noCard, noCard }, handType = TeenPattiHandType.OTHER },
-                    registrationDate = player.RegistrationDate
+                    registrationDate = player.RegistrationDate,
+                    gamesPlayed = player.GamesPlayed
                 },
                 gold = player.Gold
             };
