@@ -152,7 +152,8 @@ namespace UnityEngine
         public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
     }
 
-    /// <summary>Downloads a URL in the background: file:// paths and http(s) on 127.0.0.1/localhost only.</summary>
+    /// <summary>Downloads a URL in the background: file:// paths and http(s) on this machine. Only this machine is reachable
+    /// here, so a request to any other host goes to Engine.WebHost (like a hosts-file entry).</summary>
     public sealed class WWW : IDisposable
     {
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
@@ -197,12 +198,9 @@ namespace UnityEngine
                 {
                     data = File.ReadAllBytes(uri.LocalPath);
                 }
-                else if (uri.Host != "127.0.0.1" && uri.Host != "localhost")
-                {
-                    error = "Couldn't resolve host: only 127.0.0.1 is reachable here";
-                }
                 else
                 {
+                    if (uri.Host != "127.0.0.1" && uri.Host != "localhost") uri = new Uri("http://" + Engine.WebHost + uri.PathAndQuery);
                     using (HttpResponseMessage r = await http.GetAsync(uri))
                     {
                         data = await r.Content.ReadAsByteArrayAsync();

@@ -27,6 +27,10 @@ namespace UnityEngine
         /// <summary>The keyboard TouchScreenKeyboard.Open returned last (null after Reset).</summary>
         public static TouchScreenKeyboard Keyboard;
 
+        /// <summary>Where web requests to hosts other than this machine go (host:port): env TEENPATTI_WEB_HOST, else the
+        /// game-server stand-in's web port.</summary>
+        public static string WebHost = Environment.GetEnvironmentVariable("TEENPATTI_WEB_HOST") ?? "127.0.0.1:47124";
+
         public static string PersistentDataPath
         {
             get

@@ -15,7 +15,7 @@ namespace BranoVex.Interface.Common.PopupGeneric
 	[Singleton]
 	public class CommonServiceGeneric : ICommonServiceGeneric
 	{
-		private const string PUBLIC_URL	= "http://127.0.0.1:47124/content/genericpopups/";
+		private const string PUBLIC_URL	= "http://www.popups.example/content/genericpopups/";
 		
 		private readonly IGuiService guiService;
 		private readonly IUnityTaskManager taskManager;
