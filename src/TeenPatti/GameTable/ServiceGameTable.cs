@@ -16,6 +16,7 @@ using BranoVex.Data;
 using BranoVex.EventDispatcher;
 using BranoVex.Friend;
 using BranoVex.Friend.Event;
+using FriendData = BranoVex.Friend.FriendData;
 using BranoVex.Interface;
 using BranoVex.Interface.Common.PopupConfirmation;
 using BranoVex.Interface.Views;
@@ -360,7 +361,7 @@ namespace TeenPatti.GameTable
 				{
 					loadingInterface.LoadingBar = true;
 					loadingInterface.SetLoadingStatus(new global::BranoVex.Util.LoadingStatus("INFINITE_LOADING_STATUS"));
-				}, isForceOpen: true);
+				}, closeOthers: true);
 			};
 		}
 

@@ -18,7 +18,7 @@ namespace BranoVex.Util.TaskManager
 		/// <param name="taskFunction">Task function.</param>
 		/// <param name="delayInMillis">Delay in millis.</param>
 		/// <param name="runInstantly">If set to <c>true</c> run instantly.</param>
-		RepeatableTask AddRepetableTask( Func<Boolean> taskFunction, long delayInMillis, bool runInstantly = false );
+		RepeatableTask AddRepetableTask( Func<Boolean> taskFunction, long delayInMillis = 0, bool runInstantly = false );
 
 		/// <summary>
 		/// Adds the task.

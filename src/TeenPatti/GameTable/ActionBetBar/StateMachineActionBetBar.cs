@@ -18,7 +18,7 @@ namespace TeenPatti.GameTable.ActionBetBar
 		{
 			showButton[(int)ShowOptions.NONE] = TypeButton.NONE;
 			showButton[(int)ShowOptions.SHOW] = TypeButton.SHOW;
-			showButton[(int)ShowOptions.SIDE_SHOW] = TypeButton.SIDE_SHOW;
+			showButton[(int)ShowOptions.SIDESHOW] = TypeButton.SIDE_SHOW;
 		}
 
 		public TypeButton[] GetAllButtons(ShowOptions typeState, ManagerActiveBetSettings betSettings)
