@@ -16,6 +16,7 @@ namespace GameServer
             StartDelayMs = 7000, NextRoundDelayMs = 6000;
         /// <summary>Seeds the shuffles when not 0.</summary>
         public int Seed;
+        public GameServer.Handlers.PushSettings Pushes = new GameServer.Handlers.PushSettings();
 
         public static ServerSettings Load(string path)
         {
@@ -26,12 +27,13 @@ namespace GameServer
                 var settings = new ServerSettings
                 {
                     Port = root.GetProperty("Port").GetInt32(),
-                    PacketIdType = (PacketIdType) Enum.Parse(typeof(PacketIdType), root.GetProperty("PacketIdType").GetString())
+                    PacketIdType = (PacketIdType) Enum.Parse(typeof(PacketIdType), root.GetProperty("PacketIdType").GetString()),
+                    Pushes = GameServer.Handlers.PushSettings.Read(root)
                 };
                 JsonElement value;
                 foreach (var field in typeof(ServerSettings).GetFields())
                 {
-                    if (field.FieldType != typeof(PacketIdType) && field.Name != "Port" && root.TryGetProperty(field.Name, out value))
+                    if (field.FieldType.IsPrimitive && field.Name != "Port" && root.TryGetProperty(field.Name, out value))
                     {
                         field.SetValue(settings, Convert.ChangeType(value.GetInt64(), field.FieldType));
                     }
