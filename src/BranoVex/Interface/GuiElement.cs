@@ -156,9 +156,9 @@ namespace BranoVex.Interface
             transform.localPosition = Vector3.zero;
         }
 
-        public void SetActive(bool active)
+        public void SetActive(bool isVisible)
         {
-            gameObject.SetActive(active);
+            gameObject.SetActive(isVisible);
         }
 
         public void SetLocalPositionY(float value)

@@ -45,7 +45,7 @@ namespace BranoVex.Interface
         void ClearGameData();
         void RegisterToView();
         void ResetLocalPosition();
-        void SetActive(bool active);
+        void SetActive(bool isVisible);
         void SetLocalPositionY(float value);
         void SetLocalPositionX(float value);
         void SetLocalScale(Vector3 position);

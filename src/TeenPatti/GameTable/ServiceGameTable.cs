@@ -297,7 +297,7 @@ namespace TeenPatti.GameTable
 					TypePlayerStatus typePlayerStatus = GamerStatusExtension.ToTypePlayerStatus(gamer.Status);
 					// When the local player is only watching after reconnect, it is drawn as blind
 					// instead of watching.
-					if (IsMyPlayer(gamer.SeatId) && gamer.Status == global::TeenPatti.Game.Gamer.GamerStatus.WATCHING)
+					if (IsMyPlayer(gamer.SeatId) && gamer.Status == global::TeenPatti.Game.Model.GamerStatus.WATCHING)
 					{
 						typePlayerStatus = TypePlayerStatus.BLIND;
 					}

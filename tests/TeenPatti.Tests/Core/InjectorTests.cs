@@ -7,6 +7,8 @@ using Xunit;
 
 namespace TeenPatti.Tests.Core
 {
+    using Injector = CmnTools.Suice.Injector;
+
     public class InjectorTests
     {
         [Singleton] public class NeverInjected { }

@@ -12,6 +12,7 @@ using UnityEngine;
 using TeenPatti.Interface;
 using TeenPatti.Friend.Event;
 using TeenPatti.Network.Packets;
+using FriendData = BranoVex.Friend.FriendData;
 using BranoVex.Network;
 using System.Linq;
 using BranoVex.Util.TaskManager;

@@ -39,7 +39,6 @@ namespace TeenPatti.GameTable.Interface {
     using TMPro;
     using UnityEngine;
     using Teenpatti.Interface.Views;
-    using FriendData = BranoVex.Friend.FriendData;
 
     /// <summary>
     /// Singleton table screen controller; it maps server seat indices to the fixed local HUD slots,

@@ -5,6 +5,7 @@ using BranoVex.Auth.Event;
 using BranoVex.Interface;
 using System.Linq;
 using Teenpatti.Interface.Views;
+using BranoVex.Interface.Views;
 using TeenPatti.GameRequests;
 using BranoVex.Interface.Element;
 using TeenPatti.PrivateTables;

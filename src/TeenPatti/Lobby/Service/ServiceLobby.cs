@@ -146,9 +146,9 @@ namespace TeenPatti.Lobby.Service
         [PacketListener]
         private void EventSNGCurrentPlayerRemovedFromSng(SM_CURRENT_PLAYER_REMOVED_FROM_SNG packet)
         {
-            // Finishing the game is a normal removal; any other reason is shown using its raw enum
+            // A cancelled wait is a normal removal; any other reason is shown using its raw enum
             // name.
-            if (packet.reason != RemoveFromSngReason.FINISHED_GAME)
+            if (packet.reason != SngRemovedFromWaitingReason.CANCELLED)
             {
                 ShowSngErrorPopup("" + packet.reason);
             }
@@ -236,7 +236,7 @@ namespace TeenPatti.Lobby.Service
         [PacketListener]
         private void OnSaleUnlocked(SM_UNLOCKED_SALE packet)
         {
-            if (packet.sale.saleType == SalePacketData.SaleType.NonConsumable && packet.sale.showPopup)
+            if (packet.sale.saleType == BranoVex.Sales.SaleType.PRODUCT_ID && packet.sale.showPopup)
             {
                 ShowSalePopup(packet.sale);
             }

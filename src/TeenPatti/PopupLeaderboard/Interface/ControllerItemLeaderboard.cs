@@ -65,7 +65,7 @@ namespace TeenPatti.PopupLeaderboard.Interface
                 spriteBackground.SetSpriteName("bar_list_1");
             }
 
-            if (type == Leaderboard.LeaderboardType.POINT)
+            if (type == Leaderboard.LeaderboardType.TOTAL_POINTS)
             {
                 // Badges go by list index, not Rank: indexes 1-3 get one, index 0 and the rest
                 // hide the sprite.
