@@ -24,8 +24,9 @@ namespace GameServer
         private readonly Dictionary<string, Player> byLogin = new Dictionary<string, Player>();
         private long nextId = 1001;
 
-        /// <summary>The player logging in with this key (a device id or a Facebook token), created on first use.</summary>
-        public Player FindOrCreate(string loginKey, long now)
+        /// <summary>The player logging in with this key (a device id or a Facebook token), created on first use with this name
+        /// (null: "Guest id").</summary>
+        public Player FindOrCreate(string loginKey, long now, string name = null)
         {
             lock (byLogin)
             {
@@ -33,7 +34,7 @@ namespace GameServer
                 if (!byLogin.TryGetValue(loginKey, out player))
                 {
                     player = new Player { Id = nextId++, RegistrationDate = now };
-                    player.Name = "Guest " + player.Id;
+                    player.Name = name ?? "Guest " + player.Id;
                     byLogin[loginKey] = player;
                 }
                 return player;

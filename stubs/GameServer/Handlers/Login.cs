@@ -21,7 +21,8 @@ namespace GameServer.Handlers
     {
         protected override void Handle(Session session, CM_FACEBOOK_AUTH packet)
         {
-            Login.LogIn(session, "facebook:" + packet.fbAuthToken);
+            // The sign-in stand-in's token is "fb-token-<user id>".
+            Login.LogIn(session, "facebook:" + packet.fbAuthToken, "Facebook " + packet.fbAuthToken.Replace("fb-token-", ""));
         }
     }
 
@@ -44,9 +45,9 @@ namespace GameServer.Handlers
             return new SM_INIT { serverTime = Now(), versions = versions, config = new InitConfig() };
         }
 
-        public static void LogIn(Session session, string loginKey)
+        public static void LogIn(Session session, string loginKey, string name = null)
         {
-            var player = session.Server.Players.FindOrCreate(loginKey, Now());
+            var player = session.Server.Players.FindOrCreate(loginKey, Now(), name);
             session.Player = player;
             session.Send(
                 Catalog.Levels(),
