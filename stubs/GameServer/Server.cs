@@ -113,7 +113,7 @@ namespace GameServer
                     sessions.Add(session);
                 }
                 Write("client connected from " + client.Client.RemoteEndPoint);
-                session.Send(Login.Init());
+                session.Send(Login.Init(settings));
                 new Thread(session.ReceiveLoop) { IsBackground = true, Name = "GameServer client" }.Start();
             }
         }

@@ -16,6 +16,9 @@ namespace GameServer
             StartDelayMs = 7000, NextRoundDelayMs = 6000;
         /// <summary>Seeds the shuffles when not 0.</summary>
         public int Seed;
+        /// <summary>Client versions SM_INIT gives every client source: below MinVersion the client must update, below
+        /// LatestVersion it may (0: none).</summary>
+        public int MinVersion, LatestVersion;
         public GameServer.Handlers.PushSettings Pushes = new GameServer.Handlers.PushSettings();
 
         public static ServerSettings Load(string path)

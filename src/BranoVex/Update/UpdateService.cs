@@ -43,7 +43,7 @@ namespace BranoVex.Update
                 guiService.ShowGenericPopup(new PopupCommonMessageData(
                     GameDataKey.ServiceAuth_OutOfDate_MessageTitle.ToLocalizationText(),
                     GameDataKey.ServiceAuth_OutOfDate_MessageRequired.ToLocalizationText(),
-                    GameDataKey.ServiceAuth_OutOfDate_ButtonYes.ToLocalizationText(), false),
+                    GameDataKey.ServiceAuth_OutOfDate_ButtonYes.ToLocalizationText()),
                     true, null, serviceRate.OpenRatePage);
             }
             else if (clientVersion < version.LatestVersion)

@@ -33,14 +33,14 @@ namespace GameServer.Handlers
             return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
         }
 
-        /// <summary>No minimum or latest version for any client source, so no update is asked for.</summary>
-        public static SM_INIT Init()
+        /// <summary>The settings' minimum and latest version for every client source (0 by default: no update asked for).</summary>
+        public static SM_INIT Init(ServerSettings settings)
         {
             var sources = (ClientSource[]) Enum.GetValues(typeof(ClientSource));
             var versions = new ClientVersionHolder[sources.Length];
             for (var i = 0; i < versions.Length; i++)
             {
-                versions[i] = new ClientVersionHolder { clientSource = sources[i] };
+                versions[i] = new ClientVersionHolder { clientSource = sources[i], minVersion = settings.MinVersion, latestVersion = settings.LatestVersion };
             }
             return new SM_INIT { serverTime = Now(), versions = versions, config = new InitConfig() };
         }

@@ -40,7 +40,7 @@ namespace TeenPatti.Tests.Network
             var client = NetworkTestInjector.Start();
             var codec = new PacketCodec(ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json")).PacketIdType);
             var stream = new List<byte>();
-            stream.AddRange(codec.Encode(Login.Init()));
+            stream.AddRange(codec.Encode(Login.Init(new ServerSettings())));
             stream.AddRange(codec.Encode(Login.PlayerInfo(new GameServer.Player { Id = 77, Name = "Asha", Chips = 5000 })));
             stream.AddRange(codec.Encode(new SM_AUTH_RESPONSE { authResponse = AuthResponse.SUCCESS, gameState = GameState.LOBBY }));
             var bytes = stream.ToArray();
