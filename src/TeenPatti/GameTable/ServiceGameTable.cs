@@ -16,7 +16,6 @@ using BranoVex.Data;
 using BranoVex.EventDispatcher;
 using BranoVex.Friend;
 using BranoVex.Friend.Event;
-using FriendData = BranoVex.Friend.FriendData;
 using BranoVex.Interface;
 using BranoVex.Interface.Common.PopupConfirmation;
 using BranoVex.Interface.Views;
@@ -297,7 +296,7 @@ namespace TeenPatti.GameTable
 					TypePlayerStatus typePlayerStatus = GamerStatusExtension.ToTypePlayerStatus(gamer.Status);
 					// When the local player is only watching after reconnect, it is drawn as blind
 					// instead of watching.
-					if (IsMyPlayer(gamer.SeatId) && gamer.Status == global::TeenPatti.Game.Gamer.GamerStatus.WATCHING)
+					if (IsMyPlayer(gamer.SeatId) && gamer.Status == global::TeenPatti.Game.Model.GamerStatus.WATCHING)
 					{
 						typePlayerStatus = TypePlayerStatus.BLIND;
 					}

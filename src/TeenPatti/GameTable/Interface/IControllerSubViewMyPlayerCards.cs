@@ -31,6 +31,12 @@ namespace TeenPatti.GameTable.Interface{
 		void SetCards( ICard[] cards );
 		
 		/// <summary>
+		/// Shows the cards for seconds.
+		/// </summary>
+		/// <param name="seconds">Seconds.</param>
+		void ShowCardsForSeconds( float seconds );
+		
+		/// <summary>
 		/// Updates the state.
 		/// </summary>
 		/// <param name="status">Status.</param>

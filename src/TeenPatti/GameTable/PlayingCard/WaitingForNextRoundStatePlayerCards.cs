@@ -1,7 +1,6 @@
 using BranoVex.Interface;
 using TeenPatti.GameTable.Interface;
 using BranoVex.Interface.RectTrans;
-using TeenPatti.GameTable.Interface;
 using TeenPatti.GameTable.Queue;
 using BranoVex.Interface.Element;
 
