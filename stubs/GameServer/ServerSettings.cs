@@ -16,6 +16,8 @@ namespace GameServer
             StartDelayMs = 7000, NextRoundDelayMs = 6000;
         /// <summary>Seeds the shuffles when not 0.</summary>
         public int Seed;
+        /// <summary>Bots seated at a new table (1 to 4).</summary>
+        public int BotsPerTable = 3;
         public GameServer.Handlers.PushSettings Pushes = new GameServer.Handlers.PushSettings();
 
         public static ServerSettings Load(string path)

@@ -62,7 +62,7 @@ namespace GameServer
             return tables.Find(t => t.SeatOf(session) != null);
         }
 
-        /// <summary>CM_REQUEST_JOIN_GAME: the first table of that type and limit with a free seat, or a new one with three bots.</summary>
+        /// <summary>CM_REQUEST_JOIN_GAME: the first table of that type and limit with a free seat, or a new one with bots.</summary>
         public void Join(Session session, TeenPattiGameType type, bool limited)
         {
             Leave(session);
@@ -76,7 +76,7 @@ namespace GameServer
             if (table == null)
             {
                 table = new Table(server, settings, tables.Count + 1, type, config, random);
-                for (byte i = 1; i <= 3; i++)
+                for (byte i = 1; i <= settings.BotsPerTable; i++)
                 {
                     var bot = new Player { Id = nextBotId++, AvatarId = 1 + i, Chips = 50 * config.boot };
                     bot.Name = BotNames[(int) ((bot.Id - 1) % BotNames.Length)];
