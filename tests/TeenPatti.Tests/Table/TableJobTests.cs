@@ -1,0 +1,221 @@
+using System.Linq;
+using GameServer;
+using TeenPatti.Tests.Settings;
+using UnityEngine;
+using Xunit;
+using static TeenPatti.Tests.Table.TableRun;
+
+namespace TeenPatti.Tests.Table
+{
+    /// <summary>
+    /// The table jobs through the whole program: quick play and the variations (J5, J6), the seats (J9), a round
+    /// (J10), side shows (J11), the result (J12), the table menu (J17) and the avatar/photo switch (J18).
+    /// </summary>
+    public class TableJobTests
+    {
+        [Fact(Skip = Skip)]
+        public void PlayNowSeatsThePlayerWithTheBotsAndShowListsTheSeats()
+        {
+            using (var run = TableRun.Start(seed: 1))
+            {
+                Sit(run, "ButtonPlayNow");
+                Assert.True(Logged(run, Me(run).Name + " sits at Table 1 (TEENPATTI) in seat 0"));
+                var table = run.Server.Tables.Find(run.Server.Sessions.Single());
+                Assert.True(table.Config.isLimited);
+                var show = run.Show();
+                foreach (var bot in table.Seats.Where(s => s != null && s.IsBot))
+                {
+                    Assert.Contains(bot.Player.Name, show);
+                }
+                Assert.True(Engine.RunUntil(() => Logged(run, "-> SM_GAME_START"), 10));
+                MyTurn(run);
+                Assert.Equal(10000 - 100, Me(run).Chips);
+                Assert.Empty(Engine.Exceptions);
+            }
+        }
+
+        [Fact(Skip = Skip)]
+        public void HighLimitAndEachVariationSeatThePlayerAtTheirOwnTable()
+        {
+            using (var run = TableRun.Start(seed: 2))
+            {
+                Sit(run, "ButtonHighLimit");
+                var session = run.Server.Sessions.Single();
+                Assert.False(run.Server.Tables.Find(session).Config.isLimited);
+                foreach (var variation in new[] { "ButtonNormal", "Button4Card", "ButtonRoyal", "Button2Card", "ButtonMuflis" })
+                {
+                    LeaveByMenu(run);
+                    Sit(run, "ButtonPlayVariation", variation);
+                }
+                Assert.Equal(TeenPatti.Game.TeenPattiGameType.MUFLIS, run.Server.Tables.Find(session).Type);
+                Assert.Equal(6, run.ServerLog.Count(l => l.Contains(" sits at ")));
+            }
+        }
+
+        [Fact(Skip = Skip)]
+        public void WithoutChipsForTheBootTheJoinFailsAndTheOutOfChipsOfferOpens()
+        {
+            using (var run = TableRun.Start(seed: 3))
+            {
+                Me(run).Chips = 50;
+                run.Click("ButtonPlayNow");
+                Assert.True(run.WaitFor("ViewCommonPopupOutOfChips", 10), run.Show());
+                Assert.True(Logged(run, "-> SM_JOIN_GAME_FAILED"));
+                Assert.Null(run.Server.Tables.Find(run.Server.Sessions.Single()));
+            }
+        }
+
+        [Fact(Skip = Skip)]
+        public void SeeShowsMyCardsAndChaalBetsTwiceTheStake()
+        {
+            using (var run = TableRun.Start(seed: 4))
+            {
+                Sit(run, "ButtonPlayNow");
+                MyTurn(run);
+                Assert.False(MyCardsFaceUp());
+                Assert.Equal("100", Label("ElementLabelBetAmountBlind"));
+                var chips = Me(run).Chips;
+                run.Click("ElementButtonSee");
+                Assert.True(Engine.RunUntil(MyCardsFaceUp, 5), "cards still face down");
+                Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
+                Assert.Equal("200", Label("ElementLabelBetAmountChaal"));
+                run.Click("ElementButtonChaal");
+                Assert.True(Engine.RunUntil(() => Me(run).Chips == chips - 200, 5));
+                Assert.Empty(Engine.Exceptions);
+            }
+        }
+
+        [Fact(Skip = Skip)]
+        public void PackFoldsTheHandAndTheNextRoundDealsAgain()
+        {
+            using (var run = TableRun.Start(seed: 5))
+            {
+                Sit(run, "ButtonPlayNow");
+                MyTurn(run);
+                run.Click("ElementButtonPack");
+                Assert.True(WaitLogged(run, "<- CM_FOLD", 5));
+                Assert.True(run.WaitGone("ElementActionBetBar/ElementButtonPack", 5));
+                Assert.True(Engine.RunUntil(() => run.ServerLog.Count(l => l == "-> SM_GAME_START") >= 2, 60), "no second round");
+                MyTurn(run);
+                Assert.Equal(10000 - 200, Me(run).Chips);
+            }
+        }
+
+        [Fact(Skip = Skip)]
+        public void ShowEndsTheRoundAndTheWinnerTakesThePot()
+        {
+            using (var run = TableRun.Start(seed: 6, bots: 1))
+            {
+                Sit(run, "ButtonPlayNow");
+                MyTurn(run);
+                var table = run.Server.Tables.Find(run.Server.Sessions.Single());
+                var me = table.Seats[0];
+                var bot = table.Seats[1];
+                var before = me.Player.Chips + bot.Player.Chips;
+                run.Click("ElementButtonShow");
+                Assert.True(WaitLogged(run, "TEENPATTI game 1 won by", 10));
+                var iWon = me.Hand.Score > bot.Hand.Score;
+                Assert.True(Logged(run, "TEENPATTI game 1 won by " + (iWon ? me : bot).Player.Name + " (300)"));
+                Assert.Equal(before, me.Player.Chips + bot.Player.Chips);
+                Assert.Equal(iWon ? 10000 - 200 + 300 : 10000 - 200, me.Player.Chips);
+                Assert.Empty(Engine.Exceptions);
+            }
+        }
+
+        [Fact(Skip = Skip)]
+        public void ASideShowAskedOfABotIsAnswered()
+        {
+            using (var run = TableRun.Start(seed: 7))
+            {
+                Sit(run, "ButtonPlayNow");
+                MyTurn(run);
+                run.Click("ElementButtonSee");
+                Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
+                run.Click("ElementButtonChaal");
+                Assert.True(Engine.RunUntil(() => HostConsole.Find("ElementActionBetBar/ElementButtonSideShow", out _) != null
+                    || Logged(run, "TEENPATTI game 1 won by"), 60), run.Show());
+                run.Click("ElementButtonSideShow");
+                Assert.True(WaitLogged(run, "<- CM_SIDE_SHOW", 5));
+                Assert.True(Engine.RunUntil(() => Logged(run, "-> SM_SIDE_SHOW_ACCEPTED") || Logged(run, "-> SM_SIDE_SHOW_REJECTED"), 10));
+            }
+        }
+
+        [Fact(Skip = Skip)]
+        public void ABotsSideShowOpensThePopupAndTheAnswersAreSent()
+        {
+            using (var run = TableRun.Start(seed: 8))
+            {
+                Sit(run, "ButtonPlayNow");
+                MyTurn(run);
+                run.Click("ElementButtonSee");
+                Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
+                run.Click("ElementButtonChaal");
+                Assert.True(run.WaitFor("ViewPopupSideShowRequest/ButtonAccept", 30), run.Show());
+                run.Click("ButtonAccept");
+                Assert.True(WaitLogged(run, "<- CM_SIDE_SHOW_RESPONSE", 5));
+                Assert.True(WaitLogged(run, "-> SM_SIDE_SHOW_ACCEPTED", 5));
+                Assert.True(run.WaitGone("ViewPopupSideShowRequest", 5));
+            }
+        }
+
+        [Fact(Skip = Skip)]
+        public void TheRoundResultUpdatesExpAndAWinCanBeShared()
+        {
+            using (var run = TableRun.Start(seed: 9, bots: 1))
+            {
+                Me(run).Exp = 100;
+                Sit(run, "ButtonPlayNow");
+                MyTurn(run);
+                run.Click("ElementButtonShow");
+                Assert.True(WaitLogged(run, "TEENPATTI game 1 won by", 10));
+                Assert.True(Engine.RunUntil(() => Me(run).Exp > 100 && run.Show().Contains("XP"), 10), run.Show());
+                if (Logged(run, "-> SM_GAME_BONUS"))
+                {
+                    Assert.True(run.WaitFor("ButtonShareFacebook", 10));
+                    run.Click("ButtonShareFacebook");
+                    Assert.True(Engine.RunUntil(() => Prime31.FacebookStandIn.Posts.Count > 0, 5));
+                    run.Click("ButtonShareWhatsApp");
+                    Assert.True(Engine.RunUntil(() => Calleza.Native.CallezaNativePlugin.SentWhatsAppMessages.Count > 0, 5));
+                }
+            }
+        }
+
+        [Fact(Skip = Skip)]
+        public void ToLobbyAndTheBackKeyAskFirstAndLeaveTheTable()
+        {
+            using (var run = TableRun.Start(seed: 10))
+            {
+                Sit(run, "ButtonPlayNow");
+                HostConsole.Execute("back");
+                Assert.True(run.WaitFor("ViewPopupConfirmation/ButtonDeny", 5));
+                run.Click("ButtonDeny");
+                Assert.NotNull(run.Server.Tables.Find(run.Server.Sessions.Single()));
+                LeaveByMenu(run);
+                Assert.Null(run.Server.Tables.Find(run.Server.Sessions.Single()));
+            }
+        }
+
+        [Fact(Skip = Skip)]
+        public void TheAvatarSwitchFlipsTheHudsBetweenAvatarAndPhoto()
+        {
+            using (var run = TableRun.Start(seed: 11))
+            {
+                Sit(run, "ButtonPlayNow");
+                var avatar = HostConsole.Find("ElementMyPlayerHud/ElementTextureAvatar", out _) != null;
+                run.Click("ElementToggleAvatarMode");
+                Assert.Equal(!avatar, HostConsole.Find("ElementMyPlayerHud/ElementTextureAvatar", out _) != null);
+                Assert.Equal(avatar, HostConsole.Find("ElementOppPlayerHud0/ElementSpriteCircle", out _) != null);
+            }
+        }
+
+        static void LeaveByMenu(GameRun run)
+        {
+            run.Click("ElementBackButton");
+            run.Click("ElementButtonLobby");
+            Assert.True(run.WaitFor("ViewPopupConfirmation/ButtonConfirm", 5));
+            run.Click("ButtonConfirm");
+            Assert.True(run.WaitFor("ViewCommonLobby", 10), run.Show());
+            Assert.True(WaitLogged(run, "<- CM_LEAVE_TABLE", 5));
+        }
+    }
+}
