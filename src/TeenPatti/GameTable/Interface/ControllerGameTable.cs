@@ -10,6 +10,7 @@ namespace TeenPatti.GameTable.Interface {
     using BranoVex.EventDispatcher;
     using BranoVex.EventDispatcher.Unity.UnityEventListeners;
     using BranoVex.Friend;
+    using FriendData = BranoVex.Friend.FriendData;
     using BranoVex.Interface;
     using BranoVex.Interface.BackManager;
     using BranoVex.Interface.Common;
