@@ -15,7 +15,7 @@ namespace TeenPatti.Tests.Table
     /// </summary>
     public static class TableRun
     {
-        public const string Skip = "needs the table path (ServiceGame, ServiceGameTable, the table view) and the lobby in the build";
+        public const string Skip = "needs the start path (the lobby view and its play buttons) working";
 
         public static GameRun Start(int seed, int bots = 3, Action<ServerSettings> configure = null)
         {
