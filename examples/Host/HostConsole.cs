@@ -174,7 +174,7 @@ public static class HostConsole
         string[] names = path.Split('/');
         IEnumerable<GameObject> scope = OpenViews();
         string viewName = names[0];
-        if (names.Length > 1 && scope.Any(view => view.name == viewName))
+        if (scope.Any(view => view.name == viewName))
         {
             scope = scope.Where(view => view.name == viewName);
             names = names.Skip(1).ToArray();

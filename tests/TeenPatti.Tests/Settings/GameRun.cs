@@ -50,7 +50,10 @@ namespace TeenPatti.Tests.Settings
             network.Local.Port = network.Dev.Port = network.Production.Port = Server.Port;
             HostScene.Log = line => { };
             HostScene.Build();
-            Assert.True(WaitFor("ViewCommonLobby", 20), "the lobby did not open");
+            // The precached lobby is there from the start; it is the lobby once it shows the player's name.
+            Assert.True(Engine.RunUntil(() => HostConsole.Find("ViewCommonLobby/LabelDisplayName", out _) != null
+                && HostConsole.Find("ViewCommonLobby/LabelDisplayName", out _).GetComponent<UnityEngine.UI.Text>().text != "", 20),
+                "the lobby did not open");
         }
 
         /// <summary>Quits the program as the player would, then starts it again.</summary>

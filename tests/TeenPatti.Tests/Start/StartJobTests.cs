@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Linq;
+using BranoVex.Config;
+using GameServer;
+using Prime31;
+using TeenPatti.Tests.Settings;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace TeenPatti.Tests.Start
+{
+    /// <summary>
+    /// The program from TeenPattiInjector to the lobby (J1-J4): guest and Facebook login, logout and the update check,
+    /// through the host's scene against the game-server stand-in in this process.
+    /// </summary>
+    public class StartJobTests
+    {
+        static GameRun Start(Action<ServerSettings> configure = null)
+        {
+            FacebookStandIn.Reset();
+            var run = new GameRun();
+            Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "tp-start-" + Guid.NewGuid().ToString("N"));
+            var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
+            settings.Port = 0;
+            settings.Pushes = new GameServer.Handlers.PushSettings();
+            if (configure != null)
+            {
+                configure(settings);
+            }
+            run.Server = new Server(settings) { Log = line => { lock (run.ServerLog) run.ServerLog.Add(line); } };
+            run.Server.Start();
+            run.Launch();
+            return run;
+        }
+
+        static string Label(string path)
+        {
+            return HostConsole.Find(path, out _).GetComponent<Text>().text;
+        }
+
+        static GameServer.Player Me(GameRun run)
+        {
+            return run.Server.Sessions.Single().Player;
+        }
+
+        /// <summary>Waits until the lobby shows this player's name.</summary>
+        static void WaitForLobbyOf(GameRun run, string name)
+        {
+            Assert.True(Engine.RunUntil(() => HostConsole.Find("ViewCommonLobby/LabelDisplayName", out _) != null
+                && Label("LabelDisplayName") == name, 20), "no lobby of " + name + ":\n" + run.Show());
+        }
+
+        [Fact]
+        public void AGuestReachesTheLobbyWithTheServersChipsAndComesBackAsTheSamePlayer()
+        {
+            using (var run = Start())
+            {
+                var me = Me(run);
+                WaitForLobbyOf(run, me.Name);
+                Assert.Equal(me.Chips.ToString("N0"), Label("ElementLabelChips"));
+                Assert.Equal(me.Gold.ToString(), Label("ElementLabelGold"));
+                Assert.Equal("Level 1", Label("LabelLevel"));
+
+                run.Restart();
+                Assert.True(Engine.RunUntil(() => run.Server.Sessions.Length == 1, 10));
+                Assert.Same(me, Me(run));
+                WaitForLobbyOf(run, me.Name);
+                Assert.Empty(Engine.Exceptions);
+            }
+        }
+
+        [Fact]
+        public void TheLobbysFacebookTileLogsInWithTheSignInToken()
+        {
+            using (var run = Start())
+            {
+                var guest = Me(run);
+                FacebookStandIn.UserId = "555";
+                run.Click("ButtonFacebookConnect");
+                WaitForLobbyOf(run, "Facebook 555");
+                Assert.NotSame(guest, Me(run));
+                Assert.Contains("<- CM_FACEBOOK_AUTH", run.ServerLog);
+                Assert.Null(HostConsole.Find("ViewCommonLobby/ButtonFacebookConnect", out _));
+            }
+        }
+
+        [Fact]
+        public void LogoutReturnsToTheLoginViewWhoseGuestButtonLogsInAgain()
+        {
+            using (var run = Start())
+            {
+                var guest = Me(run);
+                run.Click("ButtonFacebookConnect");
+                WaitForLobbyOf(run, "Facebook " + FacebookStandIn.UserId);
+                run.Click("ElementSettingsButton");
+                run.Click("ViewPopupSettingsMenu/ButtonLogout");
+                Assert.True(run.WaitFor("ViewConnectToFacebook/ElementGuestLogin", 20), run.Show());
+                Assert.Null(HostConsole.Find("ViewCommonLobby", out _));
+
+                run.Click("ElementGuestLogin");
+                WaitForLobbyOf(run, guest.Name);
+                Assert.Same(guest, Me(run));
+            }
+        }
+
+        [Fact]
+        public void AnOutOfDateClientIsAskedToUpdateAndTheButtonOpensTheStore()
+        {
+            var config = (BranoVexConfig)Resources.Load("Config/BranoVexConfig", typeof(BranoVexConfig));
+            using (var run = Start(settings => settings.MinVersion = config.AuthConfig.ClientVersion + 10))
+            {
+                Assert.True(run.WaitFor("ViewPopupMessage/LabelTitle", 10), run.Show());
+                Assert.Equal("Update", Label("ViewPopupMessage/LabelTitle"));
+                Assert.Empty(Engine.OpenedURLs);
+                run.Click("ViewPopupMessage/ButtonConfirm");
+                Assert.StartsWith("market://", Engine.OpenedURLs.Single());
+            }
+        }
+    }
+}
