@@ -76,6 +76,7 @@ namespace TeenPatti.Tests.Network
             // The stand-in's own settings (the id width must match the client's config), on a free port.
             var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
             settings.Port = 0;
+            settings.Pushes.ContentPort = 0;
             var server = new Server(settings);
             server.Start();
             return server;

@@ -11,8 +11,6 @@ namespace TeenPatti.Tests.Settings
     /// </summary>
     public class SettingsJobTests
     {
-        const string Skip = "needs the start path (TeenPattiInjector, login, lobby) in the build";
-
         static bool IsOn(string path)
         {
             return HostConsole.Find(path, out _).GetComponent<Toggle>().isOn;
@@ -23,7 +21,7 @@ namespace TeenPatti.Tests.Settings
             return HostConsole.Find(path, out _).GetComponent<Text>().text;
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void SettingsTogglesAreRememberedAfterARestartAndSupportMailsThePlayersIds()
         {
             using (var run = GameRun.Start())
@@ -52,7 +50,7 @@ namespace TeenPatti.Tests.Settings
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void HowToPlayOpensFromTheLobbyAndFromSettingsAndTheBackKeyClosesIt()
         {
             using (var run = GameRun.Start())
@@ -75,7 +73,7 @@ namespace TeenPatti.Tests.Settings
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void TheRatingPopupWaitsForAPlayedGameAndRateNowOpensTheStorePage()
         {
             using (var run = GameRun.Start())
@@ -93,7 +91,7 @@ namespace TeenPatti.Tests.Settings
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void WhenTheServerGoesAwayTheReconnectPopupShowsAfterItsDelayAndTheClientLogsInAgain()
         {
             using (var run = GameRun.Start())
