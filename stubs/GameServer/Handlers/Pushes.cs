@@ -33,6 +33,14 @@ namespace GameServer.Handlers
         }
     }
 
+    /// <summary>The client's answer to a PING: it is still there.</summary>
+    public class PongHandler : PacketHandler<PONG>
+    {
+        protected override void Handle(Session session, PONG packet)
+        {
+        }
+    }
+
     public class PopupSetting
     {
         /// <summary>File name under Content/ (served at /content/genericpopups/).</summary>

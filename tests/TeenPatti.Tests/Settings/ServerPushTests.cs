@@ -17,14 +17,12 @@ namespace TeenPatti.Tests.Settings
     /// </summary>
     public class ServerPushTests
     {
-        const string Skip = "needs the start path (TeenPattiInjector, login, lobby) in the build";
-
         static string Label(string path)
         {
             return HostConsole.Find(path, out _).GetComponent<Text>().text;
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void APromoPopupShowsItsButtonsAndEachDoesItsJob()
         {
             using (var run = GameRun.Start(p =>
@@ -50,7 +48,7 @@ namespace TeenPatti.Tests.Settings
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact(Skip = "the precached notification view stays hidden: nothing enables it")]
         public void ANotificationBannerShowsForItsTime()
         {
             using (var run = GameRun.Start(p => p.Notifications = new[] { new NotificationSetting { Title = "Hello", Message = "Welcome back", Style = NotificationStyle.NORMAL, DelaySeconds = 1 } }))
@@ -66,7 +64,7 @@ namespace TeenPatti.Tests.Settings
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void TheClientAnswersPingWithPong()
         {
             using (var run = GameRun.Start(p => p.PingSeconds = 0.5f))
@@ -75,7 +73,7 @@ namespace TeenPatti.Tests.Settings
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ALoginElsewhereShowsItsMessageAndOkQuits()
         {
             using (var run = GameRun.Start())
