@@ -92,7 +92,11 @@ namespace BranoVex.Interface
             foreach (IGuiSubViewController subView in SubViews.Values.ToList())
             {
                 subView.SetView(View.GetSubView(subView.GetViewName()));
-                subView.Enable();
+                // A subview that hid itself while it was set up stays hidden.
+                if (subView.Enabled)
+                {
+                    subView.Enable();
+                }
             }
         }
 

@@ -214,7 +214,7 @@ namespace TeenPatti.Tests.Table
             run.Click("ElementButtonLobby");
             Assert.True(run.WaitFor("ViewPopupConfirmation/ButtonConfirm", 5));
             run.Click("ButtonConfirm");
-            Assert.True(run.WaitFor("ViewCommonLobby", 10), run.Show());
+            Assert.True(run.WaitFor(LobbyMenu, 10), run.Show());
             Assert.True(WaitLogged(run, "<- CM_LEAVE_TABLE", 5));
         }
     }

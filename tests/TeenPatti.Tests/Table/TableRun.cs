@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using BranoVex.Config;
 using GameServer;
 using TeenPatti.Tests.Settings;
 using UnityEngine;
@@ -10,12 +11,15 @@ using Xunit;
 namespace TeenPatti.Tests.Table
 {
     /// <summary>
-    /// The program as the host starts it, against the game-server stand-in in this process with short table
+    /// The program as the host starts it (HostScene), against the game-server stand-in in this process with short table
     /// timings and a seeded deck (the bots play the same moves for the same cards), in the lobby.
     /// </summary>
     public static class TableRun
     {
-        public const string Skip = "needs the start path (the lobby view and its play buttons) working";
+        public const string Skip = "the lobby's play buttons do not join yet";
+
+        /// <summary>An element of the open lobby.</summary>
+        public const string LobbyMenu = "ViewCommonLobby/SubViewMenu";
 
         public static GameRun Start(int seed, int bots = 3, Action<ServerSettings> configure = null)
         {
@@ -38,7 +42,12 @@ namespace TeenPatti.Tests.Table
             }
             run.Server = new Server(settings) { Log = line => { lock (run.ServerLog) run.ServerLog.Add(line); } };
             run.Server.Start();
-            run.Launch();
+            Engine.Reset();
+            var network = ((BranoVexConfig)Resources.Load("Config/BranoVexConfig", typeof(BranoVexConfig))).NetworkConfig;
+            network.Local.Port = network.Dev.Port = network.Production.Port = run.Server.Port;
+            HostScene.Log = line => { };
+            HostScene.Build();
+            Assert.True(run.WaitFor(LobbyMenu, 20), "the lobby did not open");
             return run;
         }
 
