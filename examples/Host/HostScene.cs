@@ -64,15 +64,9 @@ public static class HostScene
         }
     }
 
-    public static Component AddInjector()
+    public static TeenPattiInjector AddInjector()
     {
-        Type injector = Type.GetType("TeenPattiInjector, TeenPatti");
-        if (injector == null)
-        {
-            Log("host: TeenPattiInjector is not in the build yet, skipped");
-            return null;
-        }
-        return new GameObject("TeenPattiInjector").AddComponent(injector);
+        return new GameObject("TeenPattiInjector").AddComponent<TeenPattiInjector>();
     }
 
     private static GameObject Instantiate(string path, Transform parent, string note)
