@@ -19,6 +19,8 @@ namespace GameServer
         /// <summary>Client versions SM_INIT gives every client source: below MinVersion the client must update, below
         /// LatestVersion it may (0: none).</summary>
         public int MinVersion, LatestVersion;
+        /// <summary>Bots seated at a new table (1 to 4).</summary>
+        public int BotsPerTable = 3;
         public GameServer.Handlers.PushSettings Pushes = new GameServer.Handlers.PushSettings();
 
         public static ServerSettings Load(string path)

@@ -16,7 +16,6 @@ using BranoVex.Data;
 using BranoVex.EventDispatcher;
 using BranoVex.Friend;
 using BranoVex.Friend.Event;
-using FriendData = BranoVex.Friend.FriendData;
 using BranoVex.Interface;
 using BranoVex.Interface.Common.PopupConfirmation;
 using BranoVex.Interface.Views;
