@@ -296,7 +296,7 @@ namespace TeenPatti.GameTable
 					TypePlayerStatus typePlayerStatus = GamerStatusExtension.ToTypePlayerStatus(gamer.Status);
 					// When the local player is only watching after reconnect, it is drawn as blind
 					// instead of watching.
-					if (IsMyPlayer(gamer.SeatId) && gamer.Status == global::TeenPatti.Game.Gamer.GamerStatus.WATCHING)
+					if (IsMyPlayer(gamer.SeatId) && gamer.Status == global::TeenPatti.Game.Model.GamerStatus.WATCHING)
 					{
 						typePlayerStatus = TypePlayerStatus.BLIND;
 					}
@@ -360,7 +360,7 @@ namespace TeenPatti.GameTable
 				{
 					loadingInterface.LoadingBar = true;
 					loadingInterface.SetLoadingStatus(new global::BranoVex.Util.LoadingStatus("INFINITE_LOADING_STATUS"));
-				}, isForceOpen: true);
+				}, closeOthers: true);
 			};
 		}
 
