@@ -25,9 +25,15 @@ namespace TeenPatti.Tests.Settings
         [Fact]
         public void APromoPopupShowsItsButtonsAndEachDoesItsJob()
         {
+            // The popup images come from the server's web port, which the Unity stand-in reaches as Engine.WebHost.
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int web = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            Engine.WebHost = "127.0.0.1:" + web;
             using (var run = GameRun.Start(p =>
             {
-                p.ContentPort = 47124;
+                p.ContentPort = web;
                 p.Popups = new[]
                 {
                     new PopupSetting { Image = "promo.png", Buttons = new[] { new ButtonSetting { Text = "Visit", Action = ClientActionLinkType.OPEN_URL, Parameters = new[] { "http://127.0.0.1:47124/promo.png" } } } },
