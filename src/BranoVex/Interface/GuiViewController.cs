@@ -21,6 +21,7 @@ namespace BranoVex.Interface
         private readonly List<KeyValuePair<Action, bool>> destroyedCallbacks = new List<KeyValuePair<Action, bool>>();
         private readonly DataContainer<InterfaceLayer> interfaceLayerData = new DataContainer<InterfaceLayer>(InterfaceLayer.DefaultInterface);
         private LoadingStatus viewLoadingStatus;
+        private bool precachedNotShown;
 
         protected GuiViewController(IGuiService guiService)
         {
@@ -37,9 +38,13 @@ namespace BranoVex.Interface
         /// </summary>
         public Dictionary<Type, IGuiSubViewController> SubViews { get; set; }
 
+        /// <summary>
+        /// A precached view stays as the scene has it (the notification bars are always there), but it
+        /// counts as open only once it has been shown.
+        /// </summary>
         public bool Enabled
         {
-            get { return View != null && View.IsActive; }
+            get { return View != null && View.IsActive && !precachedNotShown; }
         }
 
         public DataContainer<InterfaceLayer> InterfaceLayerData
@@ -60,15 +65,15 @@ namespace BranoVex.Interface
         }
 
         /// <summary>
-        /// Takes the view already in the scene under the layer root; it stays hidden until enabled.
+        /// Takes the view already in the scene under the layer root.
         /// </summary>
         protected void SetupPrecachedView()
         {
             GuiService.SetupPrecachedView(this, view =>
             {
                 View = view;
+                precachedNotShown = true;
                 SetupView();
-                View.SetActive(false);
             });
         }
 
@@ -155,6 +160,7 @@ namespace BranoVex.Interface
 
         private void Show()
         {
+            precachedNotShown = false;
             View.SetActive(true);
             OnEnabled();
             Broadcast(enabledCallbacks);

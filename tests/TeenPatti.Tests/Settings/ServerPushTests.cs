@@ -54,7 +54,7 @@ namespace TeenPatti.Tests.Settings
             }
         }
 
-        [Fact(Skip = "the precached notification view stays hidden: nothing enables it")]
+        [Fact]
         public void ANotificationBannerShowsForItsTime()
         {
             using (var run = GameRun.Start(p => p.Notifications = new[] { new NotificationSetting { Title = "Hello", Message = "Welcome back", Style = NotificationStyle.NORMAL, DelaySeconds = 1 } }))
