@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using BranoVex.Config;
 using GameServer;
 using TeenPatti.Tests.Settings;
 using UnityEngine;
@@ -16,7 +15,7 @@ namespace TeenPatti.Tests.Table
     /// </summary>
     public static class TableRun
     {
-        public const string Skip = "the lobby's play buttons do not join yet";
+        public const string Skip = null;
 
         /// <summary>An element of the open lobby.</summary>
         public const string LobbyMenu = "ViewCommonLobby/SubViewMenu";
@@ -42,12 +41,7 @@ namespace TeenPatti.Tests.Table
             }
             run.Server = new Server(settings) { Log = line => { lock (run.ServerLog) run.ServerLog.Add(line); } };
             run.Server.Start();
-            Engine.Reset();
-            var network = ((BranoVexConfig)Resources.Load("Config/BranoVexConfig", typeof(BranoVexConfig))).NetworkConfig;
-            network.Local.Port = network.Dev.Port = network.Production.Port = run.Server.Port;
-            HostScene.Log = line => { };
-            HostScene.Build();
-            Assert.True(run.WaitFor(LobbyMenu, 20), "the lobby did not open");
+            run.Launch();
             return run;
         }
 
