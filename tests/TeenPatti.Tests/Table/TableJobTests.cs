@@ -53,15 +53,16 @@ namespace TeenPatti.Tests.Table
         }
 
         [Fact(Skip = Skip)]
-        public void WithoutChipsForTheBootTheJoinFailsAndTheOutOfChipsOfferOpens()
+        public void WithoutChipsForTheBootTheJoinFailsAndThePlayerStaysInTheLobby()
         {
             using (var run = TableRun.Start(seed: 3))
             {
                 Me(run).Chips = 50;
                 run.Click("ButtonPlayNow");
-                Assert.True(run.WaitFor("ViewCommonPopupOutOfChips", 10), run.Show());
-                Assert.True(Logged(run, "-> SM_JOIN_GAME_FAILED"));
+                Assert.True(WaitLogged(run, "-> SM_JOIN_GAME_FAILED", 10));
+                Engine.Run(2);
                 Assert.Null(run.Server.Tables.Find(run.Server.Sessions.Single()));
+                Assert.Null(HostConsole.Find("ViewGameTable/ElementMyPlayerHud", out _));
             }
         }
 
@@ -111,13 +112,15 @@ namespace TeenPatti.Tests.Table
                 var table = run.Server.Tables.Find(run.Server.Sessions.Single());
                 var me = table.Seats[0];
                 var bot = table.Seats[1];
-                var before = me.Player.Chips + bot.Player.Chips;
                 run.Click("ElementButtonShow");
                 Assert.True(WaitLogged(run, "TEENPATTI game 1 won by", 10));
                 var iWon = me.Hand.Score > bot.Hand.Score;
                 Assert.True(Logged(run, "TEENPATTI game 1 won by " + (iWon ? me : bot).Player.Name + " (300)"));
-                Assert.Equal(before, me.Player.Chips + bot.Player.Chips);
-                Assert.Equal(iWon ? 10000 - 200 + 300 : 10000 - 200, me.Player.Chips);
+                // Boot 100 each, the blind show costs the stake: the pot is 300.
+                Assert.Equal(iWon ? 10100 : 9800, me.Player.Chips);
+                Assert.Equal(iWon ? 4900 : 5200, bot.Player.Chips);
+                var chips = me.Player.Chips.ToString("N0");
+                Assert.True(Engine.RunUntil(() => Label("ElementMyPlayerHud/ElementLabelChips") == chips, 5), Label("ElementMyPlayerHud/ElementLabelChips"));
                 Assert.Empty(Engine.Exceptions);
             }
         }
