@@ -40,15 +40,22 @@ namespace TeenPatti.Tests.Table
             using (var run = TableRun.Start(seed: 2))
             {
                 Sit(run, "ButtonHighLimit");
-                var session = run.Server.Sessions.Single();
-                Assert.False(run.Server.Tables.Find(session).Config.isLimited);
-                foreach (var variation in new[] { "ButtonNormal", "Button4Card", "ButtonRoyal", "Button2Card", "ButtonMuflis" })
+                var table = run.Server.Tables.Find(run.Server.Sessions.Single());
+                Assert.False(table.Config.isLimited);
+                Assert.Equal(TeenPatti.Game.TeenPattiGameType.TEENPATTI, table.Type);
+            }
+            // A fresh program each time: a guest's every third join asks to connect to Facebook first.
+            var variations = new[] { "ButtonNormal", "Button4Card", "ButtonRoyal", "Button2Card", "ButtonMuflis" };
+            var types = new[] { "TEENPATTI", "BEST_OF_FOUR", "ROYAL_TEENPATTI", "IMAGINE_ONE", "MUFLIS" };
+            for (var i = 0; i < variations.Length; i++)
+            {
+                using (var run = TableRun.Start(seed: 2))
                 {
-                    LeaveByMenu(run);
-                    Sit(run, "ButtonPlayVariation", variation);
+                    Sit(run, "ButtonPlayVariation", variations[i]);
+                    var table = run.Server.Tables.Find(run.Server.Sessions.Single());
+                    Assert.Equal(types[i], table.Type.ToString());
+                    Assert.True(table.Config.isLimited);
                 }
-                Assert.Equal(TeenPatti.Game.TeenPattiGameType.MUFLIS, run.Server.Tables.Find(session).Type);
-                Assert.Equal(6, run.ServerLog.Count(l => l.Contains(" sits at ")));
             }
         }
 
