@@ -160,7 +160,10 @@ namespace TeenPatti.Tests.Table
                 run.Click("ElementButtonSee");
                 Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
                 run.Click("ElementButtonChaal");
-                Assert.True(run.WaitFor("ViewPopupSideShowRequest/ButtonAccept", 30), run.Show());
+                // The bot after the player asks on its second turn, which comes after the player's.
+                MyTurn(run);
+                run.Click("ElementButtonChaal");
+                Assert.True(run.WaitFor("ViewPopupSideShowRequest/ButtonAccept", 10), run.Show());
                 run.Click("ButtonAccept");
                 Assert.True(WaitLogged(run, "<- CM_SIDE_SHOW_RESPONSE", 5));
                 Assert.True(WaitLogged(run, "-> SM_SIDE_SHOW_ACCEPTED", 5));
