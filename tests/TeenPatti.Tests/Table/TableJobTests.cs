@@ -172,24 +172,31 @@ namespace TeenPatti.Tests.Table
         }
 
         [Fact(Skip = Skip)]
-        public void TheRoundResultUpdatesExpAndAWinCanBeShared()
+        public void TheRoundResultUpdatesExpAndAWinIsShared()
         {
-            using (var run = TableRun.Start(seed: 9, bots: 1))
+            // Seed 1 deals the player a flush that beats the bot's hand: a flush bonus.
+            using (var run = TableRun.Start(seed: 1, bots: 1))
             {
+                Prime31.FacebookStandIn.UserId = "777";
+                Calleza.Native.CallezaNativePlugin.WhatsAppInstalled = true;
+                run.Click("ButtonFacebookConnect");
+                Assert.True(Engine.RunUntil(() => Label("ViewCommonLobby/LabelDisplayName") == "Facebook 777", 20), run.Show());
+                // Gained exp shows from the second update on: the player comes back with some.
                 Me(run).Exp = 100;
+                run.Restart();
                 Sit(run, "ButtonPlayNow");
                 MyTurn(run);
                 run.Click("ElementButtonShow");
-                Assert.True(WaitLogged(run, "TEENPATTI game 1 won by", 10));
-                Assert.True(Engine.RunUntil(() => Me(run).Exp > 100 && run.Show().Contains("XP"), 10), run.Show());
-                if (Logged(run, "-> SM_GAME_BONUS"))
-                {
-                    Assert.True(run.WaitFor("ButtonShareFacebook", 10));
-                    run.Click("ButtonShareFacebook");
-                    Assert.True(Engine.RunUntil(() => Prime31.FacebookStandIn.Posts.Count > 0, 5));
-                    run.Click("ButtonShareWhatsApp");
-                    Assert.True(Engine.RunUntil(() => Calleza.Native.CallezaNativePlugin.SentWhatsAppMessages.Count > 0, 5));
-                }
+                Assert.True(WaitLogged(run, "TEENPATTI game 1 won by Facebook 777", 10));
+                Assert.Equal(130, Me(run).Exp);
+                Assert.True(run.WaitFor("ButtonShareFacebook", 10), run.Show());
+                Assert.Equal("COLOR", Label("LabelWonWithType"));
+                run.Click("ButtonShareFacebook");
+                Assert.True(Engine.RunUntil(() => Prime31.FacebookStandIn.Posts.Count == 1, 3));
+                run.Click("ButtonShareWhatsApp");
+                Assert.True(Engine.RunUntil(() => Calleza.Native.CallezaNativePlugin.SentWhatsAppMessages.Count == 1, 3));
+                Assert.True(run.WaitFor("ElementLabelGainedExp", 5), run.Show());
+                Assert.Equal("+30 XP", Label("ElementLabelGainedExp"));
             }
         }
 

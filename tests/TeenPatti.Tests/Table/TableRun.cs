@@ -22,6 +22,7 @@ namespace TeenPatti.Tests.Table
 
         public static GameRun Start(int seed, int bots = 3, Action<ServerSettings> configure = null)
         {
+            Prime31.FacebookStandIn.Reset();
             var run = new GameRun();
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "tp-table-" + Guid.NewGuid().ToString("N"));
             var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
@@ -66,9 +67,11 @@ namespace TeenPatti.Tests.Table
             Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonPack", 30), "no turn:\n" + run.Show());
         }
 
+        /// <summary>The text of the active label at path, null when there is none.</summary>
         public static string Label(string path)
         {
-            return HostConsole.Find(path, out _).GetComponent<Text>().text;
+            var element = HostConsole.Find(path, out _);
+            return element == null ? null : element.GetComponent<Text>().text;
         }
 
         public static bool Interactable(string path)
