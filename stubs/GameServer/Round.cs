@@ -13,7 +13,6 @@ namespace GameServer
 {
     public partial class Table
     {
-        private static long nextGameId = 1;
         private long gameId;
         private long pot, stake;
         private byte dealer;
@@ -86,7 +85,7 @@ namespace GameServer
                 s.Turns = 0;
                 s.Hand = s.Playing ? Hands.Deal(deck, Type) : null;
             }
-            gameId = nextGameId++;
+            gameId = store.NextGameId();
             pot = 0;
             stake = Config.boot;
             blindsOver = false;

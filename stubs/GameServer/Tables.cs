@@ -48,13 +48,18 @@ namespace GameServer
         private readonly ServerSettings settings;
         private readonly List<Table> tables = new List<Table>();
         private readonly Random random;
-        private long nextBotId = 1;
+        private long nextBotId = 1, nextGameId = 1;
 
         public TableStore(Server server, ServerSettings settings)
         {
             this.server = server;
             this.settings = settings;
             random = settings.Seed != 0 ? new Random(settings.Seed) : new Random();
+        }
+
+        public long NextGameId()
+        {
+            return nextGameId++;
         }
 
         public Table Find(Session session)
@@ -75,7 +80,7 @@ namespace GameServer
             var table = tables.Find(t => t.Type == type && t.Config.isLimited == limited && t.FreeSeat() >= 0);
             if (table == null)
             {
-                table = new Table(server, settings, tables.Count + 1, type, config, random);
+                table = new Table(this, server, settings, tables.Count + 1, type, config, random);
                 for (byte i = 1; i <= settings.BotsPerTable; i++)
                 {
                     var bot = new Player { Id = nextBotId++, AvatarId = 1 + i, Chips = 50 * config.boot };
@@ -107,13 +112,15 @@ namespace GameServer
         public readonly Seat[] Seats = new Seat[SeatCount];
         public TableState State = TableState.WAITING_FOR_PLAYERS;
 
+        private readonly TableStore store;
         private readonly Server server;
         private readonly ServerSettings settings;
         private readonly Random random;
         private readonly string name;
 
-        public Table(Server server, ServerSettings settings, long id, TeenPattiGameType type, TeenpattiGameConfig config, Random random)
+        public Table(TableStore store, Server server, ServerSettings settings, long id, TeenPattiGameType type, TeenpattiGameConfig config, Random random)
         {
+            this.store = store;
             this.server = server;
             this.settings = settings;
             this.random = random;

@@ -13,7 +13,7 @@ namespace TeenPatti.Tests.Table
     /// </summary>
     public class TableJobTests
     {
-        [Fact(Skip = Skip)]
+        [Fact]
         public void PlayNowSeatsThePlayerWithTheBotsAndShowListsTheSeats()
         {
             using (var run = TableRun.Start(seed: 1))
@@ -34,7 +34,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void HighLimitAndEachVariationSeatThePlayerAtTheirOwnTable()
         {
             using (var run = TableRun.Start(seed: 2))
@@ -59,7 +59,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void WithoutChipsForTheBootTheJoinFailsAndThePlayerStaysInTheLobby()
         {
             using (var run = TableRun.Start(seed: 3))
@@ -73,7 +73,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void SeeShowsMyCardsAndChaalBetsTwiceTheStake()
         {
             using (var run = TableRun.Start(seed: 4))
@@ -85,15 +85,14 @@ namespace TeenPatti.Tests.Table
                 var chips = Me(run).Chips;
                 run.Click("ElementButtonSee");
                 Assert.True(Engine.RunUntil(MyCardsFaceUp, 5), "cards still face down");
-                Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
-                Assert.Equal("200", Label("ElementLabelBetAmountChaal"));
+                Assert.True(Engine.RunUntil(() => Label("ElementActionBetBar/ElementLabelBetAmountChaal") == "200", 5), run.Show());
                 run.Click("ElementButtonChaal");
                 Assert.True(Engine.RunUntil(() => Me(run).Chips == chips - 200, 5));
                 Assert.Empty(Engine.Exceptions);
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void PackFoldsTheHandAndTheNextRoundDealsAgain()
         {
             using (var run = TableRun.Start(seed: 5))
@@ -109,7 +108,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ShowEndsTheRoundAndTheWinnerTakesThePot()
         {
             using (var run = TableRun.Start(seed: 6, bots: 1))
@@ -132,7 +131,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ASideShowAskedOfABotIsAnswered()
         {
             using (var run = TableRun.Start(seed: 7))
@@ -150,7 +149,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ABotsSideShowOpensThePopupAndTheAnswersAreSent()
         {
             using (var run = TableRun.Start(seed: 8))
@@ -171,7 +170,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void TheRoundResultUpdatesExpAndAWinIsShared()
         {
             // Seed 1 deals the player a flush that beats the bot's hand: a flush bonus.
@@ -200,7 +199,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ToLobbyAndTheBackKeyAskFirstAndLeaveTheTable()
         {
             using (var run = TableRun.Start(seed: 10))
@@ -215,7 +214,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void TheAvatarSwitchFlipsTheHudsBetweenAvatarAndPhoto()
         {
             using (var run = TableRun.Start(seed: 11))

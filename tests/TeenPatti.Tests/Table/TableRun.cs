@@ -15,8 +15,6 @@ namespace TeenPatti.Tests.Table
     /// </summary>
     public static class TableRun
     {
-        public const string Skip = null;
-
         /// <summary>An element of the open lobby.</summary>
         public const string LobbyMenu = "ViewCommonLobby/SubViewMenu";
 
