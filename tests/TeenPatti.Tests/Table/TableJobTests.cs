@@ -86,6 +86,8 @@ namespace TeenPatti.Tests.Table
                 run.Click("ElementButtonSee");
                 Assert.True(Engine.RunUntil(MyCardsFaceUp, 5), "cards still face down");
                 Assert.True(Engine.RunUntil(() => Label("ElementActionBetBar/ElementLabelBetAmountChaal") == "200", 5), run.Show());
+                // The bar is set up again while the cards turn; let it settle as a player's eye would.
+                Engine.Run(1);
                 run.Click("ElementButtonChaal");
                 Assert.True(Engine.RunUntil(() => Me(run).Chips == chips - 200, 5));
                 Assert.Empty(Engine.Exceptions);
