@@ -151,8 +151,10 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact]
-        public void ABotsSideShowOpensThePopupAndTheAnswersAreSent()
+        [Theory]
+        [InlineData("ButtonAccept", "-> SM_SIDE_SHOW_ACCEPTED")]
+        [InlineData("ButtonCancel", "-> SM_SIDE_SHOW_REJECTED")]
+        public void ABotsSideShowOpensThePopupAndTheAnswerIsSent(string answer, string outcome)
         {
             using (var run = TableRun.Start(seed: 8))
             {
@@ -164,10 +166,11 @@ namespace TeenPatti.Tests.Table
                 // The bot after the player asks on its second turn, which comes after the player's.
                 MyTurn(run);
                 run.Click("ElementButtonChaal");
-                Assert.True(run.WaitFor("ViewPopupSideShowRequest/ButtonAccept", 10), run.Show());
-                run.Click("ButtonAccept");
+                Assert.True(run.WaitFor("ViewPopupSideShowRequest/" + answer, 10), run.Show());
+                Assert.Equal("Amit asks you for a side show", Label("ViewPopupSideShowRequest/LabelMessage"));
+                run.Click(answer);
                 Assert.True(WaitLogged(run, "<- CM_SIDE_SHOW_RESPONSE", 5));
-                Assert.True(WaitLogged(run, "-> SM_SIDE_SHOW_ACCEPTED", 5));
+                Assert.True(WaitLogged(run, outcome, 5));
                 Assert.True(run.WaitGone("ViewPopupSideShowRequest", 5));
             }
         }
