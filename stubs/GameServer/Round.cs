@@ -140,7 +140,7 @@ namespace GameServer
                     }
                 }
             }
-            SendTurn(Config.actionTime);
+            SendTurn();
             var mine = ++turn;
             if (seat.IsBot)
             {
@@ -165,14 +165,14 @@ namespace GameServer
             }
         }
 
-        private void SendTurn(long msLeft)
+        private void SendTurn()
         {
             var previous = PreviousActive(current);
             Send(new SM_TURN_START
             {
                 gameId = gameId, currentPlayerSeat = current.Index, pot = pot, betAllowed = true,
                 sideShowAllowed = ActiveCount() > 2 && current.Seen && previous.Seen,
-                showAllowed = ActiveCount() == 2, currentStake = stake, serverTurnEndTime = msLeft
+                showAllowed = ActiveCount() == 2, currentStake = stake, serverTurnEndTime = Config.actionTime
             });
         }
 
@@ -201,13 +201,10 @@ namespace GameServer
         public void See(Session session)
         {
             var seat = Acting(session);
+            // The client doubles its own bet limits when it sees; the turn goes on as it was.
             if (seat != null && !seat.Seen)
             {
                 See(seat);
-                if (current == seat)
-                {
-                    SendTurn(Config.actionTime);
-                }
             }
         }
 

@@ -25,8 +25,6 @@ namespace TeenPatti.Tests.Table
 
                 run.Click("ElementButtonSee");
                 Assert.True(Engine.RunUntil(() => Label("ElementActionBetBar/ElementLabelBetAmountChaal") == "200", 5), run.Show());
-                // The bar is set up again while the cards turn; let it settle as a player's eye would.
-                Engine.Run(1);
                 Assert.Null(HostConsole.Find("ElementActionBetBar/ElementButtonBlind", out _));
                 run.Click("ElementButtonBetAdd");
                 Assert.Equal("400", Label("ElementLabelBetAmountChaal"));

@@ -86,8 +86,6 @@ namespace TeenPatti.Tests.Table
                 run.Click("ElementButtonSee");
                 Assert.True(Engine.RunUntil(MyCardsFaceUp, 5), "cards still face down");
                 Assert.True(Engine.RunUntil(() => Label("ElementActionBetBar/ElementLabelBetAmountChaal") == "200", 5), run.Show());
-                // The bar is set up again while the cards turn; let it settle as a player's eye would.
-                Engine.Run(1);
                 run.Click("ElementButtonChaal");
                 Assert.True(Engine.RunUntil(() => Me(run).Chips == chips - 200, 5));
                 Assert.Empty(Engine.Exceptions);
@@ -140,9 +138,7 @@ namespace TeenPatti.Tests.Table
             {
                 Sit(run, "ButtonPlayNow");
                 MyTurn(run);
-                run.Click("ElementButtonSee");
-                Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
-                run.Click("ElementButtonChaal");
+                SeeAndChaal(run);
                 Assert.True(Engine.RunUntil(() => HostConsole.Find("ElementActionBetBar/ElementButtonSideShow", out _) != null
                     || Logged(run, "TEENPATTI game 1 won by"), 60), run.Show());
                 run.Click("ElementButtonSideShow");
@@ -160,9 +156,7 @@ namespace TeenPatti.Tests.Table
             {
                 Sit(run, "ButtonPlayNow");
                 MyTurn(run);
-                run.Click("ElementButtonSee");
-                Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
-                run.Click("ElementButtonChaal");
+                SeeAndChaal(run);
                 // The bot after the player asks on its second turn, which comes after the player's.
                 MyTurn(run);
                 run.Click("ElementButtonChaal");
@@ -230,6 +224,14 @@ namespace TeenPatti.Tests.Table
                 Assert.Equal(!avatar, HostConsole.Find("ElementMyPlayerHud/ElementTextureAvatar", out _) != null);
                 Assert.Equal(avatar, HostConsole.Find("ElementOppPlayerHud0/ElementSpriteCircle", out _) != null);
             }
+        }
+
+        /// <summary>Sees on the player's turn, waits for the bar's seen amount and chaals.</summary>
+        static void SeeAndChaal(GameRun run)
+        {
+            run.Click("ElementButtonSee");
+            Assert.True(Engine.RunUntil(() => Label("ElementActionBetBar/ElementLabelBetAmountChaal") == "200", 5), run.Show());
+            run.Click("ElementButtonChaal");
         }
 
         static void LeaveByMenu(GameRun run)
