@@ -138,9 +138,7 @@ namespace TeenPatti.Tests.Table
             {
                 Sit(run, "ButtonPlayNow");
                 MyTurn(run);
-                run.Click("ElementButtonSee");
-                Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
-                run.Click("ElementButtonChaal");
+                SeeAndChaal(run);
                 Assert.True(Engine.RunUntil(() => HostConsole.Find("ElementActionBetBar/ElementButtonSideShow", out _) != null
                     || Logged(run, "TEENPATTI game 1 won by"), 60), run.Show());
                 run.Click("ElementButtonSideShow");
@@ -149,23 +147,24 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact]
-        public void ABotsSideShowOpensThePopupAndTheAnswersAreSent()
+        [Theory]
+        [InlineData("ButtonAccept", "-> SM_SIDE_SHOW_ACCEPTED")]
+        [InlineData("ButtonCancel", "-> SM_SIDE_SHOW_REJECTED")]
+        public void ABotsSideShowOpensThePopupAndTheAnswerIsSent(string answer, string outcome)
         {
             using (var run = TableRun.Start(seed: 8))
             {
                 Sit(run, "ButtonPlayNow");
                 MyTurn(run);
-                run.Click("ElementButtonSee");
-                Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
-                run.Click("ElementButtonChaal");
+                SeeAndChaal(run);
                 // The bot after the player asks on its second turn, which comes after the player's.
                 MyTurn(run);
                 run.Click("ElementButtonChaal");
-                Assert.True(run.WaitFor("ViewPopupSideShowRequest/ButtonAccept", 10), run.Show());
-                run.Click("ButtonAccept");
+                Assert.True(run.WaitFor("ViewPopupSideShowRequest/" + answer, 10), run.Show());
+                Assert.Equal("Amit asks you for a side show", Label("ViewPopupSideShowRequest/LabelMessage"));
+                run.Click(answer);
                 Assert.True(WaitLogged(run, "<- CM_SIDE_SHOW_RESPONSE", 5));
-                Assert.True(WaitLogged(run, "-> SM_SIDE_SHOW_ACCEPTED", 5));
+                Assert.True(WaitLogged(run, outcome, 5));
                 Assert.True(run.WaitGone("ViewPopupSideShowRequest", 5));
             }
         }
@@ -225,6 +224,14 @@ namespace TeenPatti.Tests.Table
                 Assert.Equal(!avatar, HostConsole.Find("ElementMyPlayerHud/ElementTextureAvatar", out _) != null);
                 Assert.Equal(avatar, HostConsole.Find("ElementOppPlayerHud0/ElementSpriteCircle", out _) != null);
             }
+        }
+
+        /// <summary>Sees on the player's turn, waits for the bar's seen amount and chaals.</summary>
+        static void SeeAndChaal(GameRun run)
+        {
+            run.Click("ElementButtonSee");
+            Assert.True(Engine.RunUntil(() => Label("ElementActionBetBar/ElementLabelBetAmountChaal") == "200", 5), run.Show());
+            run.Click("ElementButtonChaal");
         }
 
         static void LeaveByMenu(GameRun run)
