@@ -41,17 +41,19 @@ namespace GameServer
                 gifts = new[]
                 {
                     Gift(1, "Tea", 50, GiftCategory.DRINK), Gift(2, "Samosa", 100, GiftCategory.FOOD),
-                    Gift(3, "Cake", 500, GiftCategory.FOOD), Gift(4, "Rose", 1000, GiftCategory.MISC)
+                    Gift(3, "Cake", 500, GiftCategory.FOOD), Gift(4, "Rose", 1000, GiftCategory.MISC),
+                    Gift(5, "Champagne", 5, GiftCategory.DRINK, CostType.GOLD), Gift(6, "Car", 2000, GiftCategory.MISC, level: 3)
                 }
             };
         }
 
-        private static GiftTemplatePacketData Gift(int id, string name, int cost, GiftCategory category)
+        /// <summary>The gold-priced gifts are the featured ones.</summary>
+        private static GiftTemplatePacketData Gift(int id, string name, int cost, GiftCategory category, CostType costType = CostType.CHIPS, int level = 1)
         {
             return new GiftTemplatePacketData
             {
-                Id = id, Name = name, RequiredLevel = 1, Cost = cost, CostType = CostType.CHIPS, GiftCategory = category,
-                Featured = id == 1, DisplayOrder = (short) id, Version = 1
+                Id = id, Name = name, RequiredLevel = level, Cost = cost, CostType = costType, GiftCategory = category,
+                Featured = costType == CostType.GOLD, DisplayOrder = (short) id, Version = 1
             };
         }
 
@@ -67,7 +69,8 @@ namespace GameServer
             };
         }
 
-        public static SM_AVATARS_CONFIG Avatars()
+        /// <summary>The first four are free; the others are owned once the player has bought them.</summary>
+        public static SM_AVATARS_CONFIG Avatars(Player player)
         {
             var avatars = new AvatarPacketData[6];
             for (var i = 0; i < avatars.Length; i++)
@@ -75,7 +78,7 @@ namespace GameServer
                 avatars[i] = new AvatarPacketData
                 {
                     id = i + 1, gender = i % 2 == 0 ? Gender.MALE : Gender.FEMALE, nickName = "Avatar " + (i + 1),
-                    requiredLevel = 1, cost = i < 4 ? 0 : 1000, costType = CostType.CHIPS, purchased = i < 4,
+                    requiredLevel = 1, cost = i < 4 ? 0 : 1000, costType = CostType.CHIPS, purchased = i < 4 || player.BoughtAvatars.Contains(i + 1),
                     displayOrder = (short) (i + 1), version = 1
                 };
             }

@@ -17,6 +17,8 @@ namespace GameServer
         public long BiggestPotWon;
         /// <summary>The best hand this player has won with, null before the first win.</summary>
         public Hand BiggestHand;
+        /// <summary>Avatars bought beyond the free ones.</summary>
+        public readonly HashSet<int> BoughtAvatars = new HashSet<int>();
     }
 
     public class PlayerStore

@@ -57,7 +57,7 @@ namespace GameServer.Handlers
                 new SM_SALES_CONFIGURATION { sales = new SalePacketData[0] },
                 Catalog.Gifts(),
                 Catalog.Dealers(),
-                Catalog.Avatars(),
+                Catalog.Avatars(player),
                 Catalog.PrivateTables(),
                 Catalog.Sng(),
                 new SM_FRIEND_INFO { friendsList = new FriendData[0], firstPacket = true },
