@@ -172,7 +172,7 @@ namespace TeenPatti.GameTable.Dealer
             BootAmount.SetText(bootAmount);
             // Dealer and boot come from the last table info packet, so dealer must have been set
             // before the popup is shown.
-            DealingSince.SetGameDataText(GameDataKeyHelper.ToLocalizationText(GameDataKey.ViewPopupDealerTip_DealingSince, dealer.dealingForSeconds / 3660));
+            DealingSince.SetGameDataText(GameDataKeyHelper.ToLocalizationText(GameDataKey.ViewPopupDealerTip_DealingSince, dealer.dealingForSeconds / 3600));
             // Hiding the buttons at the limits keeps the tip within range; the click handlers
             // check again anyway.
             DecreaseTip.SetActive(currentTip > MIN_TIP);
