@@ -93,6 +93,7 @@ public static class HostConsole
         Button button = obj.GetComponent<Button>();
         Toggle toggle = obj.GetComponent<Toggle>();
         Slider slider = obj.GetComponent<Slider>();
+        RawImage picture = obj.GetComponent<RawImage>();
         if (input != null)
         {
             state.Append(" input \"").Append(input.text).Append('"');
@@ -112,6 +113,10 @@ public static class HostConsole
         if (slider != null)
         {
             state.Append(" = ").Append(slider.value.ToString(CultureInfo.InvariantCulture));
+        }
+        if (picture != null && picture.texture != null)
+        {
+            state.Append(" image ").Append(picture.texture.name);
         }
         return state.Length > 0 || obj.GetComponent<GuiElement>() != null ? state.ToString() : null;
     }
@@ -157,6 +162,18 @@ public static class HostConsole
         else if (slider != null && float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float number))
         {
             slider.value = number;
+        }
+        else if (obj.GetComponent<Button>() != null)
+        {
+            // A button that opens the on-screen keyboard: the text is typed there and the keyboard closed with done.
+            Engine.Keyboard = null;
+            string clicked = Click(path);
+            if (clicked.Length > 0 || Engine.Keyboard == null)
+            {
+                return clicked.Length > 0 ? clicked : path + " opens no keyboard";
+            }
+            Engine.Keyboard.text = value;
+            Engine.Keyboard.done = true;
         }
         else
         {
