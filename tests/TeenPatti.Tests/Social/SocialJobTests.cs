@@ -124,7 +124,7 @@ namespace TeenPatti.Tests.Social
                 run.Click("ViewPopupTipDealer/ButtonTip");
 
                 Assert.True(WaitLogged(run, "Guest 1001 tips the dealer 40", 5));
-                Assert.True(Engine.RunUntil(() => Shows("DealerHud/LabelChatMessage", "Thank you, Guest 1001!"), 5), run.Show());
+                Assert.True(Engine.RunUntil(() => Shows("DealerHud/LabelChatMessage", "Thank you for the tip, Guest 1001!"), 5), run.Show());
                 Assert.Equal(10000 - 40, Me(run).Chips);
                 Assert.True(Engine.RunUntil(() => Shows("ElementMyPlayerHud/ElementLabelChips", "9,960"), 5), run.Show());
             }

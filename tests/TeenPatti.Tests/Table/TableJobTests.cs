@@ -13,7 +13,7 @@ namespace TeenPatti.Tests.Table
     /// </summary>
     public class TableJobTests
     {
-        [Fact(Skip = Skip)]
+        [Fact]
         public void PlayNowSeatsThePlayerWithTheBotsAndShowListsTheSeats()
         {
             using (var run = TableRun.Start(seed: 1))
@@ -34,25 +34,32 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void HighLimitAndEachVariationSeatThePlayerAtTheirOwnTable()
         {
             using (var run = TableRun.Start(seed: 2))
             {
                 Sit(run, "ButtonHighLimit");
-                var session = run.Server.Sessions.Single();
-                Assert.False(run.Server.Tables.Find(session).Config.isLimited);
-                foreach (var variation in new[] { "ButtonNormal", "Button4Card", "ButtonRoyal", "Button2Card", "ButtonMuflis" })
+                var table = run.Server.Tables.Find(run.Server.Sessions.Single());
+                Assert.False(table.Config.isLimited);
+                Assert.Equal(TeenPatti.Game.TeenPattiGameType.TEENPATTI, table.Type);
+            }
+            // A fresh program each time: a guest's every third join asks to connect to Facebook first.
+            var variations = new[] { "ButtonNormal", "Button4Card", "ButtonRoyal", "Button2Card", "ButtonMuflis" };
+            var types = new[] { "TEENPATTI", "BEST_OF_FOUR", "ROYAL_TEENPATTI", "IMAGINE_ONE", "MUFLIS" };
+            for (var i = 0; i < variations.Length; i++)
+            {
+                using (var run = TableRun.Start(seed: 2))
                 {
-                    LeaveByMenu(run);
-                    Sit(run, "ButtonPlayVariation", variation);
+                    Sit(run, "ButtonPlayVariation", variations[i]);
+                    var table = run.Server.Tables.Find(run.Server.Sessions.Single());
+                    Assert.Equal(types[i], table.Type.ToString());
+                    Assert.True(table.Config.isLimited);
                 }
-                Assert.Equal(TeenPatti.Game.TeenPattiGameType.MUFLIS, run.Server.Tables.Find(session).Type);
-                Assert.Equal(6, run.ServerLog.Count(l => l.Contains(" sits at ")));
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void WithoutChipsForTheBootTheJoinFailsAndThePlayerStaysInTheLobby()
         {
             using (var run = TableRun.Start(seed: 3))
@@ -66,7 +73,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void SeeShowsMyCardsAndChaalBetsTwiceTheStake()
         {
             using (var run = TableRun.Start(seed: 4))
@@ -78,15 +85,16 @@ namespace TeenPatti.Tests.Table
                 var chips = Me(run).Chips;
                 run.Click("ElementButtonSee");
                 Assert.True(Engine.RunUntil(MyCardsFaceUp, 5), "cards still face down");
-                Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
-                Assert.Equal("200", Label("ElementLabelBetAmountChaal"));
+                Assert.True(Engine.RunUntil(() => Label("ElementActionBetBar/ElementLabelBetAmountChaal") == "200", 5), run.Show());
+                // The bar is set up again while the cards turn; let it settle as a player's eye would.
+                Engine.Run(1);
                 run.Click("ElementButtonChaal");
                 Assert.True(Engine.RunUntil(() => Me(run).Chips == chips - 200, 5));
                 Assert.Empty(Engine.Exceptions);
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void PackFoldsTheHandAndTheNextRoundDealsAgain()
         {
             using (var run = TableRun.Start(seed: 5))
@@ -102,7 +110,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ShowEndsTheRoundAndTheWinnerTakesThePot()
         {
             using (var run = TableRun.Start(seed: 6, bots: 1))
@@ -125,7 +133,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ASideShowAskedOfABotIsAnswered()
         {
             using (var run = TableRun.Start(seed: 7))
@@ -143,7 +151,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ABotsSideShowOpensThePopupAndTheAnswersAreSent()
         {
             using (var run = TableRun.Start(seed: 8))
@@ -153,7 +161,10 @@ namespace TeenPatti.Tests.Table
                 run.Click("ElementButtonSee");
                 Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
                 run.Click("ElementButtonChaal");
-                Assert.True(run.WaitFor("ViewPopupSideShowRequest/ButtonAccept", 30), run.Show());
+                // The bot after the player asks on its second turn, which comes after the player's.
+                MyTurn(run);
+                run.Click("ElementButtonChaal");
+                Assert.True(run.WaitFor("ViewPopupSideShowRequest/ButtonAccept", 10), run.Show());
                 run.Click("ButtonAccept");
                 Assert.True(WaitLogged(run, "<- CM_SIDE_SHOW_RESPONSE", 5));
                 Assert.True(WaitLogged(run, "-> SM_SIDE_SHOW_ACCEPTED", 5));
@@ -161,29 +172,36 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
-        public void TheRoundResultUpdatesExpAndAWinCanBeShared()
+        [Fact]
+        public void TheRoundResultUpdatesExpAndAWinIsShared()
         {
-            using (var run = TableRun.Start(seed: 9, bots: 1))
+            // Seed 1 deals the player a flush that beats the bot's hand: a flush bonus.
+            using (var run = TableRun.Start(seed: 1, bots: 1))
             {
+                Prime31.FacebookStandIn.UserId = "777";
+                Calleza.Native.CallezaNativePlugin.WhatsAppInstalled = true;
+                run.Click("ButtonFacebookConnect");
+                Assert.True(Engine.RunUntil(() => Label("ViewCommonLobby/LabelDisplayName") == "Facebook 777", 20), run.Show());
+                // Gained exp shows from the second update on: the player comes back with some.
                 Me(run).Exp = 100;
+                run.Restart();
                 Sit(run, "ButtonPlayNow");
                 MyTurn(run);
                 run.Click("ElementButtonShow");
-                Assert.True(WaitLogged(run, "TEENPATTI game 1 won by", 10));
-                Assert.True(Engine.RunUntil(() => Me(run).Exp > 100 && run.Show().Contains("XP"), 10), run.Show());
-                if (Logged(run, "-> SM_GAME_BONUS"))
-                {
-                    Assert.True(run.WaitFor("ButtonShareFacebook", 10));
-                    run.Click("ButtonShareFacebook");
-                    Assert.True(Engine.RunUntil(() => Prime31.FacebookStandIn.Posts.Count > 0, 5));
-                    run.Click("ButtonShareWhatsApp");
-                    Assert.True(Engine.RunUntil(() => Calleza.Native.CallezaNativePlugin.SentWhatsAppMessages.Count > 0, 5));
-                }
+                Assert.True(WaitLogged(run, "TEENPATTI game 1 won by Facebook 777", 10));
+                Assert.Equal(130, Me(run).Exp);
+                Assert.True(run.WaitFor("ButtonShareFacebook", 10), run.Show());
+                Assert.Equal("COLOR", Label("LabelWonWithType"));
+                run.Click("ButtonShareFacebook");
+                Assert.True(Engine.RunUntil(() => Prime31.FacebookStandIn.Posts.Count == 1, 3));
+                run.Click("ButtonShareWhatsApp");
+                Assert.True(Engine.RunUntil(() => Calleza.Native.CallezaNativePlugin.SentWhatsAppMessages.Count == 1, 3));
+                Assert.True(run.WaitFor("ElementLabelGainedExp", 5), run.Show());
+                Assert.Equal("+30 XP", Label("ElementLabelGainedExp"));
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ToLobbyAndTheBackKeyAskFirstAndLeaveTheTable()
         {
             using (var run = TableRun.Start(seed: 10))
@@ -198,7 +216,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void TheAvatarSwitchFlipsTheHudsBetweenAvatarAndPhoto()
         {
             using (var run = TableRun.Start(seed: 11))

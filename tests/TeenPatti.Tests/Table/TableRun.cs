@@ -15,13 +15,12 @@ namespace TeenPatti.Tests.Table
     /// </summary>
     public static class TableRun
     {
-        public const string Skip = null;
-
         /// <summary>An element of the open lobby.</summary>
         public const string LobbyMenu = "ViewCommonLobby/SubViewMenu";
 
         public static GameRun Start(int seed, int bots = 3, Action<ServerSettings> configure = null)
         {
+            Prime31.FacebookStandIn.Reset();
             var run = new GameRun();
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "tp-table-" + Guid.NewGuid().ToString("N"));
             var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
@@ -66,9 +65,11 @@ namespace TeenPatti.Tests.Table
             Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonPack", 30), "no turn:\n" + run.Show());
         }
 
+        /// <summary>The text of the active label at path, null when there is none.</summary>
         public static string Label(string path)
         {
-            return HostConsole.Find(path, out _).GetComponent<Text>().text;
+            var element = HostConsole.Find(path, out _);
+            return element == null ? null : element.GetComponent<Text>().text;
         }
 
         public static bool Interactable(string path)
