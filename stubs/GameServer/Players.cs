@@ -1,5 +1,6 @@
 // Stand-in for the game's server: players kept in memory for the life of the process.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace GameServer
 {
@@ -40,6 +41,15 @@ namespace GameServer
                     byLogin[loginKey] = player;
                 }
                 return player;
+            }
+        }
+
+        /// <summary>The player with this id, null when none has logged in with it.</summary>
+        public Player Find(long id)
+        {
+            lock (byLogin)
+            {
+                return byLogin.Values.FirstOrDefault(p => p.Id == id);
             }
         }
     }
