@@ -1,5 +1,5 @@
-// Stand-in for the game's server: a player's profile by id (a logged-in player or a bot at their tables) and abuse
-// reports, which are only logged (notes/network.md §3.2).
+// Stand-in for the game's server: a player's profile by id (any player who has logged in, or a bot at a table of a
+// logged-in one) and abuse reports, which are only logged (notes/network.md §3.2).
 using System.Linq;
 using TeenPatti.Network.Packets;
 
@@ -10,10 +10,9 @@ namespace GameServer.Handlers
         protected override void Handle(Session session, CM_PROFILE_REQUEST packet)
         {
             var server = session.Server;
-            var player = server.Sessions.Select(s => s.Player)
-                .Concat(server.Sessions.Select(s => server.Tables.Find(s)).Where(t => t != null)
-                    .SelectMany(t => t.Seats).Where(s => s != null).Select(s => s.Player))
-                .FirstOrDefault(p => p != null && p.Id == packet.uniqueId);
+            var player = server.Players.Find(packet.uniqueId) ?? server.Sessions.Select(s => server.Tables.Find(s))
+                .Where(t => t != null).SelectMany(t => t.Seats).Where(s => s != null && s.IsBot)
+                .Select(s => s.Player).FirstOrDefault(p => p.Id == packet.uniqueId);
             if (player == null)
             {
                 return;
