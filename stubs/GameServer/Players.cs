@@ -27,6 +27,15 @@ namespace GameServer
         private readonly Dictionary<string, Player> byLogin = new Dictionary<string, Player>();
         private long nextId = 1001;
 
+        /// <summary>The player with this id, null when none has logged in with it.</summary>
+        public Player Find(long id)
+        {
+            lock (byLogin)
+            {
+                return byLogin.Values.FirstOrDefault(p => p.Id == id);
+            }
+        }
+
         /// <summary>The player logging in with this key (a device id or a Facebook token), created on first use with this name
         /// (null: "Guest id").</summary>
         public Player FindOrCreate(string loginKey, long now, string name = null)
@@ -41,15 +50,6 @@ namespace GameServer
                     byLogin[loginKey] = player;
                 }
                 return player;
-            }
-        }
-
-        /// <summary>The player with this id, null when none has logged in with it.</summary>
-        public Player Find(long id)
-        {
-            lock (byLogin)
-            {
-                return byLogin.Values.FirstOrDefault(p => p.Id == id);
             }
         }
     }
