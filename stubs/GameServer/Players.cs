@@ -1,5 +1,6 @@
 // Stand-in for the game's server: players kept in memory for the life of the process.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace GameServer
 {
@@ -17,12 +18,23 @@ namespace GameServer
         public long BiggestPotWon;
         /// <summary>The best hand this player has won with, null before the first win.</summary>
         public Hand BiggestHand;
+        /// <summary>Avatars bought beyond the free ones.</summary>
+        public readonly HashSet<int> BoughtAvatars = new HashSet<int>();
     }
 
     public class PlayerStore
     {
         private readonly Dictionary<string, Player> byLogin = new Dictionary<string, Player>();
         private long nextId = 1001;
+
+        /// <summary>The player with this id, null when none has logged in with it.</summary>
+        public Player Find(long id)
+        {
+            lock (byLogin)
+            {
+                return byLogin.Values.FirstOrDefault(p => p.Id == id);
+            }
+        }
 
         /// <summary>The player logging in with this key (a device id or a Facebook token), created on first use with this name
         /// (null: "Guest id").</summary>
