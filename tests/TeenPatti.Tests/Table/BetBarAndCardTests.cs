@@ -25,6 +25,7 @@ namespace TeenPatti.Tests.Table
 
                 run.Click("ElementButtonSee");
                 Assert.True(Engine.RunUntil(() => Label("ElementActionBetBar/ElementLabelBetAmountChaal") == "200", 5), run.Show());
+                Engine.Run(1);
                 Assert.Null(HostConsole.Find("ElementActionBetBar/ElementButtonBlind", out _));
                 run.Click("ElementButtonBetAdd");
                 Assert.Equal("400", Label("ElementLabelBetAmountChaal"));
