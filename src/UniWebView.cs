@@ -103,7 +103,7 @@ public struct UniWebViewMessage {
     /// It simply parses the UniWebView callback URL to a readable message struct.
     /// </summary>
     /// <param name="rawMessage">A string formatted as uniwebview://path?args.</param>
-    public UniWebViewMessage(string rawMessage) {
+    public UniWebViewMessage(string rawMessage) : this() {
         this.rawMessage = rawMessage;
         // A string without "://" yields one part and falls through to the error branch.
         var splitter = new[]{"://"};

@@ -1,14 +1,27 @@
-// Stands in for the Pokkt offer-wall and rewarded-video SDK. Here no campaign is ever available:
-// a campaign check answers "0", coin requests fail and a video closes without being shown.
+// Stands in for the Pokkt offer-wall and rewarded-video SDK. The offer wall has no campaign: it opens (counted in
+// OfferWallsShown) and closes at once, coin requests fail. No video is cached unless a test sets VideoCached before
+// the SDK is set up; then the download completes there and the next video plays to its end (VideosShown).
 using System;
 
 public class PokktManager
 {
     static PokktManager instance;
 
+    /// <summary>Stand-in only: a video is downloaded when the SDK is set up.</summary>
+    public static bool VideoCached;
+    /// <summary>Stand-in only: the coins a finished video grants.</summary>
+    public static int VideoCoins = 100;
+
     public static PokktManager GetInstance
     {
         get { return instance ?? (instance = new PokktManager()); }
+    }
+
+    /// <summary>Stand-in only: a new SDK with nothing cached.</summary>
+    public static void Reset()
+    {
+        instance = null;
+        VideoCached = false;
     }
 
     public event Action<string> VideoCloseEvent;
@@ -25,11 +38,20 @@ public class PokktManager
     public event Action<string> OfferWallClosedEvent;
 
     public string ThirdPartyUserId { get; private set; }
+    public int OfferWallsShown { get; private set; }
+    public int VideosShown { get; private set; }
 
     public void InitPokktListener() { }
     public void setDebug(bool debug) { }
     public void setDefaultSkipTime(int seconds) { }
-    public void setAllMethodNameAndGameObject() { }
+
+    public void setAllMethodNameAndGameObject()
+    {
+        if (VideoCached)
+        {
+            Raise(DownloadCompletedEvent, "video cached");
+        }
+    }
 
     public void setThirdPartyUserId(string userId)
     {
@@ -48,22 +70,38 @@ public class PokktManager
 
     public void GetFreeCoinsFromPokket()
     {
+        OfferWallsShown++;
         Raise(OfferWallClosedEvent, "no offers");
     }
 
     public void GetVideo()
     {
-        Raise(VideoCloseEvent, "no video");
+        PlayVideo();
     }
 
     public void GetVideoIncent()
     {
-        Raise(VideoCloseEvent, "no video");
+        PlayVideo();
     }
 
     public void getVideoWithoutIntent()
     {
-        Raise(VideoCloseEvent, "no video");
+        PlayVideo();
+    }
+
+    void PlayVideo()
+    {
+        if (!VideoCached)
+        {
+            Raise(VideoCloseEvent, "no video");
+            return;
+        }
+        VideoCached = false;
+        VideosShown++;
+        Raise(VideoDisplayedEvent, "video");
+        Raise(VideoCompletedEvent, "video");
+        Raise(VideoGratifiedEvent, VideoCoins.ToString());
+        Raise(VideoCloseEvent, "video");
     }
 
     static void Raise(Action<string> handler, string message)

@@ -1,9 +1,12 @@
 // Stands in for the Prime31 Google Play billing plugin (GoogleIAB calls, GoogleIABManager events, GooglePurchase,
 // GoogleSkuInfo) and its cross-platform IAP helper (IAP, IAPProduct). Billing is supported, but a purchase answers
 // "not paid" unless a test's own call sets BillingStandIn.Paid; a paid purchase stays in the inventory until consumed.
+// A receipt is signed as the store would: SHA-256 (hex) of the app's key, given to GoogleIAB.init, and the receipt.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 
 public class GooglePurchase
 {
@@ -97,8 +100,11 @@ public static class GoogleIABManager
 
 public static class GoogleIAB
 {
+    internal static string Key;
+
     public static void init(string publicKey)
     {
+        Key = publicKey;
         GoogleIABManager.OnInit();
     }
 
@@ -127,20 +133,14 @@ public static class IAP
 
     public static void purchaseConsumableProduct(string productId, Action<bool, string> completionHandler)
     {
+        BillingStandIn.Requests.Add(productId);
         if (!BillingStandIn.Paid)
         {
             GoogleIABManager.OnPurchase(null, "not paid");
             completionHandler(false, "not paid");
             return;
         }
-        string orderId = "order." + Guid.NewGuid().ToString("N");
-        GooglePurchase purchase = new GooglePurchase
-        {
-            orderId = orderId, productId = productId, purchaseState = GooglePurchase.GooglePurchaseState.Purchased,
-            originalJson = "{\"orderId\":\"" + orderId + "\",\"productId\":\"" + productId + "\",\"purchaseState\":0}",
-            signature = "stand-in"
-        };
-        androidPurchasedItems.Add(purchase);
+        GooglePurchase purchase = BillingStandIn.AddPurchase(productId, "order." + Guid.NewGuid().ToString("N"));
         GoogleIABManager.OnPurchase(purchase, null);
         completionHandler(true, null);
     }
@@ -152,11 +152,32 @@ public static class BillingStandIn
     /// <summary>False: every purchase fails as not paid. Only a test sets it.</summary>
     public static bool Paid;
     public static bool BillingSupported = true;
+    /// <summary>The products asked for, paid or not.</summary>
+    public static readonly List<string> Requests = new List<string>();
+
+    /// <summary>A paid purchase in the inventory, as one the app has not consumed yet (e.g. it stopped mid-purchase).</summary>
+    public static GooglePurchase AddPurchase(string productId, string orderId)
+    {
+        string json = "{\"orderId\":\"" + orderId + "\",\"productId\":\"" + productId + "\",\"purchaseState\":0}";
+        GooglePurchase purchase = new GooglePurchase
+        {
+            orderId = orderId, productId = productId, purchaseState = GooglePurchase.GooglePurchaseState.Purchased,
+            originalJson = json, signature = Sign(GoogleIAB.Key, json)
+        };
+        IAP.androidPurchasedItems.Add(purchase);
+        return purchase;
+    }
+
+    public static string Sign(string key, string receipt)
+    {
+        return Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(key + receipt)));
+    }
 
     public static void Reset()
     {
         Paid = false;
         BillingSupported = true;
+        Requests.Clear();
         IAP.androidPurchasedItems.Clear();
         GoogleIABManager.Clear();
     }

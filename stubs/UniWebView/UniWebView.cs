@@ -1,5 +1,6 @@
-// Stands in for the UniWebView plugin: a web view component that "loads" its url by recording it
-// as opened (Engine.OpenedURLs) and reports the load as done; Show and Stop do nothing on screen.
+// Stands in for the UniWebView plugin: a web view component that "loads" its url by recording it as opened
+// (Engine.OpenedURLs) and reports the load as done, or failed with UniWebView.LoadError; Close() is the page
+// asking to be closed (its result reached). The edge insets type is the project's (src/UniWebView.cs).
 using UnityEngine;
 
 public enum UniWebViewOrientation
@@ -8,28 +9,18 @@ public enum UniWebViewOrientation
     LandScape
 }
 
-public class UniWebViewEdgeInsets
-{
-    public int top, left, bottom, right;
-
-    public UniWebViewEdgeInsets(int aTop, int aLeft, int aBottom, int aRight)
-    {
-        top = aTop;
-        left = aLeft;
-        bottom = aBottom;
-        right = aRight;
-    }
-}
-
 public class UniWebView : MonoBehaviour
 {
     public delegate void LoadCompleteDelegate(UniWebView webView, bool success, string errorMessage);
     public delegate bool WebViewShouldCloseDelegate(UniWebView webView);
-    public delegate UniWebViewEdgeInsets InsetsForScreenOrientationDelegate(UniWebView webView, UniWebViewOrientation orientation);
+    public delegate object InsetsForScreenOrientationDelegate(UniWebView webView, UniWebViewOrientation orientation);
 
     public event LoadCompleteDelegate OnLoadComplete;
     public event WebViewShouldCloseDelegate OnWebViewShouldClose;
     public event InsetsForScreenOrientationDelegate InsetsForScreenOreitation;
+
+    /// <summary>Stand-in only: the error the next pages fail to load with (null: they load).</summary>
+    public static string LoadError;
 
     public string url;
 
@@ -46,12 +37,24 @@ public class UniWebView : MonoBehaviour
         Application.OpenURL(url);
         if (OnLoadComplete != null)
         {
-            OnLoadComplete(this, true, null);
+            OnLoadComplete(this, LoadError == null, LoadError);
         }
     }
 
     public void Show()
     {
         IsShown = true;
+    }
+
+    /// <summary>Stand-in only: the page is done (paid or given up) and asks to close; true when it may.</summary>
+    public bool Close()
+    {
+        bool close = OnWebViewShouldClose == null || OnWebViewShouldClose(this);
+        if (close)
+        {
+            IsShown = false;
+            Destroy(gameObject);
+        }
+        return close;
     }
 }

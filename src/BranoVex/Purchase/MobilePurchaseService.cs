@@ -22,16 +22,6 @@ using Views = BranoVex.Interface.Views;
 
 namespace BranoVex.Purchase
 {
-    public enum AppStorePurchaseResult
-    {
-        SUCCESS,
-        USER_CANCELLED,
-        INVALID_PRODUCT_ID,
-        CAN_NOT_CONNECT,
-        ITEM_ALREADY_OWNED,
-        OTHER
-    }
-
     public abstract class MobilePurchaseService : InitializeDependency, IMobilePurchaseService
     {
         private const int ERROR_VALIDATING_RECEIPT_CODE = 0;
