@@ -17,6 +17,7 @@ namespace GameServer
         public long BiggestPotWon;
         /// <summary>The best hand this player has won with, null before the first win.</summary>
         public Hand BiggestHand;
+        public GameServer.Handlers.Rewards Rewards = new GameServer.Handlers.Rewards();
     }
 
     public class PlayerStore

@@ -72,8 +72,9 @@ namespace GameServer
                     s.Player.Chips = 50 * Config.boot;
                 }
             }
+            Store.CannotPay(this, Seats.Where(s => s != null && !s.IsBot && s.Player.Chips < Config.boot).ToArray());
             var gamers = Seats.Where(s => s != null && s.Player.Chips >= Config.boot).ToArray();
-            if (gamers.Length < 2)
+            if (gamers.Length < 2 || !HasHumans())
             {
                 State = TableState.WAITING_FOR_PLAYERS;
                 return;

@@ -22,6 +22,7 @@ namespace GameServer
         /// <summary>Bots seated at a new table (1 to 4).</summary>
         public int BotsPerTable = 3;
         public GameServer.Handlers.PushSettings Pushes = new GameServer.Handlers.PushSettings();
+        public GameServer.Handlers.StoreSettings Store = new GameServer.Handlers.StoreSettings();
 
         public static ServerSettings Load(string path)
         {
@@ -33,7 +34,8 @@ namespace GameServer
                 {
                     Port = root.GetProperty("Port").GetInt32(),
                     PacketIdType = (PacketIdType) Enum.Parse(typeof(PacketIdType), root.GetProperty("PacketIdType").GetString()),
-                    Pushes = GameServer.Handlers.PushSettings.Read(root)
+                    Pushes = GameServer.Handlers.PushSettings.Read(root),
+                    Store = GameServer.Handlers.StoreSettings.Read(root)
                 };
                 JsonElement value;
                 foreach (var field in typeof(ServerSettings).GetFields())

@@ -1,6 +1,7 @@
 // Stands in for the Prime31 Google Play billing plugin (GoogleIAB calls, GoogleIABManager events, GooglePurchase,
 // GoogleSkuInfo) and its cross-platform IAP helper (IAP, IAPProduct). Billing is supported, but a purchase answers
-// "not paid" unless a test's own call sets BillingStandIn.Paid; a paid purchase stays in the inventory until consumed.
+// "not paid" unless a test's own call sets BillingStandIn.Paid; a paid purchase stays in the inventory until consumed
+// (IAP.androidPurchasedItems holds the inventory as the last product data request found it).
 // A receipt is signed as the store would: SHA-256 (hex) of the app's key, given to GoogleIAB.init, and the receipt.
 using System;
 using System.Collections.Generic;
@@ -70,7 +71,7 @@ public static class GoogleIABManager
             return;
         }
         billingSupportedEvent?.Invoke();
-        queryInventorySucceededEvent?.Invoke(new List<GooglePurchase>(IAP.androidPurchasedItems), new List<GoogleSkuInfo>());
+        queryInventorySucceededEvent?.Invoke(new List<GooglePurchase>(BillingStandIn.Inventory), new List<GoogleSkuInfo>());
     }
 
     internal static void OnPurchase(GooglePurchase purchase, string error)
@@ -110,8 +111,8 @@ public static class GoogleIAB
 
     public static void consumeProduct(string productId)
     {
-        GooglePurchase purchase = IAP.androidPurchasedItems.Find(p => p.productId == productId);
-        IAP.androidPurchasedItems.Remove(purchase);
+        GooglePurchase purchase = BillingStandIn.Inventory.Find(p => p.productId == productId);
+        BillingStandIn.Inventory.Remove(purchase);
         GoogleIABManager.OnConsume(purchase, productId);
     }
 
@@ -126,23 +127,40 @@ public static class IAP
 
     public static void requestProductData(string[] iosProductIdentifiers, string[] androidSkus, Action<List<IAPProduct>> completionHandler)
     {
+        androidPurchasedItems = new List<GooglePurchase>(BillingStandIn.Inventory);
         completionHandler(BillingStandIn.BillingSupported
             ? Array.ConvertAll(androidSkus, sku => new IAPProduct { productId = sku }).ToList()
             : null);
     }
 
+    /// <summary>The store answers on the next frame, after its own dialog.</summary>
     public static void purchaseConsumableProduct(string productId, Action<bool, string> completionHandler)
     {
         BillingStandIn.Requests.Add(productId);
-        if (!BillingStandIn.Paid)
+        bool paid = BillingStandIn.Paid;
+        new UnityEngine.GameObject("BillingStandIn").AddComponent<BillingAnswer>().Answer = () =>
         {
-            GoogleIABManager.OnPurchase(null, "not paid");
-            completionHandler(false, "not paid");
-            return;
-        }
-        GooglePurchase purchase = BillingStandIn.AddPurchase(productId, "order." + Guid.NewGuid().ToString("N"));
-        GoogleIABManager.OnPurchase(purchase, null);
-        completionHandler(true, null);
+            if (!paid)
+            {
+                GoogleIABManager.OnPurchase(null, "not paid");
+                completionHandler(false, "not paid");
+                return;
+            }
+            GooglePurchase purchase = BillingStandIn.AddPurchase(productId, "order." + Guid.NewGuid().ToString("N"));
+            GoogleIABManager.OnPurchase(purchase, null);
+            completionHandler(true, null);
+        };
+    }
+}
+
+internal class BillingAnswer : UnityEngine.MonoBehaviour
+{
+    internal Action Answer;
+
+    private void Update()
+    {
+        Destroy(gameObject);
+        Answer();
     }
 }
 
@@ -154,6 +172,8 @@ public static class BillingStandIn
     public static bool BillingSupported = true;
     /// <summary>The products asked for, paid or not.</summary>
     public static readonly List<string> Requests = new List<string>();
+    /// <summary>The paid purchases not consumed yet.</summary>
+    public static readonly List<GooglePurchase> Inventory = new List<GooglePurchase>();
 
     /// <summary>A paid purchase in the inventory, as one the app has not consumed yet (e.g. it stopped mid-purchase).</summary>
     public static GooglePurchase AddPurchase(string productId, string orderId)
@@ -164,7 +184,7 @@ public static class BillingStandIn
             orderId = orderId, productId = productId, purchaseState = GooglePurchase.GooglePurchaseState.Purchased,
             originalJson = json, signature = Sign(GoogleIAB.Key, json)
         };
-        IAP.androidPurchasedItems.Add(purchase);
+        Inventory.Add(purchase);
         return purchase;
     }
 
@@ -178,6 +198,7 @@ public static class BillingStandIn
         Paid = false;
         BillingSupported = true;
         Requests.Clear();
+        Inventory.Clear();
         IAP.androidPurchasedItems.Clear();
         GoogleIABManager.Clear();
     }

@@ -53,8 +53,8 @@ namespace GameServer.Handlers
                 Catalog.Levels(),
                 PlayerInfo(player),
                 Catalog.Config(),
-                new SM_PURCHASES_CONFIGURATION { purchaseConfiguration = new PurchaseConfigPacketData[0] },
-                new SM_SALES_CONFIGURATION { sales = new SalePacketData[0] },
+                Store.Purchases(session.Server.Settings.Store),
+                Store.Sales(session.Server.Settings.Store),
                 Catalog.Gifts(),
                 Catalog.Dealers(),
                 Catalog.Avatars(),
@@ -65,6 +65,7 @@ namespace GameServer.Handlers
                 new SM_AUTH_RESPONSE { authResponse = AuthResponse.SUCCESS, gameState = GameState.LOBBY },
                 new SM_GAME_STATE_UPDATE { gameState = GameState.LOBBY });
             Pushes.LoggedIn(session);
+            Store.LoggedIn(session);
         }
 
         public static SM_PLAYER_INFO PlayerInfo(Player player)

@@ -12,7 +12,7 @@ namespace TeenPatti.Tests.Settings
 {
     /// <summary>
     /// The program as the host starts it (HostScene and its commands) against the game-server
-    /// stand-in in this process on a free port, with no pushes unless a test sets them. The client's
+    /// stand-in in this process on a free port, with no pushes, sale or daily reward unless a test sets them. The client's
     /// config is pointed at that port; PlayerPrefs live in a folder of their own.
     /// </summary>
     public class GameRun : IDisposable
@@ -34,6 +34,7 @@ namespace TeenPatti.Tests.Settings
             var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
             settings.Port = port;
             settings.Pushes = new PushSettings();
+            settings.Store = new StoreSettings();
             if (pushes != null)
             {
                 pushes(settings.Pushes);

@@ -25,6 +25,7 @@ namespace TeenPatti.Tests.Start
             var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
             settings.Port = 0;
             settings.Pushes = new GameServer.Handlers.PushSettings();
+            settings.Store = new GameServer.Handlers.StoreSettings();
             if (configure != null)
             {
                 configure(settings);

@@ -28,6 +28,7 @@ namespace TeenPatti.Tests.Table
             var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
             settings.Port = 0;
             settings.Pushes = new GameServer.Handlers.PushSettings();
+            settings.Store = new GameServer.Handlers.StoreSettings();
             settings.Seed = seed;
             settings.BotsPerTable = bots;
             settings.ActionTimeMs = 20000;
