@@ -119,7 +119,7 @@ namespace BranoVex.Purchase
                 eventDispatcher.BroadcastEvent(
                     new EventPurchaseSuccessfull()
                     {
-                        Amount = GetAmountRewarded(config, true),
+                        Amount = GetAmountRewarded(config),
                         Type = config.ProductType
                     });
             }
@@ -167,7 +167,7 @@ namespace BranoVex.Purchase
 
         private int GetAmountRewarded(TeenPatti.Network.Packets.PurchaseConfigPacketData config, bool remove = false)
         {
-            var amount = (int)(config.count * config.countMod) * (remove ? 1 : -1);
+            var amount = (int)(config.count * config.countMod) * (remove ? -1 : 1);
             var appProduct = serviceIAP.GetAppProduct(config.productId);
             if (appProduct != null)
             {
