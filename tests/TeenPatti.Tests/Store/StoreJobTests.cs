@@ -1,0 +1,126 @@
+using System;
+using System.Linq;
+using Xunit;
+using Xunit.Abstractions;
+using UnityEngine;
+using static TeenPatti.Tests.Store.StoreRun;
+
+namespace TeenPatti.Tests.Store
+{
+    /// <summary>
+    /// The store and rewards through the whole program: the store (J30), purchase complete and failure (J31), free
+    /// chips (J32), the sale popup (J33), bonus codes (J34), the daily bonus (J35) and the out-of-chips offer (J19).
+    /// </summary>
+    public class StoreJobTests
+    {
+        private readonly ITestOutputHelper output;
+
+        public StoreJobTests(ITestOutputHelper output)
+        {
+            this.output = output;
+        }
+
+        [Fact]
+        public void TheStoreShowsTheServersPacksAndANotPaidPackEndsInThePurchaseFailure()
+        {
+            using (var run = StoreRun.Start())
+            {
+                run.Click("ElementButtonGold");
+                Assert.True(run.WaitFor("ViewPopupIAP/GroupCoins", 10), run.Show());
+                Assert.Equal("150 Coins\n + VIP Badge", Label("VipPackCoinsLeft/ElementPackValue"));
+                Assert.Equal("$4.99", Label("VipPackCoinsRight/ElementPackPrice"));
+                Assert.Equal("10\nCoins", Label("ScrollContentCoins/ElementPackValue"));
+                run.Click("ElementHeaderButton0");
+                Assert.False(Shown("ViewPopupIAP/GroupCoins"));
+                Assert.Equal("1 L Chips", Label("VipPackChipsRight/ElementPackValue"));
+                Assert.Equal(new[] { "25,000\nChips", "5,000\nChips" },
+                    HostConsole.Find("ScrollContentChips", out _).GetComponentsInChildren<UnityEngine.UI.Text>().Select(t => t.text)
+                        .Where(t => t.Contains("Chips")).ToArray());
+
+                run.Click("VipPackChipsLeft/Background");
+                Assert.Equal(new[] { "chips_500k" }, BillingStandIn.Requests);
+                CloseStore(run);
+                Assert.True(run.WaitFor("ViewPopupPurchaseFailure", 5), run.Show());
+                run.Click("ViewPopupPurchaseFailure/ButtonEmail");
+                Assert.StartsWith("mailto:support@example.com?", Engine.OpenedURLs.Single());
+                Assert.Contains("Player Id: " + Me(run).Id, Engine.OpenedURLs.Single());
+                Assert.False(Logged(run, "<- CM_GOOGLE_APP_PURCHASE"));
+                Assert.Equal(10000, Me(run).Chips);
+                Assert.Equal("10,000", Label("ElementLabelChips"));
+                Assert.Empty(Engine.Exceptions);
+            }
+        }
+
+        [Fact]
+        public void APaidPackIsValidatedByTheServerCreditedAndThePurchaseCompletePopupShows()
+        {
+            using (var run = StoreRun.Start())
+            {
+                OpenStore(run);
+                BillingStandIn.Paid = true;
+                run.Click("VipPackChipsRight/Background");
+                Assert.True(WaitLogged(run, "purchase order.", 5));
+                Assert.True(Logged(run, "purchase order.") && run.ServerLog.Any(l => l.EndsWith(" of chips_100k credited: 100000")));
+                Assert.Equal(110000, Me(run).Chips);
+                Assert.Empty(BillingStandIn.Inventory);
+                CloseStore(run);
+                Assert.True(run.WaitFor("ViewPopupPurchaseComplete", 5), run.Show());
+                Assert.Equal("1 L CHIPS", Label("LabelChipsCredited"));
+                Assert.True(Shown("ViewPopupPurchaseComplete/ChipsIcon"));
+                Assert.False(Shown("ViewPopupPurchaseComplete/CoinsIcon"));
+                Assert.Equal("1,10,000", Label("ElementLabelChips"));
+                run.Click("ButtonPlayNow");
+                Assert.True(run.WaitGone("ViewPopupPurchaseComplete", 5));
+                Assert.Empty(Engine.Exceptions);
+            }
+        }
+
+        /// <summary>The client credits a pack as soon as the store says paid and takes it back when the server refuses the
+        /// receipt (here its key differs from the app's, so the signature is wrong).</summary>
+        [Fact]
+        public void ThePacksChipsAreCreditedAtOnceAndTakenBackWhenTheServerRefusesTheReceipt()
+        {
+            using (var run = StoreRun.Start(store => store.GooglePlayKey = "another-key"))
+            {
+                OpenStore(run);
+                BillingStandIn.Paid = true;
+                Assert.Equal("", HostConsole.Click("VipPackChipsRight/Background"));
+                Engine.Step();
+                Assert.Equal("1,10,000", Label("ElementLabelChips"));
+                Assert.True(WaitLogged(run, "purchase order.", 5));
+                Assert.True(Logged(run, "purchase order.") && run.ServerLog.Any(l => l.EndsWith(" refused: bad signature")));
+                Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") == "10,000", 5), Label("ElementLabelChips"));
+                Assert.Equal(10000, Me(run).Chips);
+                CloseStore(run);
+                Assert.True(run.WaitFor("ViewPopupMessage/LabelMessage", 5), run.Show());
+                Assert.Equal("The purchase did not go through (error 0).", Label("ViewPopupMessage/LabelMessage"));
+                Assert.False(Shown("ViewPopupPurchaseComplete"));
+            }
+        }
+
+        /// <summary>An order the server validated is kept in the player's preferences and never sent again, while a paid
+        /// purchase the app did not get to validate (it stopped on the way) is sent when the app comes back.</summary>
+        [Fact]
+        public void AValidatedOrderIsNotSentAgainAfterARestartButAnUnvalidatedOneIs()
+        {
+            using (var run = StoreRun.Start())
+            {
+                OpenStore(run);
+                BillingStandIn.Paid = true;
+                run.Click("VipPackChipsRight/Background");
+                Assert.True(WaitLogged(run, "purchase order.", 5));
+                var validated = run.ServerLog.Single(l => l.StartsWith("purchase order.")).Split(' ')[1];
+                Assert.True(Engine.RunUntil(() => PlayerPrefs.GetString("CONSUMED_ORDER_IDS").Contains(validated), 5));
+                BillingStandIn.AddPurchase("chips_100k", validated);
+                BillingStandIn.AddPurchase("chips_5k", "order.interrupted");
+
+                StoreRun.Restart(run);
+                Assert.True(WaitLogged(run, "purchase order.interrupted of chips_5k credited: 5000", 5), string.Join("\n", run.ServerLog));
+                Engine.Run(1);
+                Assert.Equal(2, run.Logged("<- CM_GOOGLE_APP_PURCHASE"));
+                Assert.Equal(115000, Me(run).Chips);
+                Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") == "1,15,000", 5), Label("ElementLabelChips"));
+            }
+        }
+    }
+}

@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Linq;
+using BranoVex.Config;
+using GameServer;
+using GameServer.Handlers;
+using TeenPatti.Network.Packets;
+using TeenPatti.Tests.Settings;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace TeenPatti.Tests.Store
+{
+    /// <summary>
+    /// The program as the host starts it against the game-server stand-in in this process, with the store of the
+    /// server's settings (its packs, signing key and bonus codes) but no sale or daily reward unless a test sets them,
+    /// short table timings, and billing that answers "not paid" until the test pays.
+    /// </summary>
+    public static class StoreRun
+    {
+        public static GameRun Start(Action<StoreSettings> store = null, Action<BranoVexConfig> client = null, int seed = 1)
+        {
+            BillingStandIn.Reset();
+            PokktManager.Reset();
+            UniWebView.LoadError = null;
+            var run = new GameRun();
+            Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "tp-store-" + Guid.NewGuid().ToString("N"));
+            var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
+            settings.Port = 0;
+            settings.Pushes = new PushSettings();
+            settings.Store.Sales = new SalePacketData[0];
+            settings.Store.DailyBonus = new int[0];
+            settings.Seed = seed;
+            settings.BotDelayMs = 200;
+            settings.FirstTurnDelayMs = 500;
+            settings.StartDelayMs = 1000;
+            settings.NextRoundDelayMs = 1500;
+            if (store != null)
+            {
+                store(settings.Store);
+            }
+            run.Server = new Server(settings) { Log = line => { lock (run.ServerLog) run.ServerLog.Add(line); } };
+            run.Server.Start();
+            Launch(run, client);
+            return run;
+        }
+
+        /// <summary>Starts the program (again) and waits for the lobby of the logged-in player.</summary>
+        public static void Launch(GameRun run, Action<BranoVexConfig> client = null)
+        {
+            Engine.Reset();
+            var config = (BranoVexConfig) Resources.Load("Config/BranoVexConfig", typeof(BranoVexConfig));
+            config.NetworkConfig.Local.Port = config.NetworkConfig.Dev.Port = config.NetworkConfig.Production.Port = run.Server.Port;
+            if (client != null)
+            {
+                client(config);
+            }
+            HostScene.Log = line => { };
+            HostScene.Build();
+            Assert.True(Engine.RunUntil(() => run.Server.Sessions.Length == 1 && run.Server.Sessions[0].Player != null
+                && Shown("ViewCommonLobby/LabelDisplayName") && Label("LabelDisplayName") == Me(run).Name, 20), "no lobby:\n" + run.Show());
+        }
+
+        /// <summary>Quits the program as the player would, then starts it again.</summary>
+        public static void Restart(GameRun run)
+        {
+            Engine.Quit();
+            Launch(run);
+        }
+
+        public static GameServer.Player Me(GameRun run)
+        {
+            return run.Server.Sessions.Single().Player;
+        }
+
+        public static string Label(string path)
+        {
+            return HostConsole.Find(path, out _).GetComponent<Text>().text;
+        }
+
+        public static bool Shown(string path)
+        {
+            return HostConsole.Find(path, out _) != null;
+        }
+
+        public static bool Logged(GameRun run, string start)
+        {
+            lock (run.ServerLog)
+            {
+                return run.ServerLog.Any(l => l.StartsWith(start));
+            }
+        }
+
+        public static bool WaitLogged(GameRun run, string start, float seconds)
+        {
+            return Engine.RunUntil(() => Logged(run, start), seconds);
+        }
+
+        /// <summary>Opens the store from the lobby's buy-chips button.</summary>
+        public static void OpenStore(GameRun run)
+        {
+            run.Click("ElementButtonBuyChips");
+            Assert.True(run.WaitFor("ViewPopupIAP", 10), "no store:\n" + run.Show() + string.Join("\n", Engine.Exceptions));
+        }
+
+        /// <summary>Closes the store; the popups queued behind it open then.</summary>
+        public static void CloseStore(GameRun run)
+        {
+            run.Click("ViewPopupIAP/ElementButtonCancel");
+            Assert.True(run.WaitGone("ViewPopupIAP", 5));
+        }
+    }
+}
