@@ -37,6 +37,7 @@ namespace TeenPatti.Tests.Store
                     HostConsole.Find("ScrollContentChips", out _).GetComponentsInChildren<UnityEngine.UI.Text>().Select(t => t.text)
                         .Where(t => t.Contains("Chips")).ToArray());
 
+                Assert.False(Shown("WatchVideoButton"));
                 run.Click("VipPackChipsLeft/Background");
                 Assert.Equal(new[] { "chips_500k" }, BillingStandIn.Requests);
                 CloseStore(run);
@@ -120,6 +121,114 @@ namespace TeenPatti.Tests.Store
                 Assert.Equal(2, run.Logged("<- CM_GOOGLE_APP_PURCHASE"));
                 Assert.Equal(115000, Me(run).Chips);
                 Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") == "1,15,000", 5), Label("ElementLabelChips"));
+            }
+        }
+
+        [Fact]
+        public void ABokuClientPaysOnAPaymentPageOfThisMachineWhichClosesThePopupWhenDone()
+        {
+            using (var run = StoreRun.Start(store => store.Market = BranoVex.Purchase.MarketType.BOKUPAY,
+                client => client.AuthConfig.clientSource = BranoVex.Network.ClientSource.MICROMAX))
+            {
+                OpenStore(run);
+                run.Click("ScrollContentChips/ElementButton");
+                Assert.True(run.WaitFor("ViewPopupPaymentGateway", 5), run.Show());
+                Assert.True(Logged(run, "<- CM_BOKU_PREPARE_PURCHASE"));
+                Assert.Empty(BillingStandIn.Requests);
+                Assert.Equal("http://127.0.0.1:" + run.Server.Port + "/boku/pay?product=chips_25k&player=" + Me(run).Id, Engine.OpenedURLs.Single());
+                Assert.Equal("Purchase", Label("ViewPopupPaymentGateway/LabelTitle"));
+                Assert.True(UnityEngine.Object.FindObjectOfType<UniWebView>().Close());
+                Assert.True(run.WaitGone("ViewPopupPaymentGateway", 5));
+                Assert.Equal(10000, Me(run).Chips);
+            }
+        }
+
+        [Fact]
+        public void FreeChipsOpensThePokktOfferWallAndAVideoCachedByPokktIsOfferedAndPlayed()
+        {
+            using (var run = StoreRun.Start(videoCached: true))
+            {
+                OpenStore(run);
+                run.Click("FreeChipsButton");
+                Assert.Equal(1, PokktManager.GetInstance.OfferWallsShown);
+                Assert.Equal(Me(run).Id.ToString(), PokktManager.GetInstance.ThirdPartyUserId);
+                run.Click("WatchVideoButton");
+                Assert.Equal(1, PokktManager.GetInstance.VideosShown);
+                Assert.False(Shown("WatchVideoButton"));
+                CloseStore(run);
+                OpenStore(run);
+                Assert.False(Shown("WatchVideoButton"));
+                Assert.Empty(Engine.Exceptions);
+            }
+        }
+
+        private static TeenPatti.Network.Packets.SalePacketData Sale()
+        {
+            return new TeenPatti.Network.Packets.SalePacketData
+            {
+                saleId = 1, productId = "chips_25k", saleType = BranoVex.Sales.SaleType.PRODUCT_ID, bonusMod = 2,
+                timeToEndInSeconds = 86400, showPopup = true
+            };
+        }
+
+        [Fact]
+        public void TheSalePopupShowsAtLoginAndItsBuyPaysForThePackWithTheSalesBonus()
+        {
+            using (var run = StoreRun.Start(store => store.Sales = new[] { Sale() }))
+            {
+                Assert.True(run.WaitFor("ViewPopupSale", 5), run.Show());
+                Assert.Equal("CHIPS", Label("LabelSaleType"));
+                Assert.Equal("2X", Label("LabelSaleMod"));
+                Assert.Equal("25,000", Label("OldValue"));
+                Assert.Equal("50,000", Label("NewValue"));
+                Assert.Equal("$3.99", Label("ViewPopupSale/ElementPrice"));
+                Assert.StartsWith("23:59:", Label("ElementTimer"));
+                BillingStandIn.Paid = true;
+                run.Click("ViewPopupSale/ButtonBuy");
+                Assert.True(run.WaitFor("ViewPopupPurchaseComplete", 5), run.Show());
+                Assert.Equal("50,000 CHIPS", Label("LabelChipsCredited"));
+                Assert.True(Logged(run, "purchase order.") && run.ServerLog.Any(l => l.EndsWith(" of chips_25k credited: 50000")));
+                Assert.Equal(60000, Me(run).Chips);
+                Assert.Equal("60,000", Label("ElementLabelChips"));
+                Assert.False(Shown("ViewPopupSale"));
+            }
+        }
+
+        /// <summary>The popup's last showing is stamped in the player's preferences; the sale shows again a day later.</summary>
+        [Fact]
+        public void TheSalePopupShowsOnceADay()
+        {
+            using (var run = StoreRun.Start(store => store.Sales = new[] { Sale() }))
+            {
+                Assert.True(run.WaitFor("ViewPopupSale", 5), run.Show());
+                run.Click("ViewPopupSale/CloseButton");
+                StoreRun.Restart(run);
+                Assert.False(run.WaitFor("ViewPopupSale", 3), run.Show());
+                PlayerPrefs.SetString("SalePopupTimestamp", DateTime.Now.AddHours(-25).Ticks.ToString());
+                StoreRun.Restart(run);
+                Assert.True(run.WaitFor("ViewPopupSale", 5), run.Show());
+            }
+        }
+
+        [Fact]
+        public void ABonusCodeFromTheServersListCreditsChipsAndAnUnknownOneFails()
+        {
+            using (var run = StoreRun.Start())
+            {
+                OpenStore(run);
+                Assert.Equal("", HostConsole.Type("BonusCode", "welcome"));
+                Assert.True(run.WaitFor("ViewPopupMessage", 5), run.Show());
+                Assert.Equal("Bonus code", Label("ViewPopupMessage/LabelTitle"));
+                Assert.Equal("You got 5,000 chips!", Label("ViewPopupMessage/LabelMessage"));
+                Assert.Equal(15000, Me(run).Chips);
+                Assert.Equal("15,000", Label("ElementLabelChips"));
+                run.Click("ViewPopupMessage/ButtonConfirm");
+                Assert.True(run.WaitGone("ViewPopupMessage", 5));
+                OpenStore(run);
+                Assert.Equal("", HostConsole.Type("BonusCode", "NO-SUCH-CODE"));
+                Assert.True(run.WaitFor("ViewPopupMessage", 5), run.Show());
+                Assert.Equal("This code is not valid.", Label("ViewPopupMessage/LabelMessage"));
+                Assert.Equal(15000, Me(run).Chips);
             }
         }
     }

@@ -19,10 +19,12 @@ namespace TeenPatti.Tests.Store
     /// </summary>
     public static class StoreRun
     {
-        public static GameRun Start(Action<StoreSettings> store = null, Action<BranoVexConfig> client = null, int seed = 1)
+        public static GameRun Start(Action<StoreSettings> store = null, Action<BranoVexConfig> client = null, int seed = 1,
+            bool videoCached = false)
         {
             BillingStandIn.Reset();
             PokktManager.Reset();
+            PokktManager.VideoCached = videoCached;
             UniWebView.LoadError = null;
             var run = new GameRun();
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "tp-store-" + Guid.NewGuid().ToString("N"));
