@@ -231,5 +231,45 @@ namespace TeenPatti.Tests.Store
                 Assert.Equal(15000, Me(run).Chips);
             }
         }
+
+        private static readonly int[] DailyBonus = { 1000, 1000, 2000, 3000, 4000, 5000, 10000 };
+
+        [Fact]
+        public void TheDailyBonusPopupShowsTheConsecutiveDaysTheRewardAndTheNextOneAfterLogin()
+        {
+            using (var run = StoreRun.Start(store => store.DailyBonus = DailyBonus))
+            {
+                Assert.True(run.WaitFor("ViewPopupDailyBonus", 5), run.Show());
+                Engine.Run(5);
+                Assert.Equal("1", Label("ElementDayNumber"));
+                Assert.Equal("+1000 chips", Label("ElementBonusChips"));
+                Assert.Equal("Day 3: 2000 chips", Label("ElementNextReward"));
+                Assert.Equal("1-2", Label("GroupBonusDay0/DynamicDayEnabled/ElementBodyDays"));
+                Assert.Equal("+2000", Label("GroupBonusDay1/DynamicDayDisabled/ElementPrize"));
+                Assert.Equal(11000, Me(run).Chips);
+                Assert.Equal("11,000", Label("ElementLabelChips"));
+                run.Click("ViewPopupDailyBonus/CloseButton");
+                Assert.True(run.WaitGone("ViewPopupDailyBonus", 5));
+            }
+        }
+
+        /// <summary>The next reward is the first tier starting after today's count; past the last tier it is the first.</summary>
+        [Fact]
+        public void AfterTheLastTierOfTheCalendarTheNextDailyRewardIsTheFirstTiersAgain()
+        {
+            using (var run = StoreRun.Start(store => store.DailyBonus = DailyBonus))
+            {
+                Assert.True(run.WaitFor("ViewPopupDailyBonus", 5), run.Show());
+                Me(run).Rewards.LastLoginDay = DateTime.Now.Date.AddDays(-1);
+                Me(run).Rewards.LoginDays = 6;
+                StoreRun.Restart(run);
+                Assert.True(run.WaitFor("ViewPopupDailyBonus", 5), run.Show());
+                Engine.Run(5);
+                Assert.Equal("7", Label("ElementDayNumber"));
+                Assert.Equal("+10000 chips", Label("ElementBonusChips"));
+                Assert.Equal("Day 1: 1000 chips", Label("ElementNextReward"));
+                Assert.True(Shown("GroupBonusDay5/DynamicDayEnabled"));
+            }
+        }
     }
 }
