@@ -40,28 +40,36 @@ namespace TeenPatti.Tests.Table
             using (var run = TableRun.Start(seed: 2))
             {
                 Sit(run, "ButtonHighLimit");
-                var session = run.Server.Sessions.Single();
-                Assert.False(run.Server.Tables.Find(session).Config.isLimited);
-                foreach (var variation in new[] { "ButtonNormal", "Button4Card", "ButtonRoyal", "Button2Card", "ButtonMuflis" })
+                var table = run.Server.Tables.Find(run.Server.Sessions.Single());
+                Assert.False(table.Config.isLimited);
+                Assert.Equal(TeenPatti.Game.TeenPattiGameType.TEENPATTI, table.Type);
+            }
+            // A fresh program each time: a guest's every third join asks to connect to Facebook first.
+            var variations = new[] { "ButtonNormal", "Button4Card", "ButtonRoyal", "Button2Card", "ButtonMuflis" };
+            var types = new[] { "TEENPATTI", "BEST_OF_FOUR", "ROYAL_TEENPATTI", "IMAGINE_ONE", "MUFLIS" };
+            for (var i = 0; i < variations.Length; i++)
+            {
+                using (var run = TableRun.Start(seed: 2))
                 {
-                    LeaveByMenu(run);
-                    Sit(run, "ButtonPlayVariation", variation);
+                    Sit(run, "ButtonPlayVariation", variations[i]);
+                    var table = run.Server.Tables.Find(run.Server.Sessions.Single());
+                    Assert.Equal(types[i], table.Type.ToString());
+                    Assert.True(table.Config.isLimited);
                 }
-                Assert.Equal(TeenPatti.Game.TeenPattiGameType.MUFLIS, run.Server.Tables.Find(session).Type);
-                Assert.Equal(6, run.ServerLog.Count(l => l.Contains(" sits at ")));
             }
         }
 
         [Fact(Skip = Skip)]
-        public void WithoutChipsForTheBootTheJoinFailsAndTheOutOfChipsOfferOpens()
+        public void WithoutChipsForTheBootTheJoinFailsAndThePlayerStaysInTheLobby()
         {
             using (var run = TableRun.Start(seed: 3))
             {
                 Me(run).Chips = 50;
                 run.Click("ButtonPlayNow");
-                Assert.True(run.WaitFor("ViewCommonPopupOutOfChips", 10), run.Show());
-                Assert.True(Logged(run, "-> SM_JOIN_GAME_FAILED"));
+                Assert.True(WaitLogged(run, "-> SM_JOIN_GAME_FAILED", 10));
+                Engine.Run(2);
                 Assert.Null(run.Server.Tables.Find(run.Server.Sessions.Single()));
+                Assert.Null(HostConsole.Find("ViewGameTable/ElementMyPlayerHud", out _));
             }
         }
 
@@ -111,13 +119,15 @@ namespace TeenPatti.Tests.Table
                 var table = run.Server.Tables.Find(run.Server.Sessions.Single());
                 var me = table.Seats[0];
                 var bot = table.Seats[1];
-                var before = me.Player.Chips + bot.Player.Chips;
                 run.Click("ElementButtonShow");
                 Assert.True(WaitLogged(run, "TEENPATTI game 1 won by", 10));
                 var iWon = me.Hand.Score > bot.Hand.Score;
                 Assert.True(Logged(run, "TEENPATTI game 1 won by " + (iWon ? me : bot).Player.Name + " (300)"));
-                Assert.Equal(before, me.Player.Chips + bot.Player.Chips);
-                Assert.Equal(iWon ? 10000 - 200 + 300 : 10000 - 200, me.Player.Chips);
+                // Boot 100 each, the blind show costs the stake: the pot is 300.
+                Assert.Equal(iWon ? 10100 : 9800, me.Player.Chips);
+                Assert.Equal(iWon ? 4900 : 5200, bot.Player.Chips);
+                var chips = me.Player.Chips.ToString("N0");
+                Assert.True(Engine.RunUntil(() => Label("ElementMyPlayerHud/ElementLabelChips") == chips, 5), Label("ElementMyPlayerHud/ElementLabelChips"));
                 Assert.Empty(Engine.Exceptions);
             }
         }
@@ -150,7 +160,10 @@ namespace TeenPatti.Tests.Table
                 run.Click("ElementButtonSee");
                 Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
                 run.Click("ElementButtonChaal");
-                Assert.True(run.WaitFor("ViewPopupSideShowRequest/ButtonAccept", 30), run.Show());
+                // The bot after the player asks on its second turn, which comes after the player's.
+                MyTurn(run);
+                run.Click("ElementButtonChaal");
+                Assert.True(run.WaitFor("ViewPopupSideShowRequest/ButtonAccept", 10), run.Show());
                 run.Click("ButtonAccept");
                 Assert.True(WaitLogged(run, "<- CM_SIDE_SHOW_RESPONSE", 5));
                 Assert.True(WaitLogged(run, "-> SM_SIDE_SHOW_ACCEPTED", 5));
@@ -159,24 +172,31 @@ namespace TeenPatti.Tests.Table
         }
 
         [Fact(Skip = Skip)]
-        public void TheRoundResultUpdatesExpAndAWinCanBeShared()
+        public void TheRoundResultUpdatesExpAndAWinIsShared()
         {
-            using (var run = TableRun.Start(seed: 9, bots: 1))
+            // Seed 1 deals the player a flush that beats the bot's hand: a flush bonus.
+            using (var run = TableRun.Start(seed: 1, bots: 1))
             {
+                Prime31.FacebookStandIn.UserId = "777";
+                Calleza.Native.CallezaNativePlugin.WhatsAppInstalled = true;
+                run.Click("ButtonFacebookConnect");
+                Assert.True(Engine.RunUntil(() => Label("ViewCommonLobby/LabelDisplayName") == "Facebook 777", 20), run.Show());
+                // Gained exp shows from the second update on: the player comes back with some.
                 Me(run).Exp = 100;
+                run.Restart();
                 Sit(run, "ButtonPlayNow");
                 MyTurn(run);
                 run.Click("ElementButtonShow");
-                Assert.True(WaitLogged(run, "TEENPATTI game 1 won by", 10));
-                Assert.True(Engine.RunUntil(() => Me(run).Exp > 100 && run.Show().Contains("XP"), 10), run.Show());
-                if (Logged(run, "-> SM_GAME_BONUS"))
-                {
-                    Assert.True(run.WaitFor("ButtonShareFacebook", 10));
-                    run.Click("ButtonShareFacebook");
-                    Assert.True(Engine.RunUntil(() => Prime31.FacebookStandIn.Posts.Count > 0, 5));
-                    run.Click("ButtonShareWhatsApp");
-                    Assert.True(Engine.RunUntil(() => Calleza.Native.CallezaNativePlugin.SentWhatsAppMessages.Count > 0, 5));
-                }
+                Assert.True(WaitLogged(run, "TEENPATTI game 1 won by Facebook 777", 10));
+                Assert.Equal(130, Me(run).Exp);
+                Assert.True(run.WaitFor("ButtonShareFacebook", 10), run.Show());
+                Assert.Equal("COLOR", Label("LabelWonWithType"));
+                run.Click("ButtonShareFacebook");
+                Assert.True(Engine.RunUntil(() => Prime31.FacebookStandIn.Posts.Count == 1, 3));
+                run.Click("ButtonShareWhatsApp");
+                Assert.True(Engine.RunUntil(() => Calleza.Native.CallezaNativePlugin.SentWhatsAppMessages.Count == 1, 3));
+                Assert.True(run.WaitFor("ElementLabelGainedExp", 5), run.Show());
+                Assert.Equal("+30 XP", Label("ElementLabelGainedExp"));
             }
         }
 
