@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using GameServer.Handlers;
 using Xunit;
 using Xunit.Abstractions;
 using UnityEngine;
@@ -269,6 +270,63 @@ namespace TeenPatti.Tests.Store
                 Assert.Equal("+10000 chips", Label("ElementBonusChips"));
                 Assert.Equal("Day 1: 1000 chips", Label("ElementNextReward"));
                 Assert.True(Shown("GroupBonusDay5/DynamicDayEnabled"));
+            }
+        }
+
+        /// <summary>Sits down with the lobby button and, before the round starts, leaves the player too few chips for the boot.</summary>
+        private static void SitWithoutChips(TeenPatti.Tests.Settings.GameRun run, string button)
+        {
+            run.Click(button);
+            Assert.True(WaitLogged(run, Me(run).Name + " sits at ", 10), run.Show());
+            Me(run).Chips = 50;
+        }
+
+        [Fact]
+        public void WhoCantPayTheBootAtATableIsOfferedTheLowestPackAndItsQuickBuyAndBuyNowGoToTheStore()
+        {
+            using (var run = StoreRun.Start())
+            {
+                SitWithoutChips(run, "ButtonPlayNow");
+                Assert.True(run.WaitFor("ViewCommonPopupOutOfChips", 10), run.Show());
+                Assert.True(Shown("ViewGameTable"));
+                Assert.False(Shown("ThreeButtons"));
+                Assert.Equal("5,000 Chips", Label("LabelChipsAmount_2"));
+                Assert.Equal("$0.99", Label("LabelPrice_2"));
+                run.Click("ButtonQuickBuy_2");
+                Assert.True(run.WaitFor("ViewPopupPurchaseFailure", 5), run.Show());
+                Assert.Equal(new[] { "chips_5k" }, BillingStandIn.Requests);
+                run.Click("ViewPopupPurchaseFailure/ButtonClose");
+                run.Click("ViewGameTable/ElementBuyChipsButton");
+                Assert.True(run.WaitFor("ViewPopupIAP/GroupChips", 5), run.Show());
+                Assert.False(Shown("ViewPopupIAP/ElementFreeChips"));
+                CloseStore(run);
+
+                Assert.True(WaitLogged(run, "-> SM_NOT_ENOUGH_CHIPS_TO_CONTINUE_AT_TABLE", 60), run.Show());
+                Assert.True(run.WaitFor("ViewCommonPopupOutOfChips", 10), run.Show());
+                Assert.True(Engine.RunUntil(() => Shown("ViewCommonLobby") && !Shown("ViewGameTable"), 10), run.Show());
+                Assert.Null(run.Server.Tables.Find(run.Server.Sessions.Single()));
+                run.Click("ButtonBuyNow_2");
+                Assert.True(run.WaitFor("ViewPopupIAP", 5), run.Show());
+            }
+        }
+
+        /// <summary>Quick buy buys the cheapest chips pack that covers the boot (a cheaper one too small is passed over).</summary>
+        [Fact]
+        public void QuickBuyPaysForTheLowestPackCoveringTheBootAndThePlayerPlaysTheNextRound()
+        {
+            var small = new PackSetting { Id = "chips_500", Name = "Tiny", Count = 500, Price = 0.49f, Order = 5 };
+            using (var run = StoreRun.Start(store => store.Packs = store.Packs.Concat(new[] { small }).ToArray()))
+            {
+                SitWithoutChips(run, "ButtonHighLimit");
+                Assert.True(run.WaitFor("ViewCommonPopupOutOfChips", 10), run.Show());
+                Assert.Equal("5,000 Chips", Label("LabelChipsAmount_2"));
+                BillingStandIn.Paid = true;
+                run.Click("ButtonQuickBuy_2");
+                Assert.True(run.WaitFor("ViewPopupPurchaseComplete", 5), run.Show());
+                Assert.True(run.ServerLog.Any(l => l.EndsWith(" of chips_5k credited: 5000")));
+                Assert.Equal(5050, Me(run).Chips);
+                Assert.True(Engine.RunUntil(() => Me(run).Chips == 4050, 60), "not dealt in: " + Me(run).Chips);
+                Assert.False(Logged(run, "-> SM_NOT_ENOUGH_CHIPS_TO_CONTINUE_AT_TABLE"));
             }
         }
     }
