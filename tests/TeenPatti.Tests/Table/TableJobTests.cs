@@ -13,7 +13,7 @@ namespace TeenPatti.Tests.Table
     /// </summary>
     public class TableJobTests
     {
-        [Fact(Skip = Skip)]
+        [Fact]
         public void PlayNowSeatsThePlayerWithTheBotsAndShowListsTheSeats()
         {
             using (var run = TableRun.Start(seed: 1))
@@ -34,7 +34,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void HighLimitAndEachVariationSeatThePlayerAtTheirOwnTable()
         {
             using (var run = TableRun.Start(seed: 2))
@@ -59,7 +59,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void WithoutChipsForTheBootTheJoinFailsAndThePlayerStaysInTheLobby()
         {
             using (var run = TableRun.Start(seed: 3))
@@ -73,7 +73,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void SeeShowsMyCardsAndChaalBetsTwiceTheStake()
         {
             using (var run = TableRun.Start(seed: 4))
@@ -85,15 +85,16 @@ namespace TeenPatti.Tests.Table
                 var chips = Me(run).Chips;
                 run.Click("ElementButtonSee");
                 Assert.True(Engine.RunUntil(MyCardsFaceUp, 5), "cards still face down");
-                Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonChaal", 5));
-                Assert.Equal("200", Label("ElementLabelBetAmountChaal"));
+                Assert.True(Engine.RunUntil(() => Label("ElementActionBetBar/ElementLabelBetAmountChaal") == "200", 5), run.Show());
+                // The bar is set up again while the cards turn; let it settle as a player's eye would.
+                Engine.Run(1);
                 run.Click("ElementButtonChaal");
                 Assert.True(Engine.RunUntil(() => Me(run).Chips == chips - 200, 5));
                 Assert.Empty(Engine.Exceptions);
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void PackFoldsTheHandAndTheNextRoundDealsAgain()
         {
             using (var run = TableRun.Start(seed: 5))
@@ -109,7 +110,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ShowEndsTheRoundAndTheWinnerTakesThePot()
         {
             using (var run = TableRun.Start(seed: 6, bots: 1))
@@ -132,7 +133,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ASideShowAskedOfABotIsAnswered()
         {
             using (var run = TableRun.Start(seed: 7))
@@ -150,8 +151,10 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
-        public void ABotsSideShowOpensThePopupAndTheAnswersAreSent()
+        [Theory]
+        [InlineData("ButtonAccept", "-> SM_SIDE_SHOW_ACCEPTED")]
+        [InlineData("ButtonCancel", "-> SM_SIDE_SHOW_REJECTED")]
+        public void ABotsSideShowOpensThePopupAndTheAnswerIsSent(string answer, string outcome)
         {
             using (var run = TableRun.Start(seed: 8))
             {
@@ -163,15 +166,16 @@ namespace TeenPatti.Tests.Table
                 // The bot after the player asks on its second turn, which comes after the player's.
                 MyTurn(run);
                 run.Click("ElementButtonChaal");
-                Assert.True(run.WaitFor("ViewPopupSideShowRequest/ButtonAccept", 10), run.Show());
-                run.Click("ButtonAccept");
+                Assert.True(run.WaitFor("ViewPopupSideShowRequest/" + answer, 10), run.Show());
+                Assert.Equal("Amit asks you for a side show", Label("ViewPopupSideShowRequest/LabelMessage"));
+                run.Click(answer);
                 Assert.True(WaitLogged(run, "<- CM_SIDE_SHOW_RESPONSE", 5));
-                Assert.True(WaitLogged(run, "-> SM_SIDE_SHOW_ACCEPTED", 5));
+                Assert.True(WaitLogged(run, outcome, 5));
                 Assert.True(run.WaitGone("ViewPopupSideShowRequest", 5));
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void TheRoundResultUpdatesExpAndAWinIsShared()
         {
             // Seed 1 deals the player a flush that beats the bot's hand: a flush bonus.
@@ -200,7 +204,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void ToLobbyAndTheBackKeyAskFirstAndLeaveTheTable()
         {
             using (var run = TableRun.Start(seed: 10))
@@ -215,7 +219,7 @@ namespace TeenPatti.Tests.Table
             }
         }
 
-        [Fact(Skip = Skip)]
+        [Fact]
         public void TheAvatarSwitchFlipsTheHudsBetweenAvatarAndPhoto()
         {
             using (var run = TableRun.Start(seed: 11))
