@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using GameServer.Handlers;
 using Xunit;
-using Xunit.Abstractions;
 using UnityEngine;
 using static TeenPatti.Tests.Store.StoreRun;
 
@@ -14,13 +13,6 @@ namespace TeenPatti.Tests.Store
     /// </summary>
     public class StoreJobTests
     {
-        private readonly ITestOutputHelper output;
-
-        public StoreJobTests(ITestOutputHelper output)
-        {
-            this.output = output;
-        }
-
         [Fact]
         public void TheStoreShowsTheServersPacksAndANotPaidPackEndsInThePurchaseFailure()
         {
@@ -62,7 +54,7 @@ namespace TeenPatti.Tests.Store
                 BillingStandIn.Paid = true;
                 run.Click("VipPackChipsRight/Background");
                 Assert.True(WaitLogged(run, "purchase order.", 5));
-                Assert.True(Logged(run, "purchase order.") && run.ServerLog.Any(l => l.EndsWith(" of chips_100k credited: 100000")));
+                Assert.Contains(run.ServerLog, l => l.EndsWith(" of chips_100k credited: 100000"));
                 Assert.Equal(110000, Me(run).Chips);
                 Assert.Empty(BillingStandIn.Inventory);
                 CloseStore(run);
@@ -90,7 +82,7 @@ namespace TeenPatti.Tests.Store
                 Engine.Step();
                 Assert.Equal("1,10,000", Label("ElementLabelChips"));
                 Assert.True(WaitLogged(run, "purchase order.", 5));
-                Assert.True(Logged(run, "purchase order.") && run.ServerLog.Any(l => l.EndsWith(" refused: bad signature")));
+                Assert.Contains(run.ServerLog, l => l.EndsWith(" refused: bad signature"));
                 Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") == "10,000", 5), Label("ElementLabelChips"));
                 Assert.Equal(10000, Me(run).Chips);
                 CloseStore(run);
@@ -188,7 +180,7 @@ namespace TeenPatti.Tests.Store
                 run.Click("ViewPopupSale/ButtonBuy");
                 Assert.True(run.WaitFor("ViewPopupPurchaseComplete", 5), run.Show());
                 Assert.Equal("50,000 CHIPS", Label("LabelChipsCredited"));
-                Assert.True(Logged(run, "purchase order.") && run.ServerLog.Any(l => l.EndsWith(" of chips_25k credited: 50000")));
+                Assert.Contains(run.ServerLog, l => l.EndsWith(" of chips_25k credited: 50000"));
                 Assert.Equal(60000, Me(run).Chips);
                 Assert.Equal("60,000", Label("ElementLabelChips"));
                 Assert.False(Shown("ViewPopupSale"));
@@ -323,7 +315,7 @@ namespace TeenPatti.Tests.Store
                 BillingStandIn.Paid = true;
                 run.Click("ButtonQuickBuy_2");
                 Assert.True(run.WaitFor("ViewPopupPurchaseComplete", 5), run.Show());
-                Assert.True(run.ServerLog.Any(l => l.EndsWith(" of chips_5k credited: 5000")));
+                Assert.Contains(run.ServerLog, l => l.EndsWith(" of chips_5k credited: 5000"));
                 Assert.Equal(5050, Me(run).Chips);
                 Assert.True(Engine.RunUntil(() => Me(run).Chips == 4050, 60), "not dealt in: " + Me(run).Chips);
                 Assert.False(Logged(run, "-> SM_NOT_ENOUGH_CHIPS_TO_CONTINUE_AT_TABLE"));
