@@ -1,9 +1,13 @@
 // Stands in for the Prime31 Google Play billing plugin (GoogleIAB calls, GoogleIABManager events, GooglePurchase,
 // GoogleSkuInfo) and its cross-platform IAP helper (IAP, IAPProduct). Billing is supported, but a purchase answers
-// "not paid" unless a test's own call sets BillingStandIn.Paid; a paid purchase stays in the inventory until consumed.
+// "not paid" unless a test's own call sets BillingStandIn.Paid; a paid purchase stays in the inventory until consumed
+// (IAP.androidPurchasedItems holds the inventory as the last product data request found it).
+// A receipt is signed as the store would: SHA-256 (hex) of the app's key, given to GoogleIAB.init, and the receipt.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 
 public class GooglePurchase
 {
@@ -67,7 +71,7 @@ public static class GoogleIABManager
             return;
         }
         billingSupportedEvent?.Invoke();
-        queryInventorySucceededEvent?.Invoke(new List<GooglePurchase>(IAP.androidPurchasedItems), new List<GoogleSkuInfo>());
+        queryInventorySucceededEvent?.Invoke(new List<GooglePurchase>(BillingStandIn.Inventory), new List<GoogleSkuInfo>());
     }
 
     internal static void OnPurchase(GooglePurchase purchase, string error)
@@ -97,15 +101,18 @@ public static class GoogleIABManager
 
 public static class GoogleIAB
 {
+    internal static string Key;
+
     public static void init(string publicKey)
     {
+        Key = publicKey;
         GoogleIABManager.OnInit();
     }
 
     public static void consumeProduct(string productId)
     {
-        GooglePurchase purchase = IAP.androidPurchasedItems.Find(p => p.productId == productId);
-        IAP.androidPurchasedItems.Remove(purchase);
+        GooglePurchase purchase = BillingStandIn.Inventory.Find(p => p.productId == productId);
+        BillingStandIn.Inventory.Remove(purchase);
         GoogleIABManager.OnConsume(purchase, productId);
     }
 
@@ -120,29 +127,40 @@ public static class IAP
 
     public static void requestProductData(string[] iosProductIdentifiers, string[] androidSkus, Action<List<IAPProduct>> completionHandler)
     {
+        androidPurchasedItems = new List<GooglePurchase>(BillingStandIn.Inventory);
         completionHandler(BillingStandIn.BillingSupported
             ? Array.ConvertAll(androidSkus, sku => new IAPProduct { productId = sku }).ToList()
             : null);
     }
 
+    /// <summary>The store answers on the next frame, after its own dialog.</summary>
     public static void purchaseConsumableProduct(string productId, Action<bool, string> completionHandler)
     {
-        if (!BillingStandIn.Paid)
+        BillingStandIn.Requests.Add(productId);
+        bool paid = BillingStandIn.Paid;
+        new UnityEngine.GameObject("BillingStandIn").AddComponent<BillingAnswer>().Answer = () =>
         {
-            GoogleIABManager.OnPurchase(null, "not paid");
-            completionHandler(false, "not paid");
-            return;
-        }
-        string orderId = "order." + Guid.NewGuid().ToString("N");
-        GooglePurchase purchase = new GooglePurchase
-        {
-            orderId = orderId, productId = productId, purchaseState = GooglePurchase.GooglePurchaseState.Purchased,
-            originalJson = "{\"orderId\":\"" + orderId + "\",\"productId\":\"" + productId + "\",\"purchaseState\":0}",
-            signature = "stand-in"
+            if (!paid)
+            {
+                GoogleIABManager.OnPurchase(null, "not paid");
+                completionHandler(false, "not paid");
+                return;
+            }
+            GooglePurchase purchase = BillingStandIn.AddPurchase(productId, "order." + Guid.NewGuid().ToString("N"));
+            GoogleIABManager.OnPurchase(purchase, null);
+            completionHandler(true, null);
         };
-        androidPurchasedItems.Add(purchase);
-        GoogleIABManager.OnPurchase(purchase, null);
-        completionHandler(true, null);
+    }
+}
+
+internal class BillingAnswer : UnityEngine.MonoBehaviour
+{
+    internal Action Answer;
+
+    private void Update()
+    {
+        Destroy(gameObject);
+        Answer();
     }
 }
 
@@ -152,11 +170,35 @@ public static class BillingStandIn
     /// <summary>False: every purchase fails as not paid. Only a test sets it.</summary>
     public static bool Paid;
     public static bool BillingSupported = true;
+    /// <summary>The products asked for, paid or not.</summary>
+    public static readonly List<string> Requests = new List<string>();
+    /// <summary>The paid purchases not consumed yet.</summary>
+    public static readonly List<GooglePurchase> Inventory = new List<GooglePurchase>();
+
+    /// <summary>A paid purchase in the inventory, as one the app has not consumed yet (e.g. it stopped mid-purchase).</summary>
+    public static GooglePurchase AddPurchase(string productId, string orderId)
+    {
+        string json = "{\"orderId\":\"" + orderId + "\",\"productId\":\"" + productId + "\",\"purchaseState\":0}";
+        GooglePurchase purchase = new GooglePurchase
+        {
+            orderId = orderId, productId = productId, purchaseState = GooglePurchase.GooglePurchaseState.Purchased,
+            originalJson = json, signature = Sign(GoogleIAB.Key, json)
+        };
+        Inventory.Add(purchase);
+        return purchase;
+    }
+
+    public static string Sign(string key, string receipt)
+    {
+        return Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(key + receipt)));
+    }
 
     public static void Reset()
     {
         Paid = false;
         BillingSupported = true;
+        Requests.Clear();
+        Inventory.Clear();
         IAP.androidPurchasedItems.Clear();
         GoogleIABManager.Clear();
     }
