@@ -178,6 +178,8 @@ namespace BranoVex.Interface.Views
     Purchase_SuccessTitle,
     ReportAbuse_Message,
     ReportAbuse_Title,
+    REQUEST_FRIEND_REQUEST_TEXT,
+    REQUEST_GAME_REQUEST_TEXT,
     ServiceAuth_AlreadyLoggedIn_Message,
     ServiceAuth_AlreadyLoggedIn_MessageTitle,
     ServiceAuth_Banned_Message,
