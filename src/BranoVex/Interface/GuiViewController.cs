@@ -72,10 +72,13 @@ namespace BranoVex.Interface
             });
         }
 
+        /// <summary>
+        /// Subviews first: a controller's SetupInterface may already fill its subviews (the invite popup loads its list).
+        /// </summary>
         protected virtual void SetupView()
         {
-            SetupInterface();
             SetupSubViews();
+            SetupInterface();
             RegisterClickHandler();
         }
 
