@@ -84,7 +84,15 @@ namespace GameServer
         {
             var buffer = ByteBuffer.allocate(body.Length);
             buffer.put(body).flip();
-            return factory.CreatePacket(buffer);
+            var packet = factory.CreatePacket(buffer);
+            var response = packet as CM_GAME_REQUEST_RESPONSE;
+            if (response != null)
+            {
+                // The client leaves the nested request's length at 0, so its reader takes the flag from the request's id:
+                // the flag is the last byte.
+                response.accept = body[body.Length - 1] != 0;
+            }
+            return packet;
         }
 
         public Packet CreatePacket(ByteBuffer readBuffer, CryptContext cryptContext = null)

@@ -15,6 +15,8 @@ namespace GameServer
         public long RegistrationDate;
         public int GamesPlayed, PotsWon, CountPacked, CountAllIn;
         public long BiggestPotWon;
+        /// <summary>The Facebook user id of a Facebook player, "" for a guest.</summary>
+        public string FacebookId = "";
         /// <summary>The best hand this player has won with, null before the first win.</summary>
         public Hand BiggestHand;
     }
@@ -38,6 +40,23 @@ namespace GameServer
                     byLogin[loginKey] = player;
                 }
                 return player;
+            }
+        }
+
+        /// <summary>Adds a player made elsewhere (a known player of the settings) under this login key.</summary>
+        public void Add(string loginKey, Player player)
+        {
+            lock (byLogin)
+            {
+                byLogin[loginKey] = player;
+            }
+        }
+
+        public Player[] All()
+        {
+            lock (byLogin)
+            {
+                return new List<Player>(byLogin.Values).ToArray();
             }
         }
     }

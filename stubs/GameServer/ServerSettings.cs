@@ -22,6 +22,8 @@ namespace GameServer
         /// <summary>Bots seated at a new table (1 to 4).</summary>
         public int BotsPerTable = 3;
         public GameServer.Handlers.PushSettings Pushes = new GameServer.Handlers.PushSettings();
+        /// <summary>Players the server knows before anyone logs in (Handlers/Friends.cs).</summary>
+        public GameServer.Handlers.KnownPlayerSetting[] KnownPlayers = new GameServer.Handlers.KnownPlayerSetting[0];
 
         public static ServerSettings Load(string path)
         {
@@ -33,7 +35,8 @@ namespace GameServer
                 {
                     Port = root.GetProperty("Port").GetInt32(),
                     PacketIdType = (PacketIdType) Enum.Parse(typeof(PacketIdType), root.GetProperty("PacketIdType").GetString()),
-                    Pushes = GameServer.Handlers.PushSettings.Read(root)
+                    Pushes = GameServer.Handlers.PushSettings.Read(root),
+                    KnownPlayers = GameServer.Handlers.Friends.Read(root)
                 };
                 JsonElement value;
                 foreach (var field in typeof(ServerSettings).GetFields())

@@ -87,6 +87,27 @@ namespace GameServer
             table.Seat(session);
         }
 
+        public Table Find(Player player)
+        {
+            return tables.Find(t => Array.Exists(t.Seats, s => s != null && s.Player == player));
+        }
+
+        /// <summary>A new table of that type and limit with this player (not connected) seated like a bot in seat 0, and bots.</summary>
+        public Table Open(TeenPattiGameType type, bool limited, Player player, int bots)
+        {
+            var config = Table.NewConfig(type, limited, settings);
+            var table = new Table(server, settings, tables.Count + 1, type, config, random);
+            table.Seats[0] = new Seat { Index = 0, Player = player };
+            for (byte i = 1; i <= bots; i++)
+            {
+                var bot = new Player { Id = nextBotId++, AvatarId = 1 + i, Chips = 50 * config.boot };
+                bot.Name = BotNames[(int) ((bot.Id - 1) % BotNames.Length)];
+                table.Seats[i] = new Seat { Index = i, Player = bot };
+            }
+            tables.Add(table);
+            return table;
+        }
+
         /// <summary>CM_LEAVE_TABLE or a closed connection.</summary>
         public void Leave(Session session)
         {

@@ -22,7 +22,8 @@ namespace GameServer.Handlers
         protected override void Handle(Session session, CM_FACEBOOK_AUTH packet)
         {
             // The sign-in stand-in's token is "fb-token-<user id>".
-            Login.LogIn(session, "facebook:" + packet.fbAuthToken, "Facebook " + packet.fbAuthToken.Replace("fb-token-", ""));
+            var facebookId = packet.fbAuthToken.Replace("fb-token-", "");
+            Login.LogIn(session, "facebook:" + packet.fbAuthToken, "Facebook " + facebookId, facebookId);
         }
     }
 
@@ -45,10 +46,13 @@ namespace GameServer.Handlers
             return new SM_INIT { serverTime = Now(), versions = versions, config = new InitConfig() };
         }
 
-        public static void LogIn(Session session, string loginKey, string name = null)
+        public static void LogIn(Session session, string loginKey, string name = null, string facebookId = "")
         {
+            var friends = Friends.Of(session.Server);
             var player = session.Server.Players.FindOrCreate(loginKey, Now(), name);
+            player.FacebookId = facebookId;
             session.Player = player;
+            friends.LoggedIn(session);
             session.Send(
                 Catalog.Levels(),
                 PlayerInfo(player),
@@ -60,8 +64,8 @@ namespace GameServer.Handlers
                 Catalog.Avatars(),
                 Catalog.PrivateTables(),
                 Catalog.Sng(),
-                new SM_FRIEND_INFO { friendsList = new FriendData[0], firstPacket = true },
-                new SM_GAME_REQUESTS { gameRequests = new GameRequest[0], creationTimestamps = new long[0] },
+                friends.Info(session),
+                friends.Requests(session),
                 new SM_AUTH_RESPONSE { authResponse = AuthResponse.SUCCESS, gameState = GameState.LOBBY },
                 new SM_GAME_STATE_UPDATE { gameState = GameState.LOBBY });
             Pushes.LoggedIn(session);
@@ -80,6 +84,7 @@ namespace GameServer.Handlers
                 stats = new PublicPlayerStats
                 {
                     gamesPlayed = player.GamesPlayed, potsWon = player.PotsWon, biggestPotWon = player.BiggestPotWon,
+                    biggestChipsLevel = player.Chips,
                     countPacked = player.CountPacked, countAllIn = player.CountAllIn,
                     biggestHand = player.BiggestHand != null ? player.BiggestHand.ToPacket()
                         : new TeenpattiHand { cards = new[] { noCard, noCard, noCard }, handType = TeenPattiHandType.OTHER },
