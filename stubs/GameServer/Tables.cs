@@ -77,7 +77,7 @@ namespace GameServer
                 session.Send(new SM_JOIN_GAME_FAILED { reason = JoinGameFailReason.NOT_ENOUGH_CHIPS });
                 return;
             }
-            var table = tables.Find(t => t.Type == type && t.Config.isLimited == limited && t.FreeSeat() >= 0);
+            var table = tables.Find(t => t.Type == type && t.Config.isLimited == limited && t.FreeSeat() >= 0 && !t.Own);
             if (table == null)
             {
                 table = new Table(this, server, settings, tables.Count + 1, type, config, random);
@@ -101,7 +101,7 @@ namespace GameServer
         public Table Open(TeenPattiGameType type, bool limited, Player player, int bots)
         {
             var config = Table.NewConfig(type, limited, settings);
-            var table = new Table(server, settings, tables.Count + 1, type, config, random);
+            var table = new Table(this, server, settings, tables.Count + 1, type, config, random) { Own = true };
             table.Seats[0] = new Seat { Index = 0, Player = player };
             for (byte i = 1; i <= bots; i++)
             {

@@ -301,6 +301,9 @@ namespace GameServer
 {
     public partial class Table
     {
+        /// <summary>A known player's own table: quick play does not pick it.</summary>
+        public bool Own;
+
         /// <summary>Seats a known player who is not connected (a friend who accepted an invitation) like a bot.</summary>
         public void SeatBot(Player player)
         {
