@@ -82,6 +82,7 @@ namespace Calleza.Native
         public static void sendWhatsAppMessage(string message, byte[] photoBytes)
         {
             SentWhatsAppMessages.Add(message);
+            Debug.Log("Device stand-in: WhatsApp message \"" + message + "\"");
         }
 
         public static void openWhatsAppNumber(string phoneNumber)

@@ -115,6 +115,7 @@ namespace Prime31
         {
             List<string> recipients = (to ?? FacebookStandIn.Friends.Keys.ToArray()).ToList();
             FacebookStandIn.SentRequests.Add(recipients);
+            Debug.Log("Facebook stand-in: app request \"" + message + "\" to " + string.Join(", ", recipients));
             if (completionHandler != null)
             {
                 completionHandler("request_" + FacebookStandIn.SentRequests.Count, recipients);
