@@ -29,6 +29,8 @@ namespace TeenPatti.Tests.Friends
                 run.Click("TabInviteWAFriends");
                 run.Click("ButtonWhatsapp");
                 Assert.Equal("Join me in 3-Patti! http://game.example/teenpatti", CallezaNativePlugin.SentWhatsAppMessages.Single());
+                // The device stand-in lives as long as the process: later tests count their own messages.
+                CallezaNativePlugin.SentWhatsAppMessages.Clear();
 
                 run.Click("TabPlayWithFriends");
                 Assert.Equal(new[] { "Friend One", "Friend Two", "Friend Three", "Friend Four" }, Column(List, "LabelPlayerName"));
