@@ -23,6 +23,8 @@ namespace GameServer
         public int BotsPerTable = 3;
         public GameServer.Handlers.PushSettings Pushes = new GameServer.Handlers.PushSettings();
         public GameServer.Handlers.StoreSettings Store = new GameServer.Handlers.StoreSettings();
+        /// <summary>Players the server knows before anyone logs in (Handlers/Friends.cs).</summary>
+        public GameServer.Handlers.KnownPlayerSetting[] KnownPlayers = new GameServer.Handlers.KnownPlayerSetting[0];
 
         public static ServerSettings Load(string path)
         {
@@ -35,7 +37,8 @@ namespace GameServer
                     Port = root.GetProperty("Port").GetInt32(),
                     PacketIdType = (PacketIdType) Enum.Parse(typeof(PacketIdType), root.GetProperty("PacketIdType").GetString()),
                     Pushes = GameServer.Handlers.PushSettings.Read(root),
-                    Store = GameServer.Handlers.StoreSettings.Read(root)
+                    Store = GameServer.Handlers.StoreSettings.Read(root),
+                    KnownPlayers = GameServer.Handlers.Friends.Read(root)
                 };
                 JsonElement value;
                 foreach (var field in typeof(ServerSettings).GetFields())
