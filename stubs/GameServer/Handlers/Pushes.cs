@@ -79,10 +79,7 @@ namespace GameServer.Handlers
                 }
             }
             var settings = session.Server.Settings.Pushes;
-            if (settings.Popups.Length > 0)
-            {
-                session.Send(new SM_DISPLAY_POPUPS { popups = settings.Popups.Select(Popup).ToArray() });
-            }
+            SendPopups(session);
             foreach (var notification in settings.Notifications)
             {
                 var packet = new SM_NOTIFICATION
@@ -95,6 +92,16 @@ namespace GameServer.Handlers
             if (settings.PingSeconds > 0)
             {
                 Repeat(session, settings.PingSeconds, settings.PingSeconds, () => session.Send(new PING()));
+            }
+        }
+
+        /// <summary>Sends the promo popups of the settings, if any.</summary>
+        public static void SendPopups(Session session)
+        {
+            var popups = session.Server.Settings.Pushes.Popups;
+            if (popups.Length > 0)
+            {
+                session.Send(new SM_DISPLAY_POPUPS { popups = popups.Select(Popup).ToArray() });
             }
         }
 

@@ -3,6 +3,7 @@ using System.Net.Sockets;
 using BranoVex.ClientActions;
 using BranoVex.Network;
 using BranoVex.Notification;
+using BranoVex.Sales;
 using GameServer.Handlers;
 using TeenPatti.Network.Packets;
 using UnityEngine;
@@ -22,11 +23,30 @@ namespace TeenPatti.Tests.Settings
             return HostConsole.Find(path, out _).GetComponent<Text>().text;
         }
 
+        static ButtonSetting PromoButton(string text, ClientActionLinkType action, params string[] parameters)
+        {
+            return new ButtonSetting { Text = text, Action = action, Parameters = parameters };
+        }
+
+        /// <summary>Clicks the promo popup's button with this text once the popup shows it.</summary>
+        static void ClickPromo(GameRun run, string text)
+        {
+            Button button = null;
+            Assert.True(Engine.RunUntil(() =>
+            {
+                var popup = HostConsole.Find("ViewCommonPopupGeneric/BackgroundImage", out _);
+                button = popup == null ? null : popup.GetComponentsInChildren<Button>().FirstOrDefault(b => b.GetComponentInChildren<Text>().text == text);
+                return button != null;
+            }, 10), run.Show());
+            button.onClick.Invoke();
+            Engine.Run(0.5f);
+        }
+
         [Fact]
         public void APromoPopupShowsItsButtonsAndEachDoesItsJob()
         {
             // The popup images come from the server's web port, which the Unity stand-in reaches as Engine.WebHost.
-            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            var free = new TcpListener(System.Net.IPAddress.Loopback, 0);
             free.Start();
             int web = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
@@ -36,19 +56,52 @@ namespace TeenPatti.Tests.Settings
                 p.ContentPort = web;
                 p.Popups = new[]
                 {
-                    new PopupSetting { Image = "promo.png", Buttons = new[] { new ButtonSetting { Text = "Visit", Action = ClientActionLinkType.OPEN_URL, Parameters = new[] { "http://127.0.0.1:47124/promo.png" } } } },
-                    new PopupSetting { Image = "promo.png", Buttons = new[] { new ButtonSetting { Text = "Play", Action = ClientActionLinkType.NEW_GAME, Parameters = new[] { "TEENPATTI", "false" } } } }
+                    new PopupSetting { Image = "promo.png", Buttons = new[]
+                    {
+                        PromoButton("Visit", ClientActionLinkType.OPEN_URL, "http://127.0.0.1:47124/promo.png"),
+                        PromoButton("Avatars", ClientActionLinkType.AVATAR_SELECTION),
+                        PromoButton("Gold", ClientActionLinkType.IAP_POPUP, "gold"),
+                        PromoButton("Sale", ClientActionLinkType.SALE_POPUP, "1"),
+                        PromoButton("Invite", ClientActionLinkType.INVITE_FRIENDS),
+                        PromoButton("Play", ClientActionLinkType.NEW_GAME, "TEENPATTI", "false")
+                    } }
                 };
             }))
             {
+                var session = run.Server.Sessions.Single();
+                run.Server.Settings.Store.Sales = new[] { new SalePacketData { saleId = 1, productId = "chips_25k", saleType = SaleType.PRODUCT_ID, bonusMod = 2, timeToEndInSeconds = 3600 } };
+                session.Send(GameServer.Handlers.Store.Sales(run.Server.Settings.Store));
                 Assert.True(run.WaitFor("ViewCommonPopupGeneric/ElementLabelPopupGeneric", 10));
-                Assert.Equal("Visit", Label("ViewCommonPopupGeneric/ElementLabelPopupGeneric"));
-                run.Click("ViewCommonPopupGeneric/ElementButtonPopupGeneric");
+                ClickPromo(run, "Visit");
                 Assert.Contains("http://127.0.0.1:47124/promo.png", Engine.OpenedURLs);
+                Assert.True(run.WaitGone("ViewCommonPopupGeneric", 3));
 
-                Assert.True(Engine.RunUntil(() => HostConsole.Find("ViewCommonPopupGeneric/ElementLabelPopupGeneric", out _) != null
-                    && Label("ViewCommonPopupGeneric/ElementLabelPopupGeneric") == "Play", 10));
-                run.Click("ViewCommonPopupGeneric/ElementButtonPopupGeneric");
+                // Each popup the other actions open replaces the promo popup, so the server sends it again.
+                Pushes.SendPopups(session);
+                ClickPromo(run, "Avatars");
+                Assert.True(run.WaitFor("ViewPopupEditAvatar/ButtonSelect", 5), run.Show());
+                run.Click("ViewPopupEditAvatar/ButtonClose");
+
+                Pushes.SendPopups(session);
+                ClickPromo(run, "Gold");
+                Assert.True(run.WaitFor("ViewPopupIAP/GroupCoins", 5), run.Show());
+                Assert.Null(HostConsole.Find("ViewPopupIAP/GroupChips", out _));
+                run.Click("ViewPopupIAP/ElementButtonCancel");
+
+                Pushes.SendPopups(session);
+                ClickPromo(run, "Sale");
+                Assert.True(run.WaitFor("ViewPopupSale/NewValue", 5), run.Show());
+                Assert.Equal("50,000", Label("ViewPopupSale/NewValue"));
+                run.Click("ViewPopupSale/CloseButton");
+
+                Pushes.SendPopups(session);
+                ClickPromo(run, "Invite");
+                Assert.True(run.WaitFor("ViewPopupInviteFriends/TabInviteFBFriends", 5), run.Show());
+                Assert.False(HostConsole.Find("ViewPopupInviteFriends/TabInviteFBFriends", out _).GetComponent<Button>().interactable);
+                run.Click("ViewPopupInviteFriends/ButtonClose");
+
+                Pushes.SendPopups(session);
+                ClickPromo(run, "Play");
                 Assert.True(Engine.RunUntil(() => run.Logged("<- CM_REQUEST_JOIN_GAME") > 0, 10));
                 Assert.Empty(Engine.Exceptions);
             }
