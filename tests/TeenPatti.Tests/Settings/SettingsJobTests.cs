@@ -1,4 +1,5 @@
 using System.Linq;
+using TeenPatti.Tests.Table;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -69,6 +70,25 @@ namespace TeenPatti.Tests.Settings
 
                 HostConsole.Execute("back");
                 Assert.True(run.WaitFor("ViewPopupConfirmation", 3));
+                Assert.Empty(Engine.Exceptions);
+            }
+        }
+
+        [Fact]
+        public void TheTableMenuOpensSettingsAndHowToPlay()
+        {
+            using (var run = TableRun.Start(seed: 12))
+            {
+                TableRun.Sit(run, "ButtonPlayNow");
+                run.Click("ElementBackButton");
+                run.Click("ElementButtonSettings");
+                Assert.True(run.WaitFor("ViewPopupSettingsMenu/ToggleSound", 5));
+                run.Click("ViewPopupSettingsMenu/ElementButtonClose");
+                Assert.True(run.WaitGone("ViewPopupSettingsMenu", 3));
+
+                run.Click("ElementBackButton");
+                run.Click("ElementButtonHowToPlay");
+                Assert.True(run.WaitFor("ViewPopupHowToPlay/ScrollParent", 5));
                 Assert.Empty(Engine.Exceptions);
             }
         }
