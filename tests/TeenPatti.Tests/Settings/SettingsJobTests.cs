@@ -34,7 +34,6 @@ namespace TeenPatti.Tests.Settings
                 run.Click("ToggleSound");
                 run.Click("ToggleChat");
                 run.Click("ToggleVibrate");
-                var vibrations = Handheld.Vibrations;
 
                 run.Click("ButtonSupport");
                 var mail = Engine.OpenedURLs.Single();
@@ -46,7 +45,6 @@ namespace TeenPatti.Tests.Settings
                 run.Click("ElementSettingsButton");
                 Assert.True(run.WaitFor("ViewPopupSettingsMenu/ToggleSound", 5));
                 Assert.False(IsOn("ToggleSound") || IsOn("ToggleChat") || IsOn("ToggleVibrate"));
-                Assert.Equal(vibrations, Handheld.Vibrations);
                 Assert.Empty(Engine.Exceptions);
             }
         }
@@ -75,16 +73,31 @@ namespace TeenPatti.Tests.Settings
         }
 
         [Fact]
-        public void TheTableMenuOpensSettingsAndHowToPlay()
+        public void TheTableMenuOpensSettingsWhoseVibrateAndChatTogglesTakeEffectAndHowToPlay()
         {
             using (var run = TableRun.Start(seed: 12))
             {
+                var vibrations = Handheld.Vibrations;
                 TableRun.Sit(run, "ButtonPlayNow");
+                TableRun.MyTurn(run);
+                Assert.Equal(vibrations + 1, Handheld.Vibrations);
+
                 run.Click("ElementBackButton");
                 run.Click("ElementButtonSettings");
                 Assert.True(run.WaitFor("ViewPopupSettingsMenu/ToggleSound", 5));
+                run.Click("ToggleVibrate");
+                run.Click("ToggleChat");
                 run.Click("ViewPopupSettingsMenu/ElementButtonClose");
                 Assert.True(run.WaitGone("ViewPopupSettingsMenu", 3));
+                run.Click("ElementButtonBlind");
+                Assert.True(run.WaitGone("ElementActionBetBar/ElementButtonPack", 5));
+                TableRun.MyTurn(run);
+                Assert.Equal(vibrations + 1, Handheld.Vibrations);
+
+                run.Click("ElementChatButton");
+                Assert.True(run.WaitFor("ViewPopupConfirmation/LabelMessage", 5));
+                Assert.Equal("Chat is off in your settings. Turn it on?", Label("ViewPopupConfirmation/LabelMessage"));
+                run.Click("ButtonDeny");
 
                 run.Click("ElementBackButton");
                 run.Click("ElementButtonHowToPlay");
