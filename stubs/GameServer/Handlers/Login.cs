@@ -61,7 +61,7 @@ namespace GameServer.Handlers
                 new SM_SALES_CONFIGURATION { sales = new SalePacketData[0] },
                 Catalog.Gifts(),
                 Catalog.Dealers(),
-                Catalog.Avatars(),
+                Catalog.Avatars(player),
                 Catalog.PrivateTables(),
                 Catalog.Sng(),
                 friends.Info(session),
