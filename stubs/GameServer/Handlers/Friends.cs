@@ -90,11 +90,6 @@ namespace GameServer.Handlers
             return player.FacebookId == "" ? new Player[0] : server.Players.All().Where(p => p != player && p.FacebookId != "");
         }
 
-        private Player Find(long id)
-        {
-            return server.Players.All().FirstOrDefault(p => p.Id == id);
-        }
-
         private IEnumerable<Session> Facebook(Player except)
         {
             return server.Sessions.Where(s => s.Player != null && s.Player != except && s.Player.FacebookId != "");
@@ -179,7 +174,7 @@ namespace GameServer.Handlers
         /// <summary>CM_JOIN_OTHER_GAME: a seat at the friend's table, or why not.</summary>
         public void Join(Session session, long friendId)
         {
-            var friend = Find(friendId);
+            var friend = server.Players.Find(friendId);
             var table = friend == null ? null : server.Tables.Find(friend);
             var result = friend == null || !Online(friend) ? JoinOtherGameResult.PLAYER_OFFLINE
                 : table == null ? JoinOtherGameResult.NOT_AT_TABLE
@@ -199,7 +194,7 @@ namespace GameServer.Handlers
         public void Invite(Session session, long tableId, long friendId)
         {
             var table = server.Tables.Find(session);
-            var friend = Find(friendId);
+            var friend = server.Players.Find(friendId);
             var response = table == null || table.Id != tableId ? GameRequestResponseType.NOT_IN_GAME
                 : friend == null || !Online(friend) ? GameRequestResponseType.NOT_ONLINE
                 : table.FreeSeat() < 0 ? GameRequestResponseType.TABLE_FULL
@@ -235,7 +230,7 @@ namespace GameServer.Handlers
             {
                 return;
             }
-            var requester = Find(request.requesterId);
+            var requester = server.Players.Find(request.requesterId);
             var table = requester == null ? null : server.Tables.Find(requester);
             var response = requester == null || !Online(requester) ? GameRequestResponseType.NOT_ONLINE
                 : table == null || table.Id != request.tableId ? GameRequestResponseType.NOT_IN_GAME

@@ -41,10 +41,16 @@ namespace TeenPatti.Tests.Friends
         }
 
         [Fact]
-        public void JoinSeatsThePlayerAtTheFriendsTableAndSaysWhyWhenItCannot()
+        public void InfoOpensAFriendsProfileAndJoinSeatsThePlayerAtTheFriendsTableOrSaysWhyNot()
         {
             using (var run = FriendsRun.Start())
             {
+                run.Click("ElementFriendsButton");
+                ClickInRow(List, "LabelPlayerName", "Friend Four", "ButtonInfo");
+                Assert.True(run.WaitFor("ViewPopupProfile/LabelPlayerName", 5), run.Show());
+                Assert.Equal("Friend Four", Label("ViewPopupProfile/LabelPlayerName"));
+                run.Click("ViewPopupProfile/ButtonClose");
+                Assert.True(run.WaitGone("ViewPopupProfile", 5));
                 run.Click("ElementFriendsButton");
                 Assert.False(Shown(List, "LabelPlayerName", "Friend Three", "ButtonJoin"));
                 ClickInRow(List, "LabelPlayerName", "Friend Two", "ButtonJoin");
