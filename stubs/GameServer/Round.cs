@@ -67,7 +67,7 @@ namespace GameServer
             }
             foreach (var s in Seats)
             {
-                if (s != null && s.IsBot && s.Player.Chips < 10 * Config.boot)
+                if (s != null && s.IsBot && SngTemplateId == 0 && s.Player.Chips < 10 * Config.boot)
                 {
                     s.Player.Chips = 50 * Config.boot;
                 }
@@ -112,7 +112,8 @@ namespace GameServer
             seat.Player.Chips -= amount;
             pot += amount;
             Send(new SM_PLAYER_AT_TABLE_CHIPS_UPDATED { seatId = seat.Index, chips = seat.Player.Chips });
-            if (!seat.IsBot)
+            // A tournament's table chips are not the player's own.
+            if (!seat.IsBot && SngTemplateId == 0)
             {
                 seat.Session.Send(new SM_CHIPS_UPDATED { chips = seat.Player.Chips });
             }
@@ -469,8 +470,11 @@ namespace GameServer
                     p.Chips += chips;
                     s.Session.Send(new SM_GAME_BONUS { rewardType = bonus.Value, bonus = chips });
                 }
+                if (SngTemplateId == 0)
+                {
+                    s.Session.Send(new SM_CHIPS_UPDATED { chips = p.Chips });
+                }
                 s.Session.Send(
-                    new SM_CHIPS_UPDATED { chips = p.Chips },
                     new SM_EXP_UPDATED { exp = p.Exp, lvl = levels.Last(l => l.Exp <= p.Exp).Level },
                     new SM_STATS_UPDATED { stats = Login.PlayerInfo(p).stats });
             }
@@ -480,6 +484,10 @@ namespace GameServer
             State = TableState.STARTING_GAME;
             server.After(settings.NextRoundDelayMs, () =>
             {
+                if (RoundOver != null)
+                {
+                    RoundOver();
+                }
                 if (HasHumans() && gameId == 0)
                 {
                     Send(new SM_TABLE_UPDATE_INFO { tableState = State, startGameTimeMs = settings.StartDelayMs });

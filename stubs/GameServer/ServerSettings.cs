@@ -21,6 +21,8 @@ namespace GameServer
         public int MinVersion, LatestVersion;
         /// <summary>Bots seated at a new table (1 to 4).</summary>
         public int BotsPerTable = 3;
+        /// <summary>A bot joins a tournament's waiting list this long after the one before (or the first player).</summary>
+        public long SngBotJoinMs = 2000;
         public GameServer.Handlers.PushSettings Pushes = new GameServer.Handlers.PushSettings();
 
         public static ServerSettings Load(string path)

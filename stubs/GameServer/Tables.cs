@@ -72,19 +72,31 @@ namespace GameServer
                 session.Send(new SM_JOIN_GAME_FAILED { reason = JoinGameFailReason.NOT_ENOUGH_CHIPS });
                 return;
             }
-            var table = tables.Find(t => t.Type == type && t.Config.isLimited == limited && t.FreeSeat() >= 0);
+            var table = tables.Find(t => t.Listed && t.Type == type && t.Config.isLimited == limited && t.FreeSeat() >= 0);
             if (table == null)
             {
-                table = new Table(server, settings, tables.Count + 1, type, config, random);
-                for (byte i = 1; i <= settings.BotsPerTable; i++)
-                {
-                    var bot = new Player { Id = nextBotId++, AvatarId = 1 + i, Chips = 50 * config.boot };
-                    bot.Name = BotNames[(int) ((bot.Id - 1) % BotNames.Length)];
-                    table.Seats[i] = new Seat { Index = i, Player = bot };
-                }
-                tables.Add(table);
+                table = Open(type, config, settings.BotsPerTable);
             }
             table.Seat(session);
+        }
+
+        /// <summary>A new table with bots (50 boots each) from seat 1 on.</summary>
+        public Table Open(TeenPattiGameType type, TeenpattiGameConfig config, int bots)
+        {
+            var table = new Table(server, settings, tables.Count + 1, type, config, random);
+            for (byte i = 1; i <= bots; i++)
+            {
+                table.Seats[i] = new Seat { Index = i, Player = NewBot(1 + i, 50 * config.boot) };
+            }
+            tables.Add(table);
+            return table;
+        }
+
+        public Player NewBot(int avatarId, long chips)
+        {
+            var bot = new Player { Id = nextBotId++, AvatarId = avatarId, Chips = chips };
+            bot.Name = BotNames[(int) ((bot.Id - 1) % BotNames.Length)];
+            return bot;
         }
 
         /// <summary>CM_LEAVE_TABLE or a closed connection.</summary>
@@ -106,6 +118,13 @@ namespace GameServer
         public readonly TeenpattiGameConfig Config;
         public readonly Seat[] Seats = new Seat[SeatCount];
         public TableState State = TableState.WAITING_FOR_PLAYERS;
+        /// <summary>Quick play seats players only at listed tables (not at private tables or tournaments).</summary>
+        public bool Listed = true;
+        /// <summary>Above 0 at a tournament table: its SNG template; the bots' chips are not topped up there.</summary>
+        public int SngTemplateId;
+        /// <summary>Called when a seat has left, and after each round's result before the next one is counted down.</summary>
+        public Action<Seat> Left;
+        public Action RoundOver;
 
         private readonly Server server;
         private readonly ServerSettings settings;
@@ -173,7 +192,7 @@ namespace GameServer
                 new SM_TABLE_INFO
                 {
                     id = Id, name = name, seats = seats.ToArray(), tableState = State, config = Config,
-                    dealer = new DealerPacketData { dealerId = 1 }, gameType = Type
+                    dealer = new DealerPacketData { dealerId = 1 }, gameType = Type, sngTemplateId = SngTemplateId
                 });
             if (State == TableState.STARTING_GAME)
             {
@@ -191,7 +210,14 @@ namespace GameServer
             }
             Seats[seat.Index] = null;
             SendOthers(seat, new SM_REMOVE_TABLE_SEAT { seatIndex = seat.Index });
-            seat.Session.Send(new SM_GAME_STATE_UPDATE { gameState = GameState.LOBBY });
+            if (!seat.IsBot)
+            {
+                seat.Session.Send(new SM_GAME_STATE_UPDATE { gameState = GameState.LOBBY });
+            }
+            if (Left != null)
+            {
+                Left(seat);
+            }
             if (!HasHumans())
             {
                 gameId = 0;
