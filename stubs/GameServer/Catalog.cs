@@ -82,30 +82,41 @@ namespace GameServer
             return new SM_AVATARS_CONFIG { avatars = avatars };
         }
 
+        /// <summary>The client offers the templates whose pot limit the player's chips cover (a new player has 10,000).</summary>
         public static SM_PRIVATE_TABLES_TEMPLATES PrivateTables()
         {
             return new SM_PRIVATE_TABLES_TEMPLATES
             {
                 tables = new[]
                 {
-                    new PrivateTablePacketData { Id = 1, Boot = 100, MinBet = 100, MaxBet = 12800, PotLimit = 102400, BlindRounds = 4 },
-                    new PrivateTablePacketData { Id = 2, Boot = 1000, MinBet = 1000, MaxBet = 128000, PotLimit = 1024000, BlindRounds = 4 }
+                    new PrivateTablePacketData { Id = 1, Boot = 5, MinBet = 5, MaxBet = 640, PotLimit = 5000, BlindRounds = 3 },
+                    new PrivateTablePacketData { Id = 2, Boot = 10, MinBet = 10, MaxBet = 1280, PotLimit = 10000, BlindRounds = 4 },
+                    new PrivateTablePacketData { Id = 3, Boot = 100, MinBet = 100, MaxBet = 12800, PotLimit = 100000, BlindRounds = 4 },
+                    new PrivateTablePacketData { Id = 4, Boot = 1000, MinBet = 1000, MaxBet = 128000, PotLimit = 1000000, BlindRounds = 4 }
                 }
             };
         }
 
+        /// <summary>Chips tournaments for 2, 3 and 5 players (none for 4); the rewards are percentages of buy-in times players.</summary>
         public static SM_SNG_TEMPLATES Sng()
         {
             return new SM_SNG_TEMPLATES
             {
                 templates = new[]
                 {
-                    new SngTemplatePD
-                    {
-                        id = 1, gameType = TeenPattiGameType.TEENPATTI, limitedTable = true, buyInType = CostType.CHIPS,
-                        buyInValue = 1000, fee = 100, playerCnt = 5, winnerRewards = new byte[] { 60, 30, 10 }
-                    }
+                    Sng(1, 2, false, 500, new byte[] { 100 }), Sng(2, 2, true, 1000, new byte[] { 100 }),
+                    Sng(3, 3, true, 1000, new byte[] { 70, 30 }), Sng(4, 5, true, 1000, new byte[] { 60, 30, 10 }),
+                    Sng(5, 5, false, 20000, new byte[] { 50, 30, 20 })
                 }
+            };
+        }
+
+        private static SngTemplatePD Sng(int id, byte players, bool limited, long buyIn, byte[] rewards)
+        {
+            return new SngTemplatePD
+            {
+                id = id, gameType = TeenPattiGameType.TEENPATTI, limitedTable = limited, buyInType = CostType.CHIPS,
+                buyInValue = buyIn, fee = (int) buyIn / 10, playerCnt = players, winnerRewards = rewards
             };
         }
     }
