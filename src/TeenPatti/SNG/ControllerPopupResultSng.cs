@@ -53,6 +53,8 @@ namespace TeenPatti.SNG
 
         private void OnClickPlayAgain(IGuiElement el)
         {
+            // Closed first, as the other popups that lead on do; an open popup would queue the join popup behind it.
+            Disable();
             // Opens the join popup and calls Show on it so its filters and payouts are rebuilt,
             // not left from an earlier session.
             guiService.OpenPopup<ControllerPopupJoinSNG>(delegate (ControllerPopupJoinSNG controller)
