@@ -48,13 +48,18 @@ namespace GameServer
         private readonly ServerSettings settings;
         private readonly List<Table> tables = new List<Table>();
         private readonly Random random;
-        private long nextBotId = 1;
+        private long nextBotId = 1, nextGameId = 1;
 
         public TableStore(Server server, ServerSettings settings)
         {
             this.server = server;
             this.settings = settings;
             random = settings.Seed != 0 ? new Random(settings.Seed) : new Random();
+        }
+
+        public long NextGameId()
+        {
+            return nextGameId++;
         }
 
         public Table Find(Session session)
@@ -83,7 +88,7 @@ namespace GameServer
         /// <summary>A new table with bots (50 boots each) from seat 1 on.</summary>
         public Table Open(TeenPattiGameType type, TeenpattiGameConfig config, int bots)
         {
-            var table = new Table(server, settings, tables.Count + 1, type, config, random);
+            var table = new Table(this, server, settings, tables.Count + 1, type, config, random);
             for (byte i = 1; i <= bots; i++)
             {
                 table.Seats[i] = new Seat { Index = i, Player = NewBot(1 + i, 50 * config.boot) };
@@ -126,13 +131,15 @@ namespace GameServer
         public Action<Seat> Left;
         public Action RoundOver;
 
+        private readonly TableStore store;
         private readonly Server server;
         private readonly ServerSettings settings;
         private readonly Random random;
         private readonly string name;
 
-        public Table(Server server, ServerSettings settings, long id, TeenPattiGameType type, TeenpattiGameConfig config, Random random)
+        public Table(TableStore store, Server server, ServerSettings settings, long id, TeenPattiGameType type, TeenpattiGameConfig config, Random random)
         {
+            this.store = store;
             this.server = server;
             this.settings = settings;
             this.random = random;

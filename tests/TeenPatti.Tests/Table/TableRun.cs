@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using BranoVex.Config;
 using GameServer;
 using TeenPatti.Tests.Settings;
 using UnityEngine;
@@ -16,13 +15,12 @@ namespace TeenPatti.Tests.Table
     /// </summary>
     public static class TableRun
     {
-        public const string Skip = "the lobby's play buttons do not join yet";
-
         /// <summary>An element of the open lobby.</summary>
         public const string LobbyMenu = "ViewCommonLobby/SubViewMenu";
 
         public static GameRun Start(int seed, int bots = 3, Action<ServerSettings> configure = null)
         {
+            Prime31.FacebookStandIn.Reset();
             var run = new GameRun();
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "tp-table-" + Guid.NewGuid().ToString("N"));
             var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
@@ -42,12 +40,7 @@ namespace TeenPatti.Tests.Table
             }
             run.Server = new Server(settings) { Log = line => { lock (run.ServerLog) run.ServerLog.Add(line); } };
             run.Server.Start();
-            Engine.Reset();
-            var network = ((BranoVexConfig)Resources.Load("Config/BranoVexConfig", typeof(BranoVexConfig))).NetworkConfig;
-            network.Local.Port = network.Dev.Port = network.Production.Port = run.Server.Port;
-            HostScene.Log = line => { };
-            HostScene.Build();
-            Assert.True(run.WaitFor(LobbyMenu, 20), "the lobby did not open");
+            run.Launch();
             return run;
         }
 
@@ -72,9 +65,11 @@ namespace TeenPatti.Tests.Table
             Assert.True(run.WaitFor("ElementActionBetBar/ElementButtonPack", 30), "no turn:\n" + run.Show());
         }
 
+        /// <summary>The text of the active label at path, null when there is none.</summary>
         public static string Label(string path)
         {
-            return HostConsole.Find(path, out _).GetComponent<Text>().text;
+            var element = HostConsole.Find(path, out _);
+            return element == null ? null : element.GetComponent<Text>().text;
         }
 
         public static bool Interactable(string path)
