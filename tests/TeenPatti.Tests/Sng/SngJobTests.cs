@@ -1,6 +1,4 @@
-using System;
 using System.Linq;
-using GameServer;
 using System.Text.RegularExpressions;
 using TeenPatti.Network.Packets;
 using TeenPatti.Tests.Settings;
@@ -19,15 +17,6 @@ namespace TeenPatti.Tests.Sng
     /// </summary>
     public class SngJobTests
     {
-        /// <summary>TableRun's program and server; its lobby is the precached one until the player's name shows.</summary>
-        static GameRun Start(int seed, Action<ServerSettings> configure = null)
-        {
-            var run = TableRun.Start(seed, configure: configure);
-            Assert.True(Engine.RunUntil(() => HostConsole.Find("LabelDisplayName", out _) != null && Label("LabelDisplayName") != "", 20),
-                "no lobby:\n" + run.Show());
-            return run;
-        }
-
         static string[] Payouts(string view)
         {
             return HostConsole.Find(view + "/ElementPayoutLayout", out _).GetComponentsInChildren<Text>()
@@ -56,7 +45,7 @@ namespace TeenPatti.Tests.Sng
         [Fact]
         public void TheJoinPopupPicksATemplateByPlayerCountAndBuyInAndListsItsPayouts()
         {
-            using (var run = Start(seed: 1))
+            using (var run = TableRun.Start(seed: 1))
             {
                 run.Click("ButtonPlayTourney");
                 Assert.True(run.WaitFor("ViewPopupJoinSNG/ButtonJoinTournament", 5), run.Show());
@@ -82,7 +71,7 @@ namespace TeenPatti.Tests.Sng
         [Fact]
         public void ATournamentFillsUpWithBotsPlaysAtATableAndTheResultShowsPositionAndPrize()
         {
-            using (var run = Start(seed: 3, configure: s => { s.SngBotJoinMs = 500; s.ActionTimeMs = 3000; }))
+            using (var run = TableRun.Start(seed: 3, configure: s => { s.SngBotJoinMs = 500; s.ActionTimeMs = 3000; }))
             {
                 var me = Me(run);
                 OpenJoinPopup(run, "2");
@@ -125,7 +114,7 @@ namespace TeenPatti.Tests.Sng
         [Fact]
         public void LeavingTheWaitingListAsksFirstAndRefunds()
         {
-            using (var run = Start(seed: 2, configure: s => s.SngBotJoinMs = 1500))
+            using (var run = TableRun.Start(seed: 2, configure: s => s.SngBotJoinMs = 1500))
             {
                 var me = Me(run);
                 OpenJoinPopup(run, "5");
@@ -154,7 +143,7 @@ namespace TeenPatti.Tests.Sng
         [Fact]
         public void AJoinThePlayerCannotAffordFailsWithItsReason()
         {
-            using (var run = Start(seed: 4))
+            using (var run = TableRun.Start(seed: 4))
             {
                 OpenJoinPopup(run, "5");
                 HostConsole.Type("ElementBuyInSlider", "2");
@@ -170,7 +159,7 @@ namespace TeenPatti.Tests.Sng
         [Fact]
         public void CreateSeatsThePlayerAtAPrivateTableOfTheChosenTemplateTypeAndSpeed()
         {
-            using (var run = Start(seed: 5))
+            using (var run = TableRun.Start(seed: 5))
             {
                 run.Click("ButtonPrivateTable");
                 Assert.True(run.WaitFor("ViewPopupCreatePrivateTable/ButtonCreate", 5), run.Show());
@@ -193,11 +182,12 @@ namespace TeenPatti.Tests.Sng
         [Fact]
         public void TheCreatePopupOffersOnlyAffordableTemplatesAndTheTogglesTheServerAllows()
         {
-            using (var run = Start(seed: 6))
+            using (var run = TableRun.Start(seed: 6))
             {
                 var session = run.Server.Sessions.Single();
-                session.Send(new SM_CHIPS_UPDATED { chips = 150000 },
-                    new SM_CONFIG { privateTablesEnabled = true, royalPrivateTables = true, sng = true, sweepstakesTileText = "" });
+                session.Send(new SM_CONFIG { privateTablesEnabled = true, royalPrivateTables = true, sng = true, sweepstakesTileText = "" },
+                    new SM_CHIPS_UPDATED { chips = 150000 });
+                Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") != "10,000", 5), run.Show());
                 run.Click("ButtonPrivateTable");
                 Assert.True(run.WaitFor("ViewPopupCreatePrivateTable/ButtonCreate", 5), run.Show());
                 Assert.Equal(3, Slider("SliderBoot").maxValue);
@@ -210,7 +200,7 @@ namespace TeenPatti.Tests.Sng
                 run.Click("ButtonClose");
 
                 session.Send(new SM_CHIPS_UPDATED { chips = 6000 });
-                Engine.Run(0.5f);
+                Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") == "6,000", 5), run.Show());
                 run.Click("ButtonPrivateTable");
                 Assert.True(run.WaitFor("ViewPopupCreatePrivateTable/ButtonCreate", 5), run.Show());
                 Assert.Equal(1, Slider("SliderBoot").maxValue);
@@ -222,7 +212,7 @@ namespace TeenPatti.Tests.Sng
         [Fact(Skip = "needs the out-of-chips view file (branch store)")]
         public void WithNoChipsThePrivateTableTileOpensTheOutOfChipsOffer()
         {
-            using (var run = Start(seed: 7))
+            using (var run = TableRun.Start(seed: 7))
             {
                 run.Server.Sessions.Single().Send(new SM_CHIPS_UPDATED { chips = 0 });
                 Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") == "0", 5), run.Show());
