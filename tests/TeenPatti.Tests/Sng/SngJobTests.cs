@@ -2,10 +2,10 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using TeenPatti.Network.Packets;
 using TeenPatti.Tests.Settings;
+using TeenPatti.Tests.Table;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using TeenPatti.Tests.Table;
 using static TeenPatti.Tests.Table.TableRun;
 
 namespace TeenPatti.Tests.Sng
