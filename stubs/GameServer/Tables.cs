@@ -70,6 +70,11 @@ namespace GameServer
         /// <summary>CM_REQUEST_JOIN_GAME: the first table of that type and limit with a free seat, or a new one with bots.</summary>
         public void Join(Session session, TeenPattiGameType type, bool limited)
         {
+            if (SitAndGo.Of(server).Find(session.Player) != null)
+            {
+                session.Send(new SM_JOIN_GAME_FAILED { reason = JoinGameFailReason.IN_SNG_WAITING });
+                return;
+            }
             Leave(session);
             var config = Table.NewConfig(type, limited, settings);
             if (session.Player.Chips < config.boot)
