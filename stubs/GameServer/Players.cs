@@ -1,5 +1,6 @@
 // Stand-in for the game's server: players kept in memory for the life of the process.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace GameServer
 {
@@ -15,8 +16,12 @@ namespace GameServer
         public long RegistrationDate;
         public int GamesPlayed, PotsWon, CountPacked, CountAllIn;
         public long BiggestPotWon;
+        /// <summary>The Facebook user id of a Facebook player, "" for a guest.</summary>
+        public string FacebookId = "";
         /// <summary>The best hand this player has won with, null before the first win.</summary>
         public Hand BiggestHand;
+        /// <summary>Avatars bought beyond the free ones.</summary>
+        public readonly HashSet<int> BoughtAvatars = new HashSet<int>();
         public GameServer.Handlers.Rewards Rewards = new GameServer.Handlers.Rewards();
     }
 
@@ -24,6 +29,15 @@ namespace GameServer
     {
         private readonly Dictionary<string, Player> byLogin = new Dictionary<string, Player>();
         private long nextId = 1001;
+
+        /// <summary>The player with this id, null when none has logged in with it.</summary>
+        public Player Find(long id)
+        {
+            lock (byLogin)
+            {
+                return byLogin.Values.FirstOrDefault(p => p.Id == id);
+            }
+        }
 
         /// <summary>The player logging in with this key (a device id or a Facebook token), created on first use with this name
         /// (null: "Guest id").</summary>
@@ -39,6 +53,23 @@ namespace GameServer
                     byLogin[loginKey] = player;
                 }
                 return player;
+            }
+        }
+
+        /// <summary>Adds a player made elsewhere (a known player of the settings) under this login key.</summary>
+        public void Add(string loginKey, Player player)
+        {
+            lock (byLogin)
+            {
+                byLogin[loginKey] = player;
+            }
+        }
+
+        public Player[] All()
+        {
+            lock (byLogin)
+            {
+                return new List<Player>(byLogin.Values).ToArray();
             }
         }
     }
