@@ -20,6 +20,7 @@ namespace GameServer
         public Hand BiggestHand;
         /// <summary>Avatars bought beyond the free ones.</summary>
         public readonly HashSet<int> BoughtAvatars = new HashSet<int>();
+        public GameServer.Handlers.Rewards Rewards = new GameServer.Handlers.Rewards();
     }
 
     public class PlayerStore

@@ -22,16 +22,6 @@ using Views = BranoVex.Interface.Views;
 
 namespace BranoVex.Purchase
 {
-    public enum AppStorePurchaseResult
-    {
-        SUCCESS,
-        USER_CANCELLED,
-        INVALID_PRODUCT_ID,
-        CAN_NOT_CONNECT,
-        ITEM_ALREADY_OWNED,
-        OTHER
-    }
-
     public abstract class MobilePurchaseService : InitializeDependency, IMobilePurchaseService
     {
         private const int ERROR_VALIDATING_RECEIPT_CODE = 0;
@@ -129,7 +119,7 @@ namespace BranoVex.Purchase
                 eventDispatcher.BroadcastEvent(
                     new EventPurchaseSuccessfull()
                     {
-                        Amount = GetAmountRewarded(config, true),
+                        Amount = GetAmountRewarded(config),
                         Type = config.ProductType
                     });
             }
@@ -177,7 +167,7 @@ namespace BranoVex.Purchase
 
         private int GetAmountRewarded(TeenPatti.Network.Packets.PurchaseConfigPacketData config, bool remove = false)
         {
-            var amount = (int)(config.count * config.countMod) * (remove ? 1 : -1);
+            var amount = (int)(config.count * config.countMod) * (remove ? -1 : 1);
             var appProduct = serviceIAP.GetAppProduct(config.productId);
             if (appProduct != null)
             {
