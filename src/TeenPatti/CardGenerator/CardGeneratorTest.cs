@@ -1,6 +1,7 @@
 using CmnTools.Suice;
 using BranoVex.CardGame.Model;
 using UnityEngine;
+using BranoVex.Interface;
 
 namespace TeenPatti.CardGenerator
 {
