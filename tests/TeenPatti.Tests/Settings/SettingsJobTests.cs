@@ -50,7 +50,7 @@ namespace TeenPatti.Tests.Settings
         }
 
         [Fact]
-        public void HowToPlayOpensFromTheLobbyAndFromSettingsAndTheBackKeyClosesIt()
+        public void HowToPlayOpensFromTheLobbysHelpAndTileAndFromSettingsAndTheBackKeyClosesIt()
         {
             using (var run = GameRun.Start())
             {
@@ -63,6 +63,10 @@ namespace TeenPatti.Tests.Settings
                 run.Click("ViewPopupSettingsMenu/ButtonHelp");
                 Assert.True(run.WaitFor("ViewPopupHowToPlay/ScrollParent", 5));
                 Assert.True(run.WaitGone("ViewPopupSettingsMenu", 3));
+                run.Click("ViewPopupHowToPlay/ElementButtonClose");
+                Assert.True(run.WaitGone("ViewPopupHowToPlay", 3));
+                run.Click("ViewCommonLobby/ButtonHowToPlay");
+                Assert.True(run.WaitFor("ViewPopupHowToPlay/ScrollParent", 5));
                 run.Click("ViewPopupHowToPlay/ElementButtonClose");
                 Assert.True(run.WaitGone("ViewPopupHowToPlay", 3));
 
