@@ -24,9 +24,9 @@ namespace GameServer
         /// <summary>A bot joins a tournament's waiting list this long after the one before (or the first player).</summary>
         public long SngBotJoinMs = 2000;
         public GameServer.Handlers.PushSettings Pushes = new GameServer.Handlers.PushSettings();
-        public GameServer.Handlers.StoreSettings Store = new GameServer.Handlers.StoreSettings();
         /// <summary>Players the server knows before anyone logs in (Handlers/Friends.cs).</summary>
         public GameServer.Handlers.KnownPlayerSetting[] KnownPlayers = new GameServer.Handlers.KnownPlayerSetting[0];
+        public GameServer.Handlers.StoreSettings Store = new GameServer.Handlers.StoreSettings();
 
         public static ServerSettings Load(string path)
         {
