@@ -26,6 +26,7 @@ namespace GameServer
         public GameServer.Handlers.PushSettings Pushes = new GameServer.Handlers.PushSettings();
         /// <summary>Players the server knows before anyone logs in (Handlers/Friends.cs).</summary>
         public GameServer.Handlers.KnownPlayerSetting[] KnownPlayers = new GameServer.Handlers.KnownPlayerSetting[0];
+        public GameServer.Handlers.StoreSettings Store = new GameServer.Handlers.StoreSettings();
 
         public static ServerSettings Load(string path)
         {
@@ -38,6 +39,7 @@ namespace GameServer
                     Port = root.GetProperty("Port").GetInt32(),
                     PacketIdType = (PacketIdType) Enum.Parse(typeof(PacketIdType), root.GetProperty("PacketIdType").GetString()),
                     Pushes = GameServer.Handlers.PushSettings.Read(root),
+                    Store = GameServer.Handlers.StoreSettings.Read(root),
                     KnownPlayers = GameServer.Handlers.Friends.Read(root)
                 };
                 JsonElement value;
