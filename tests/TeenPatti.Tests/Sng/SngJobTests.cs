@@ -209,7 +209,7 @@ namespace TeenPatti.Tests.Sng
             }
         }
 
-        [Fact(Skip = "needs the out-of-chips view file (branch store)")]
+        [Fact]
         public void WithNoChipsThePrivateTableTileOpensTheOutOfChipsOffer()
         {
             using (var run = TableRun.Start(seed: 7))
