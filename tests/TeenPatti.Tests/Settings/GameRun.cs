@@ -24,20 +24,21 @@ namespace TeenPatti.Tests.Settings
         {
             var run = new GameRun();
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "tp-run-" + Guid.NewGuid().ToString("N"));
-            run.StartServer(0, pushes);
+            run.StartServer(0, pushes == null ? (Action<ServerSettings>) null : s => pushes(s.Pushes));
             run.Launch();
             return run;
         }
 
-        public void StartServer(int port, Action<PushSettings> pushes = null)
+        /// <summary>The stand-in with settings.json, but no pushes, sale or daily reward unless configure sets them.</summary>
+        public void StartServer(int port, Action<ServerSettings> configure = null)
         {
             var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
             settings.Port = port;
             settings.Pushes = new PushSettings();
             settings.Store = new StoreSettings();
-            if (pushes != null)
+            if (configure != null)
             {
-                pushes(settings.Pushes);
+                configure(settings);
             }
             Server = new Server(settings) { Log = line => { lock (ServerLog) ServerLog.Add(line); } };
             Server.Start();

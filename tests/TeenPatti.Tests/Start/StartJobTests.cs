@@ -22,16 +22,7 @@ namespace TeenPatti.Tests.Start
             FacebookStandIn.Reset();
             var run = new GameRun();
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "tp-start-" + Guid.NewGuid().ToString("N"));
-            var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
-            settings.Port = 0;
-            settings.Pushes = new GameServer.Handlers.PushSettings();
-            settings.Store = new GameServer.Handlers.StoreSettings();
-            if (configure != null)
-            {
-                configure(settings);
-            }
-            run.Server = new Server(settings) { Log = line => { lock (run.ServerLog) run.ServerLog.Add(line); } };
-            run.Server.Start();
+            run.StartServer(0, configure);
             run.Launch();
             return run;
         }

@@ -23,24 +23,21 @@ namespace TeenPatti.Tests.Table
             Prime31.FacebookStandIn.Reset();
             var run = new GameRun();
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "tp-table-" + Guid.NewGuid().ToString("N"));
-            var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
-            settings.Port = 0;
-            settings.Pushes = new GameServer.Handlers.PushSettings();
-            settings.Store = new GameServer.Handlers.StoreSettings();
-            settings.Seed = seed;
-            settings.BotsPerTable = bots;
-            settings.ActionTimeMs = 20000;
-            settings.FirstTurnDelayMs = 500;
-            settings.BotDelayMs = 200;
-            settings.StartDelayMs = 1000;
-            settings.NextRoundDelayMs = 1500;
-            settings.SideShowTimeMs = 20000;
-            if (configure != null)
+            run.StartServer(0, settings =>
             {
-                configure(settings);
-            }
-            run.Server = new Server(settings) { Log = line => { lock (run.ServerLog) run.ServerLog.Add(line); } };
-            run.Server.Start();
+                settings.Seed = seed;
+                settings.BotsPerTable = bots;
+                settings.ActionTimeMs = 20000;
+                settings.FirstTurnDelayMs = 500;
+                settings.BotDelayMs = 200;
+                settings.StartDelayMs = 1000;
+                settings.NextRoundDelayMs = 1500;
+                settings.SideShowTimeMs = 20000;
+                if (configure != null)
+                {
+                    configure(settings);
+                }
+            });
             run.Launch();
             return run;
         }
