@@ -102,7 +102,8 @@ namespace BranoVex.Network
 		{
 			base.Disconnect();
 			
-				bool changed = false;
+				// A socket that the server closed is no longer Connected, but its drop is reported too.
+				bool changed = socket != null;
 				if (Connected)
 				{
 					Debug.Log("Disconnecting Socket");

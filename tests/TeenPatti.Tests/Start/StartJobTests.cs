@@ -64,6 +64,25 @@ namespace TeenPatti.Tests.Start
         }
 
         [Fact]
+        public void AfterAServerRestartTheSamePlayerLogsInAgainAndPlayNowSeatsIt()
+        {
+            using (var run = Start())
+            {
+                var name = Me(run).Name;
+                var port = run.Server.Port;
+                run.Server.Stop();
+                Assert.True(run.WaitFor("ViewPopupMessage/LabelTitle", 3));
+                Assert.Equal("Server restart", Label("ViewPopupMessage/LabelTitle"));
+                var logins = run.Logged("<- CM_DEVICE_AUTH");
+                run.StartServer(port);
+                Assert.True(Engine.RunUntil(() => run.Logged("<- CM_DEVICE_AUTH") > logins, 10), "no login after the restart");
+                Assert.Equal(name, Me(run).Name);
+                WaitForLobbyOf(run, name);
+                TeenPatti.Tests.Table.TableRun.Sit(run, "ButtonPlayNow");
+            }
+        }
+
+        [Fact]
         public void TheLobbysFacebookTileLogsInWithTheSignInToken()
         {
             using (var run = Start())
