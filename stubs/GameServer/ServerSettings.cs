@@ -16,8 +16,8 @@ namespace GameServer
             StartDelayMs = 7000, NextRoundDelayMs = 6000;
         /// <summary>Seeds the shuffles when not 0.</summary>
         public int Seed;
-        /// <summary>Client versions SM_INIT gives every client source: below MinVersion the client must update, below
-        /// LatestVersion it may (0: none).</summary>
+        /// <summary>Client versions SM_INIT gives every client source: below MinVersion the client must update (and its
+        /// auth is refused), below LatestVersion it may (0: none).</summary>
         public int MinVersion, LatestVersion;
         /// <summary>Bots seated at a new table (1 to 4).</summary>
         public int BotsPerTable = 3;

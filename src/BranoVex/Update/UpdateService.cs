@@ -4,6 +4,7 @@ using BranoVex.Config;
 using BranoVex.Data;
 using BranoVex.Interface;
 using BranoVex.Interface.Common.PopupConfirmation;
+using BranoVex.Interface.Element;
 using BranoVex.Interface.Views;
 using BranoVex.Rate;
 
@@ -11,8 +12,8 @@ namespace BranoVex.Update
 {
     /// <summary>
     /// Compares this client's version with the server's bounds for its client source: below
-    /// MinVersion the update is required, below LatestVersion it is offered. Yes opens the store
-    /// page.
+    /// MinVersion the update is required (and the server refuses the auth), below LatestVersion it
+    /// is offered. Update opens the store page.
     /// </summary>
     [Singleton]
     public class UpdateService
@@ -40,11 +41,7 @@ namespace BranoVex.Update
 
             if (clientVersion < version.MinVersion)
             {
-                guiService.ShowGenericPopup(new PopupCommonMessageData(
-                    GameDataKey.ServiceAuth_OutOfDate_MessageTitle.ToLocalizationText(),
-                    GameDataKey.ServiceAuth_OutOfDate_MessageRequired.ToLocalizationText(),
-                    GameDataKey.ServiceAuth_OutOfDate_ButtonYes.ToLocalizationText()),
-                    true, null, serviceRate.OpenRatePage);
+                ShowRequiredUpdate();
             }
             else if (clientVersion < version.LatestVersion)
             {
@@ -55,6 +52,25 @@ namespace BranoVex.Update
                     GameDataKey.ServiceAuth_OutOfDate_ButtonNo.ToLocalizationText()),
                     serviceRate.OpenRatePage, true);
             }
+        }
+
+        /// <summary>
+        /// The required update has no close: its one button opens the store page, and whatever closes it (the button,
+        /// the back key or another popup) shows it again.
+        /// </summary>
+        private void ShowRequiredUpdate()
+        {
+            guiService.ShowConfirmationPopup(new PopupCommonConfirmationData(
+                GameDataKey.ServiceAuth_OutOfDate_MessageTitle.ToLocalizationText(),
+                GameDataKey.ServiceAuth_OutOfDate_MessageRequired.ToLocalizationText(),
+                GameDataKey.ServiceAuth_OutOfDate_ButtonYes.ToLocalizationText(),
+                GameDataKey.ServiceAuth_OutOfDate_ButtonNo.ToLocalizationText()),
+                serviceRate.OpenRatePage, true, popup =>
+                {
+                    popup.View.GetElement<IElementButton>(ElementsViewCommonPopupConfirmation.ButtonDeny).SetActive(false);
+                    popup.View.GetElement<IElementButton>(ElementsViewCommonPopupConfirmation.TextureBackground).SetEnabled(false);
+                    popup.RegisterDisabledEvent(ShowRequiredUpdate, true);
+                });
         }
     }
 }

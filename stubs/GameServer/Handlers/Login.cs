@@ -13,7 +13,7 @@ namespace GameServer.Handlers
     {
         protected override void Handle(Session session, CM_DEVICE_AUTH packet)
         {
-            Login.LogIn(session, "device:" + packet.deviceId);
+            Login.LogIn(session, packet, "device:" + packet.deviceId);
         }
     }
 
@@ -23,7 +23,7 @@ namespace GameServer.Handlers
         {
             // The sign-in stand-in's token is "fb-token-<user id>".
             var facebookId = packet.fbAuthToken.Replace("fb-token-", "");
-            Login.LogIn(session, "facebook:" + packet.fbAuthToken, "Facebook " + facebookId, facebookId);
+            Login.LogIn(session, packet, "facebook:" + packet.fbAuthToken, "Facebook " + facebookId, facebookId);
         }
     }
 
@@ -46,8 +46,14 @@ namespace GameServer.Handlers
             return new SM_INIT { serverTime = Now(), versions = versions, config = new InitConfig() };
         }
 
-        public static void LogIn(Session session, string loginKey, string name = null, string facebookId = "")
+        /// <summary>Refuses (FAILED) a client below the settings' minimum version: it must update first.</summary>
+        public static void LogIn(Session session, CM_AUTH_BASE auth, string loginKey, string name = null, string facebookId = "")
         {
+            if (auth.clientVersion < session.Server.Settings.MinVersion)
+            {
+                session.Send(new SM_AUTH_RESPONSE { authResponse = AuthResponse.FAILED, gameState = GameState.OFFLINE });
+                return;
+            }
             var friends = Friends.Of(session.Server);
             var player = session.Server.Players.FindOrCreate(loginKey, Now(), name);
             player.FacebookId = facebookId;

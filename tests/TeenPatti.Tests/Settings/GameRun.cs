@@ -44,14 +44,18 @@ namespace TeenPatti.Tests.Settings
             Server.Start();
         }
 
-        /// <summary>Starts the program (again, after a restart) and waits for the lobby.</summary>
-        public void Launch()
+        /// <summary>Starts the program (again, after a restart) and waits for the lobby unless told not to.</summary>
+        public void Launch(bool toLobby = true)
         {
             Engine.Reset();
             var network = ((BranoVexConfig)Resources.Load("Config/BranoVexConfig", typeof(BranoVexConfig))).NetworkConfig;
             network.Local.Port = network.Dev.Port = network.Production.Port = Server.Port;
             HostScene.Log = line => { };
             HostScene.Build();
+            if (!toLobby)
+            {
+                return;
+            }
             // The precached lobby is there from the start; it is the lobby once it shows the player's name.
             Assert.True(Engine.RunUntil(() => HostConsole.Find("ViewCommonLobby/LabelDisplayName", out _) != null
                 && HostConsole.Find("ViewCommonLobby/LabelDisplayName", out _).GetComponent<UnityEngine.UI.Text>().text != "", 20),

@@ -17,13 +17,13 @@ namespace TeenPatti.Tests.Start
     /// </summary>
     public class StartJobTests
     {
-        static GameRun Start(Action<ServerSettings> configure = null)
+        static GameRun Start(Action<ServerSettings> configure = null, bool toLobby = true)
         {
             FacebookStandIn.Reset();
             var run = new GameRun();
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "tp-start-" + Guid.NewGuid().ToString("N"));
             run.StartServer(0, configure);
-            run.Launch();
+            run.Launch(toLobby);
             return run;
         }
 
@@ -120,13 +120,23 @@ namespace TeenPatti.Tests.Start
         public void AnOutOfDateClientIsAskedToUpdateAndTheButtonOpensTheStore()
         {
             var config = (BranoVexConfig)Resources.Load("Config/BranoVexConfig", typeof(BranoVexConfig));
-            using (var run = Start(settings => settings.MinVersion = config.AuthConfig.ClientVersion + 10))
+            using (var run = Start(settings => settings.MinVersion = config.AuthConfig.ClientVersion + 10, false))
             {
-                Assert.True(run.WaitFor("ViewPopupMessage/LabelTitle", 10), run.Show());
-                Assert.Equal("Update", Label("ViewPopupMessage/LabelTitle"));
+                Assert.True(run.WaitFor("ViewPopupConfirmation/LabelTitle", 10), run.Show());
+                Assert.Equal("Update", Label("ViewPopupConfirmation/LabelTitle"));
+                Assert.Null(HostConsole.Find("ViewPopupConfirmation/ButtonDeny", out _));
+                // The server refuses the login (its popup waits behind the update's).
+                Assert.True(Engine.RunUntil(() => run.Logged("-> SM_AUTH_RESPONSE") == 1, 5));
+                Assert.Null(Me(run));
+                HostConsole.Execute("back");
+                Engine.Run(0.5f);
                 Assert.Empty(Engine.OpenedURLs);
+                Assert.Equal("Login failed", Label("ViewPopupMessage/LabelTitle"));
+
                 run.Click("ViewPopupMessage/ButtonConfirm");
+                run.Click("ViewPopupConfirmation/ButtonConfirm");
                 Assert.StartsWith("market://", Engine.OpenedURLs.Single());
+                Assert.True(run.WaitFor("ViewPopupConfirmation/ButtonConfirm", 1), run.Show());
             }
         }
     }
