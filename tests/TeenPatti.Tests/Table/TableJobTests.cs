@@ -55,6 +55,11 @@ namespace TeenPatti.Tests.Table
                     var table = run.Server.Tables.Find(run.Server.Sessions.Single());
                     Assert.Equal(types[i], table.Type.ToString());
                     Assert.True(table.Config.isLimited);
+                    // Back in the lobby the panel is closed, and the tile's first click opens it again.
+                    LeaveByMenu(run);
+                    Assert.Null(HostConsole.Find("SubViewVariation/" + variations[i], out _));
+                    run.Click("ButtonPlayVariation");
+                    Assert.True(run.WaitFor("SubViewVariation/" + variations[i], 1), run.Show());
                 }
             }
         }

@@ -87,6 +87,8 @@ namespace TeenPatti.Lobby.Interface {
             // TEENPATTI game type.
             RegisterButton(menuButtons[6], () => eventDispatcher.BroadcastEvent(new Events.EventLobbyRequestJoinGame() { NoLimitTable = false, GameType = Game.TeenPattiGameType.TEENPATTI }));
             RegisterButton(menuButtons[2], () => eventDispatcher.BroadcastEvent(new Events.EventLobbyRequestJoinGame() { NoLimitTable = true, GameType = Game.TeenPattiGameType.TEENPATTI }));
+            // The variations panel hides itself whenever the lobby opens; the toggle follows it.
+            GuiService.RegisterViewOnEnabledEvent<ControllerLobby>(() => isVariationsOpen = false);
             // The invite badge stays empty until the first game-request update arrives.
             GameRequestsCount.SetText(string.Empty);
 
