@@ -201,8 +201,8 @@ namespace TeenPatti.PrivateTables
 
         private void UpdateSelectedElement()
         {
-            // Reads tables[selectedIndex] without a bounds check, so it throws when the affordable
-            // list is empty or shorter than selectedIndex + 1.
+            // Reads tables[selectedIndex] without a bounds check; the lobby's tile opens this popup
+            // only when the chips cover at least one template, so the list is never empty.
             PrivateTablePacketData privateTablePacketData = tables[selectedIndex];
             LabelBoot.SetText(privateTablePacketData.Boot.Balancify());
             LabelBlindLimit.SetText(privateTablePacketData.BlindRounds);

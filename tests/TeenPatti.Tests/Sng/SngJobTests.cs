@@ -209,16 +209,20 @@ namespace TeenPatti.Tests.Sng
             }
         }
 
-        [Fact]
-        public void WithNoChipsThePrivateTableTileOpensTheOutOfChipsOffer()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(4999)]
+        public void WithChipsBelowEveryTemplatesPotLimitThePrivateTableTileOpensTheOutOfChipsOffer(long chips)
         {
+            // The cheapest template's pot limit is 5,000.
             using (var run = TableRun.Start(seed: 7))
             {
-                run.Server.Sessions.Single().Send(new SM_CHIPS_UPDATED { chips = 0 });
-                Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") == "0", 5), run.Show());
+                run.Server.Sessions.Single().Send(new SM_CHIPS_UPDATED { chips = chips });
+                Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") == chips.ToString("N0"), 5), run.Show());
                 run.Click("ButtonPrivateTable");
                 Assert.True(run.WaitFor("ViewCommonPopupOutOfChips", 5), run.Show());
                 Assert.Null(HostConsole.Find("ViewPopupCreatePrivateTable/ButtonCreate", out _));
+                Assert.Empty(Engine.Exceptions);
             }
         }
     }

@@ -32,6 +32,7 @@ namespace TeenPatti.Lobby.Interface {
         readonly IServiceLogin serviceLogin;
         readonly IPlayerService servicePlayer;
         readonly IGlobalEventDispatcher eventDispatcher;
+        readonly IServicePrivateTable servicePrivateTable;
 
         /// <summary>
         /// Slot i must hold the button for the i-th value of ElementsSubViewMenu, because
@@ -42,12 +43,13 @@ namespace TeenPatti.Lobby.Interface {
         bool isVariationsOpen;
 
         [Inject]
-        public ControllerSubViewLobbyMenu (IGuiService guiService, IPlayerService servicePlayer, IGlobalEventDispatcher eventDispatcher, IServiceLogin serviceLogin, IServiceSave serviceSave) : base(guiService) {
+        public ControllerSubViewLobbyMenu (IGuiService guiService, IPlayerService servicePlayer, IGlobalEventDispatcher eventDispatcher, IServiceLogin serviceLogin, IServiceSave serviceSave, IServicePrivateTable servicePrivateTable) : base(guiService) {
             this.guiService = guiService;
             this.serviceSave = serviceSave;
             this.serviceLogin = serviceLogin;
             this.servicePlayer = servicePlayer; 
             this.eventDispatcher = eventDispatcher;
+            this.servicePrivateTable = servicePrivateTable;
         }
 
         IGuiElement ScrollParent {
@@ -101,9 +103,9 @@ namespace TeenPatti.Lobby.Interface {
         }
         
         private void OnClickPrivateTable() {
-            // With zero chips, a private table is not offered; the out-of-chips popup opens at
-            // package index 0 instead.
-            if (servicePlayer.GetPlayerChips() > 0)
+            // When the chips cover no template's pot limit, a private table is not offered; the
+            // out-of-chips popup opens at package index 0 instead.
+            if (servicePrivateTable.Templates.Any(template => servicePlayer.GetPlayerChips() >= template.PotLimit))
                 guiService.OpenPopup<ControllerPopupCreatePrivateTable>();
             else
                 GuiService.OpenPopup<ControllerPopupOutOfChips>((c) => c.UpdateIAPPackage(0));
