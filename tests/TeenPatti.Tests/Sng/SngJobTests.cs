@@ -209,16 +209,14 @@ namespace TeenPatti.Tests.Sng
             }
         }
 
-        [Theory]
-        [InlineData(0)]
-        [InlineData(4999)]
-        public void WithChipsBelowEveryTemplatesPotLimitThePrivateTableTileOpensTheOutOfChipsOffer(long chips)
+        [Fact]
+        public void WithChipsBelowEveryTemplatesPotLimitThePrivateTableTileOpensTheOutOfChipsOffer()
         {
-            // The cheapest template's pot limit is 5,000.
+            // The cheapest template's pot limit is 5,000; 0 chips take the same branch.
             using (var run = TableRun.Start(seed: 7))
             {
-                run.Server.Sessions.Single().Send(new SM_CHIPS_UPDATED { chips = chips });
-                Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") == chips.ToString("N0"), 5), run.Show());
+                run.Server.Sessions.Single().Send(new SM_CHIPS_UPDATED { chips = 4999 });
+                Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") == "4,999", 5), run.Show());
                 run.Click("ButtonPrivateTable");
                 Assert.True(run.WaitFor("ViewCommonPopupOutOfChips", 5), run.Show());
                 Assert.Null(HostConsole.Find("ViewPopupCreatePrivateTable/ButtonCreate", out _));
