@@ -1,7 +1,7 @@
 // Stand-in for the game's server: sit-and-go tournaments. Joining charges the buy-in and fee and lists the waiting
 // players, filled up with bots; a full list starts the tournament table, where each player plays with the buy-in as
-// table chips and the boot doubles after every round. A seat that can no longer pay the boot leaves with its position
-// (the last one left is first) and the prize its place earns; cancelling the wait refunds.
+// table chips and the boot doubles after every round. A seat that can no longer pay the next boot leaves with its
+// position (the last one left is first) and the prize its place earns; cancelling the wait refunds.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -201,13 +201,15 @@ namespace GameServer.Handlers
         }
 
         /// <summary>
-        /// Those who cannot pay the boot leave, fewest chips first, until one is left: the winner. Otherwise the boot
-        /// doubles for the next round, as a tournament's stakes rise.
+        /// The boot doubles for the next round, as a tournament's stakes rise; those who cannot pay it leave, fewest
+        /// chips first, until one is left: the winner.
         /// </summary>
         private void Eliminate(Tournament tournament)
         {
             var table = tournament.Table;
             var config = table.Config;
+            config.boot *= 2;
+            config.minBet = config.boot;
             foreach (var seat in table.Seats.Where(s => s != null && s.Player.Chips < config.boot).OrderBy(s => s.Player.Chips).ToList())
             {
                 if (table.Seats.Count(s => s != null) > 1)
@@ -221,8 +223,6 @@ namespace GameServer.Handlers
                 table.Leave(left[0]);
                 return;
             }
-            config.boot *= 2;
-            config.minBet = config.boot;
             foreach (var seat in left.Where(s => !s.IsBot))
             {
                 seat.Session.Send(new SM_GAME_CONFIG_UPDATE { config = config });

@@ -68,20 +68,24 @@ namespace TeenPatti.Tests.Sng
             }
         }
 
+        /// <summary>
+        /// Three players: with seed 3 a seat that could pay the boot of the second round but not the doubled one used
+        /// to stay seated, and the table waited for ever; whoever cannot pay the next boot is out.
+        /// </summary>
         [Fact]
         public void ATournamentFillsUpWithBotsPlaysAtATableAndTheResultShowsPositionAndPrize()
         {
             using (var run = TableRun.Start(seed: 3, configure: s => { s.SngBotJoinMs = 500; s.ActionTimeMs = 3000; }))
             {
                 var me = Me(run);
-                OpenJoinPopup(run, "2");
+                OpenJoinPopup(run, "3");
                 run.Click("ButtonJoinTournament");
                 WaitForWaitingPlayers(run, 1);
                 Assert.Equal(me.Name, Label("SngPlayer0/ElementPlayerName"));
                 Assert.NotNull(HostConsole.Find("SngPlayer1/ElementWaitingPlayer", out _));
-                Assert.Equal("Waiting for 1 more players", Label("LabelSubTitle"));
-                Assert.Equal(new[] { "1st: 1,000" }, Payouts("ViewPopupWaitingSNG"));
-                Assert.Equal(10000 - 550, me.Chips);
+                Assert.Equal("Waiting for 2 more players", Label("LabelSubTitle"));
+                Assert.Equal(new[] { "1st: 2,100", "2nd: 900" }, Payouts("ViewPopupWaitingSNG"));
+                Assert.Equal(10000 - 1100, me.Chips);
 
                 Assert.True(run.WaitFor("ViewGameTable/ElementMyPlayerHud", 10), run.Show());
                 Assert.True(run.WaitGone("ViewPopupWaitingSNG", 5));
@@ -98,12 +102,13 @@ namespace TeenPatti.Tests.Sng
                     }
                     return HostConsole.Find("ViewPopupResultSNG/ElementPosition", out _) != null;
                 }, 120), run.Show());
-                var result = Regex.Match(run.ServerLog.Single(l => l.Contains(" finishes SNG 1 ")), @"in place (\d) \((\d+)\)");
+                var result = Regex.Match(run.ServerLog.Single(l => l.Contains(" finishes SNG 3 ")), @"in place (\d) \((\d+)\)");
+                var place = int.Parse(result.Groups[1].Value);
                 var prize = long.Parse(result.Groups[2].Value);
-                Assert.Equal(result.Groups[1].Value == "1" ? "1st" : "2nd", Label("ElementPosition"));
+                Assert.Equal(new[] { "1st", "2nd", "3rd" }[place - 1], Label("ElementPosition"));
                 Assert.Equal(prize.ToString(), Label("ElementPrizeAmount"));
-                Assert.Equal(result.Groups[1].Value == "1" ? 1000 : 0, prize);
-                Assert.Equal(10000 - 550 + prize, me.Chips);
+                Assert.Equal(new long[] { 2100, 900, 0 }[place - 1], prize);
+                Assert.Equal(10000 - 1100 + prize, me.Chips);
                 Assert.True(Engine.RunUntil(() => Label("ElementLabelChips") == me.Chips.ToString("N0"), 5), run.Show());
 
                 run.Click("ElementPlayAgain");
