@@ -1,7 +1,8 @@
 // Stands in for the native (Java) side of the company's Android plugin: device id, country, install referrer, push
 // registration, deep links, WhatsApp and the Quettra portrait. The device is this machine: its id is made once and kept
-// in a file under Application.persistentDataPath (or taken from TEENPATTI_DEVICE_ID); the rest are plain fields a test
-// may set. Messages to WhatsApp and conversion reports are recorded.
+// in a file under Application.persistentDataPath (or taken from TEENPATTI_DEVICE_ID); WhatsApp is installed when
+// TEENPATTI_WHATSAPP is 1; the rest are plain fields a test may set. Messages to WhatsApp (printed too) and conversion
+// reports are recorded.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,7 +17,7 @@ namespace Calleza.Native
         public static string InstallReferrer = string.Empty;
         public static string PushNotificationKey = string.Empty;
         public static string DeepLinkData = string.Empty;
-        public static bool WhatsAppInstalled;
+        public static bool WhatsAppInstalled = Environment.GetEnvironmentVariable("TEENPATTI_WHATSAPP") == "1";
         /// <summary>The portrait JSON that getQuettraPortrait answers with; null means the service gives none.</summary>
         public static string QuettraPortrait;
         public static readonly List<string> SentWhatsAppMessages = new List<string>();
@@ -100,7 +101,7 @@ namespace Calleza.Native
             AndroidId = null;
             CountryCode = "IN";
             InstallReferrer = PushNotificationKey = DeepLinkData = string.Empty;
-            WhatsAppInstalled = false;
+            WhatsAppInstalled = Environment.GetEnvironmentVariable("TEENPATTI_WHATSAPP") == "1";
             QuettraPortrait = null;
             SentWhatsAppMessages.Clear();
             Conversions.Clear();

@@ -1,6 +1,6 @@
 // Stands in for the Prime31 Facebook plugin (FacebookCombo calls and FacebookManager events): a sign-in that succeeds with
 // the stand-in account of FacebookStandIn, a session kept in PlayerPrefs like the SDK's cached token, graph answers as
-// JSON text, and app requests and posts recorded instead of sent.
+// JSON text, and app requests and posts recorded and printed instead of sent.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -126,6 +126,7 @@ namespace Prime31
         public static void post(string message, string link, byte[] image, Action<string> completionHandler)
         {
             FacebookStandIn.Posts.Add(message);
+            Debug.Log("Facebook stand-in: post \"" + message + "\" with link \"" + link + "\"" + (image != null ? " and a photo" : ""));
             if (completionHandler != null)
             {
                 completionHandler("post_" + FacebookStandIn.Posts.Count);
