@@ -116,13 +116,11 @@ namespace BranoVex.Network
 					{
 						Debug.LogWarning("Exception occured while shutting down socket: " + e);
 					}
-					changed = true;
 				}
 				else if (connecting)
 				{
 					Debug.Log("Closing Socket that was connecting");
 					socket.Close();
-					changed = true;
 				}
 				socket = null;
 				
