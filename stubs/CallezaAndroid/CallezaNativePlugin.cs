@@ -17,7 +17,8 @@ namespace Calleza.Native
         public static string InstallReferrer = string.Empty;
         public static string PushNotificationKey = string.Empty;
         public static string DeepLinkData = string.Empty;
-        public static bool WhatsAppInstalled = Environment.GetEnvironmentVariable("TEENPATTI_WHATSAPP") == "1";
+        private static readonly bool WhatsAppOnThisMachine = Environment.GetEnvironmentVariable("TEENPATTI_WHATSAPP") == "1";
+        public static bool WhatsAppInstalled = WhatsAppOnThisMachine;
         /// <summary>The portrait JSON that getQuettraPortrait answers with; null means the service gives none.</summary>
         public static string QuettraPortrait;
         public static readonly List<string> SentWhatsAppMessages = new List<string>();
@@ -101,7 +102,7 @@ namespace Calleza.Native
             AndroidId = null;
             CountryCode = "IN";
             InstallReferrer = PushNotificationKey = DeepLinkData = string.Empty;
-            WhatsAppInstalled = Environment.GetEnvironmentVariable("TEENPATTI_WHATSAPP") == "1";
+            WhatsAppInstalled = WhatsAppOnThisMachine;
             QuettraPortrait = null;
             SentWhatsAppMessages.Clear();
             Conversions.Clear();
