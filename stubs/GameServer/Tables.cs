@@ -82,7 +82,7 @@ namespace GameServer
                 session.Send(new SM_JOIN_GAME_FAILED { reason = JoinGameFailReason.NOT_ENOUGH_CHIPS });
                 return;
             }
-            var table = tables.Find(t => t.Listed && t.Type == type && t.Config.isLimited == limited && t.FreeSeat() >= 0 && !t.Own);
+            var table = tables.Find(t => t.Listed && t.Type == type && t.Config.isLimited == limited && t.FreeSeat() >= 0);
             if (table == null)
             {
                 table = Open(type, config, settings.BotsPerTable);
@@ -99,7 +99,7 @@ namespace GameServer
         public Table Open(TeenPattiGameType type, bool limited, Player player, int bots)
         {
             var table = Open(type, Table.NewConfig(type, limited, settings), bots);
-            table.Own = true;
+            table.Listed = false;
             table.Seats[0] = new Seat { Index = 0, Player = player };
             return table;
         }
@@ -142,7 +142,7 @@ namespace GameServer
         public readonly TeenpattiGameConfig Config;
         public readonly Seat[] Seats = new Seat[SeatCount];
         public TableState State = TableState.WAITING_FOR_PLAYERS;
-        /// <summary>Quick play seats players only at listed tables (not at private tables or tournaments).</summary>
+        /// <summary>Quick play seats players only at listed tables (not at private tables, tournaments or a known player's own).</summary>
         public bool Listed = true;
         /// <summary>Above 0 at a tournament table: its SNG template; the bots' chips are not topped up there.</summary>
         public int SngTemplateId;

@@ -28,19 +28,13 @@ namespace GameServer.Handlers
             if (!avatar.purchased)
             {
                 player.BoughtAvatars.Add(avatar.id);
-                if (gold)
-                {
-                    player.Gold -= avatar.cost;
-                    session.Send(new SM_GOLD_UPDATED { gold = player.Gold });
-                }
-                else if (table != null)
+                if (!gold && table != null)
                 {
                     table.Charge(table.SeatOf(session), avatar.cost, false);
                 }
                 else
                 {
-                    player.Chips -= avatar.cost;
-                    session.Send(new SM_CHIPS_UPDATED { chips = player.Chips });
+                    Store.Credit(session, avatar.costType, -avatar.cost);
                 }
                 session.Send(Catalog.Avatars(player));
             }

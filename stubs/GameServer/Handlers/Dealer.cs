@@ -34,8 +34,7 @@ namespace GameServer
         {
             if (gold)
             {
-                seat.Player.Gold -= (int) amount;
-                seat.Session.Send(new SM_GOLD_UPDATED { gold = seat.Player.Gold });
+                Handlers.Store.Credit(seat.Session, TeenPatti.Store.CostType.GOLD, -amount);
                 return;
             }
             seat.Player.Chips -= amount;

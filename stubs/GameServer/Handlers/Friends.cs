@@ -75,11 +75,6 @@ namespace GameServer.Handlers
             }
         }
 
-        public static int Level(Player player)
-        {
-            return Catalog.Levels().Levels.Count(l => l.Exp <= player.Exp);
-        }
-
         public bool Online(Player player)
         {
             return online.Contains(player) || server.Sessions.Any(s => s.Player == player && !s.Closed);
@@ -138,7 +133,7 @@ namespace GameServer.Handlers
         {
             return new FriendData
             {
-                friendId = friend.Id, friendUserName = friend.Name, online = Online(friend), friendLevel = Level(friend),
+                friendId = friend.Id, friendUserName = friend.Name, online = Online(friend), friendLevel = PlayerLevel.Of(friend),
                 friendFacebookId = friend.FacebookId,
                 friendDataStats = new FriendDataStats { totalPoints = friend.Chips, biggestPot = friend.BiggestPotWon, potsWon = friend.PotsWon }
             };
@@ -296,9 +291,6 @@ namespace GameServer
 {
     public partial class Table
     {
-        /// <summary>A known player's own table: quick play does not pick it.</summary>
-        public bool Own;
-
         /// <summary>Seats a known player who is not connected (a friend who accepted an invitation) like a bot.</summary>
         public void SeatBot(Player player)
         {

@@ -19,7 +19,7 @@ namespace GameServer.Handlers
                 leaderBoardType = packet.leaderBoardType,
                 leaderBoardPlayer = ranked.Select(p => new LeaderBoardPlayer
                 {
-                    playerName = p.Name, value = value(p), playerId = p.Id, level = Friends.Level(p), facebookId = p.FacebookId
+                    playerName = p.Name, value = value(p), playerId = p.Id, level = PlayerLevel.Of(p), facebookId = p.FacebookId
                 }).ToArray()
             });
         }

@@ -77,7 +77,7 @@ namespace GameServer.Handlers
                 session.Send(new SM_JOIN_SNG_FAILED { reason = reason.Value });
                 return;
             }
-            Credit(session, template.buyInType, -template.GetTotalPlayerCost());
+            Store.Credit(session, template.buyInType, -template.GetTotalPlayerCost());
             var tournament = tournaments.Find(t => t.Table == null && t.Template.id == templateId);
             if (tournament == null)
             {
@@ -105,27 +105,12 @@ namespace GameServer.Handlers
 
         private void Drop(Tournament tournament, Player player)
         {
-            Credit(tournament.Sessions[player], tournament.Template.buyInType, tournament.Template.GetTotalPlayerCost());
+            Store.Credit(tournament.Sessions[player], tournament.Template.buyInType, tournament.Template.GetTotalPlayerCost());
             tournament.Players.Remove(player);
             tournament.Sessions.Remove(player);
             if (tournament.Sessions.Count == 0)
             {
                 tournaments.Remove(tournament);
-            }
-        }
-
-        private static void Credit(Session session, CostType type, long amount)
-        {
-            var player = session.Player;
-            if (type == CostType.GOLD)
-            {
-                player.Gold += (int) amount;
-                session.Send(new SM_GOLD_UPDATED { gold = player.Gold });
-            }
-            else
-            {
-                player.Chips += amount;
-                session.Send(new SM_CHIPS_UPDATED { chips = player.Chips });
             }
         }
 
@@ -244,10 +229,10 @@ namespace GameServer.Handlers
                 var template = tournament.Template;
                 var prize = position <= template.winnerRewards.Length ? template.winnerRewards[position - 1] * template.GetTotalWinningAmount() / 100 : 0;
                 player.Chips = tournament.Held[player];
-                Credit(session, CostType.CHIPS, template.buyInType == CostType.CHIPS ? prize : 0);
+                Store.Credit(session, CostType.CHIPS, template.buyInType == CostType.CHIPS ? prize : 0);
                 if (template.buyInType == CostType.GOLD)
                 {
-                    Credit(session, CostType.GOLD, prize);
+                    Store.Credit(session, CostType.GOLD, prize);
                 }
                 session.Send(new SM_SNG_RESULT { position = (byte) position, rewardType = template.buyInType, rewardValue = prize });
                 tournament.Sessions.Remove(player);

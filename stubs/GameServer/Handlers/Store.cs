@@ -12,6 +12,7 @@ using System.Text.Json.Serialization;
 using BranoVex.Purchase;
 using BranoVex.Sales;
 using TeenPatti.Network.Packets;
+using TeenPatti.Store;
 
 namespace GameServer.Handlers
 {
@@ -150,19 +151,25 @@ namespace GameServer.Handlers
             var sale = Array.Find(session.Server.Settings.Store.Sales, s => s.saleType == SaleType.PRODUCT_ID ? s.productId == pack.Id
                 : s.saleType == (pack.Type == ProductType.CHIPS ? SaleType.ALL_CHIPS_PACKS : SaleType.ALL_PREMIUM_PACKS));
             var amount = (long) (pack.Count * (sale != null ? sale.bonusMod : 1));
+            session.Player.Rewards.SatOut = false;
+            Credit(session, pack.Type == ProductType.CHIPS ? CostType.CHIPS : CostType.GOLD, amount);
+            return amount;
+        }
+
+        /// <summary>Adds chips or gold (a negative amount takes them) and sends the player the balance.</summary>
+        internal static void Credit(Session session, CostType type, long amount)
+        {
             var player = session.Player;
-            player.Rewards.SatOut = false;
-            if (pack.Type == ProductType.CHIPS)
-            {
-                player.Chips += amount;
-                session.Send(new SM_CHIPS_UPDATED { chips = player.Chips });
-            }
-            else
+            if (type == CostType.GOLD)
             {
                 player.Gold += (int) amount;
                 session.Send(new SM_GOLD_UPDATED { gold = player.Gold });
             }
-            return amount;
+            else
+            {
+                player.Chips += amount;
+                session.Send(new SM_CHIPS_UPDATED { chips = player.Chips });
+            }
         }
 
         internal static string Validate(Session session, CM_GOOGLE_APP_PURCHASE packet, out PackSetting pack, out string orderId)
@@ -245,8 +252,7 @@ namespace GameServer.Handlers
             var ok = session.Server.Settings.Store.BonusCodes.TryGetValue(code, out chips) && session.Player.Rewards.UsedCodes.Add(code);
             if (ok)
             {
-                session.Player.Chips += chips;
-                session.Send(new SM_CHIPS_UPDATED { chips = session.Player.Chips });
+                Store.Credit(session, CostType.CHIPS, chips);
             }
             session.Send(new SM_CHIPS_BONUS_CODE_USE_RESULT { success = ok, chips = ok ? chips : 0 });
             session.Server.Write("bonus code " + code + (ok ? " gives " + chips : " refused"));
