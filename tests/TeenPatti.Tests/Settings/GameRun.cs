@@ -35,7 +35,8 @@ namespace TeenPatti.Tests.Settings
             var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
             settings.Port = port;
             settings.Pushes = new PushSettings();
-            settings.Store = new StoreSettings();
+            settings.Store.Sales = new TeenPatti.Network.Packets.SalePacketData[0];
+            settings.Store.DailyBonus = new int[0];
             if (configure != null)
             {
                 configure(settings);

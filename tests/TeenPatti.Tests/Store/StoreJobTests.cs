@@ -4,6 +4,7 @@ using GameServer.Handlers;
 using Xunit;
 using UnityEngine;
 using static TeenPatti.Tests.Store.StoreRun;
+using static TeenPatti.Tests.Table.TableRun;
 
 namespace TeenPatti.Tests.Store
 {

@@ -1,13 +1,10 @@
 using System;
 using System.IO;
-using System.Linq;
 using BranoVex.Config;
-using GameServer;
 using GameServer.Handlers;
-using TeenPatti.Network.Packets;
 using TeenPatti.Tests.Settings;
+using TeenPatti.Tests.Table;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace TeenPatti.Tests.Store
@@ -28,22 +25,18 @@ namespace TeenPatti.Tests.Store
             UniWebView.LoadError = null;
             var run = new GameRun();
             Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "tp-store-" + Guid.NewGuid().ToString("N"));
-            var settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "settings.json"));
-            settings.Port = 0;
-            settings.Pushes = new PushSettings();
-            settings.Store.Sales = new SalePacketData[0];
-            settings.Store.DailyBonus = new int[0];
-            settings.Seed = seed;
-            settings.BotDelayMs = 200;
-            settings.FirstTurnDelayMs = 500;
-            settings.StartDelayMs = 1000;
-            settings.NextRoundDelayMs = 1500;
-            if (store != null)
+            run.StartServer(0, settings =>
             {
-                store(settings.Store);
-            }
-            run.Server = new Server(settings) { Log = line => { lock (run.ServerLog) run.ServerLog.Add(line); } };
-            run.Server.Start();
+                settings.Seed = seed;
+                settings.BotDelayMs = 200;
+                settings.FirstTurnDelayMs = 500;
+                settings.StartDelayMs = 1000;
+                settings.NextRoundDelayMs = 1500;
+                if (store != null)
+                {
+                    store(settings.Store);
+                }
+            });
             Launch(run, client);
             return run;
         }
@@ -61,7 +54,7 @@ namespace TeenPatti.Tests.Store
             HostScene.Log = line => { };
             HostScene.Build();
             Assert.True(Engine.RunUntil(() => run.Server.Sessions.Length == 1 && run.Server.Sessions[0].Player != null
-                && Shown("ViewCommonLobby/LabelDisplayName") && Label("LabelDisplayName") == Me(run).Name, 20), "no lobby:\n" + run.Show());
+                && Shown("ViewCommonLobby/LabelDisplayName") && TableRun.Label("LabelDisplayName") == TableRun.Me(run).Name, 20), "no lobby:\n" + run.Show());
         }
 
         /// <summary>Quits the program as the player would, then starts it again.</summary>
@@ -71,32 +64,9 @@ namespace TeenPatti.Tests.Store
             Launch(run);
         }
 
-        public static GameServer.Player Me(GameRun run)
-        {
-            return run.Server.Sessions.Single().Player;
-        }
-
-        public static string Label(string path)
-        {
-            return HostConsole.Find(path, out _).GetComponent<Text>().text;
-        }
-
         public static bool Shown(string path)
         {
             return HostConsole.Find(path, out _) != null;
-        }
-
-        public static bool Logged(GameRun run, string start)
-        {
-            lock (run.ServerLog)
-            {
-                return run.ServerLog.Any(l => l.StartsWith(start));
-            }
-        }
-
-        public static bool WaitLogged(GameRun run, string start, float seconds)
-        {
-            return Engine.RunUntil(() => Logged(run, start), seconds);
         }
 
         /// <summary>Opens the store from the lobby's buy-chips button.</summary>
