@@ -252,6 +252,10 @@ namespace BranoVex.Auth
 		{
 			// Facebook auth needs an access token, so the Facebook SDK session must already be
 			// logged in.
+			if (!serviceFacebook.IsLoggedIn)
+			{
+				authState = ServiceAuthState.WaitingForAuth;
+			}
 			Preconditions.CheckArgument(serviceFacebook.IsLoggedIn, "Can't login with auth type Facebook unless Facebook.IsLoggedIn is set to true!");
             Debug.Log("Sending Facebook Auth Request");
 
