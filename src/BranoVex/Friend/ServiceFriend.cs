@@ -66,6 +66,11 @@ namespace BranoVex.Friend {
             {
                 this.friendsData[friendData.Id] = friendData;
             }
+            Action friendsUpdated = OnFriendsUpdated;
+            if (friendsUpdated != null)
+            {
+                friendsUpdated();
+            }
 		}
 
 		public void Initialize() {
@@ -86,8 +91,12 @@ namespace BranoVex.Friend {
             if (friendsData.TryGetValue(evt.FriendId, out removedFriendData))
 			{
                 friendsData.Remove(evt.FriendId);
-				// Throws a NullReferenceException when nothing has subscribed to OnFriendsUpdated.
-				OnFriendsUpdated();
+				// Raised only when something has subscribed to OnFriendsUpdated.
+				Action friendsUpdated = OnFriendsUpdated;
+				if (friendsUpdated != null)
+				{
+					friendsUpdated();
+				}
                 eventDispatcher.BroadcastEvent(new EventRemoveFriend(removedFriendData));
 			}
 		}
