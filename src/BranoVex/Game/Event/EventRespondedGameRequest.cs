@@ -3,10 +3,19 @@ using BranoVex.EventDispatcher;
 namespace BranoVex.Game.Event
 {
     /// <summary>
-    /// IsAccept is readonly and has no constructor, so it is always false here.
+    /// IsAccept is readonly and is false unless it is given to the constructor.
     /// </summary>
     public class EventRespondedGameRequest : DispatchedEvent
     {
         public readonly bool IsAccept;
+
+        public EventRespondedGameRequest()
+        {
+        }
+
+        public EventRespondedGameRequest(bool isAccept)
+        {
+            IsAccept = isAccept;
+        }
     }
 }
