@@ -64,11 +64,11 @@ namespace BranoVex.Interface.Common.PopupGameRequest
             FriendData = friendData;
             LabelName.SetText(friendData.Name);
 
-            // Checks against the captured friendData, so a late image for an earlier request is
+            // Checks against the current FriendData, so a late image for an earlier request is
             // ignored once another has loaded.
             serviceImage.GetFacebook(friendData.FacebookId, (texture, facebookId) =>
             {
-                if (facebookId == friendData.FacebookId)
+                if (facebookId == FriendData.FacebookId)
                 {
                     ImagePlayer.SetTexture(texture);
                 }
