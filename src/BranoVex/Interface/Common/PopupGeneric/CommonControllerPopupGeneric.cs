@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CmnTools;
 using BranoVex.ClientActions;
 using BranoVex.Interface.Element;
@@ -45,8 +46,9 @@ namespace BranoVex.Interface.Common.PopupGeneric
 		
 		private void OnShowPopupEvent(IGenericPopupInfo popup, Texture texture)
 		{
-			// Reads Buttons[0], so a popup with no buttons throws here before anything is drawn.
-			Debug.Log("#Generic setting up new popup button type: "+popup.Buttons[0].Link.Type);
+			// Reads Buttons[0] only when the popup has at least one button.
+			if(popup.Buttons.Any())
+				Debug.Log("#Generic setting up new popup button type: "+popup.Buttons[0].Link.Type);
 			// Buttons from the previous popup are removed first, since the same view is reused.
 			ClearButtons();
 			image.SetTexture(texture);
