@@ -43,9 +43,9 @@ namespace BranoVex.Interface.Common.PopupLeaderboard
 
         private void RegisterTabButton()
         {
-            // Weekly has a handler and a button but no tab is registered for it, so only daily,
-            // monthly and all can be chosen here.
+            // Each board has its own tab, so daily, weekly, monthly and all can be chosen here.
             TabButtonType.RegisterTab(ButtonDaily, OnClickDaily);
+            TabButtonType.RegisterTab(ButtonWeekly, OnClickWeekly);
             TabButtonType.RegisterTab(ButtonMonthly, OnClickMonthly);
             TabButtonType.RegisterTab(ButtonAll, OnClickAll);
         }
