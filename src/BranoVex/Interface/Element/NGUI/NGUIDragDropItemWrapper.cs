@@ -94,13 +94,22 @@ namespace BranoVex.Interface.Element.NGUI
 
         /// <summary>
         /// Divides the delta by the screen scale and the parent scale, so the item follows the
-        /// pointer; for example a scale of 2 halves the delta. The parent and the setting must both
-        /// be set.
+        /// pointer; for example a scale of 2 halves the delta. A missing parent or setting counts
+        /// as a scale of 1.
         /// </summary>
         protected override void OnDragDropMove(Vector3 delta)
         {
-            delta.x *= (1 / setting.CurrentSetting.Scale.x) * (1 / parent.localScale.x);
-            delta.y *= (1 / setting.CurrentSetting.Scale.y) * (1 / parent.localScale.y);
+            float screenX = 1;
+            float screenY = 1;
+            if (this.setting != null)
+            {
+                screenX = this.setting.CurrentSetting.Scale.x;
+                screenY = this.setting.CurrentSetting.Scale.y;
+            }
+
+            Vector3 parentScale = this.parent != null ? this.parent.localScale : Vector3.one;
+            delta.x *= (1 / screenX) * (1 / parentScale.x);
+            delta.y *= (1 / screenY) * (1 / parentScale.y);
             base.OnDragDropMove(delta);
         }
 
