@@ -20,6 +20,7 @@ namespace BranoVex.Interface.Element.NGUI
         /// </summary>
         protected Action<IGuiElement> OnClickedEvent;
         private bool isSetup;
+        private readonly System.Collections.Generic.Dictionary<Action<IGuiElement>, Action<IGuiElement>> oneShotWrappers = new System.Collections.Generic.Dictionary<Action<IGuiElement>, Action<IGuiElement>>();
 
         #endregion
 
@@ -96,9 +97,15 @@ namespace BranoVex.Interface.Element.NGUI
                     {
                         callback(guiElement);
                         this.OnClickedEvent -= eventToFireOnce;
+                        Action<IGuiElement> mapped;
+                        if (this.oneShotWrappers.TryGetValue(callback, out mapped) && mapped == eventToFireOnce)
+                        {
+                            this.oneShotWrappers.Remove(callback);
+                        }
                     };
 
                 this.OnClickedEvent += eventToFireOnce;
+                this.oneShotWrappers[callback] = eventToFireOnce;
                 return;
             }
 
@@ -111,6 +118,14 @@ namespace BranoVex.Interface.Element.NGUI
         /// <param name="callback">The callback.</param>
         public void Unregister(Action<IGuiElement> callback)
         {
+            Action<IGuiElement> wrapper;
+            if (this.oneShotWrappers.TryGetValue(callback, out wrapper))
+            {
+                this.OnClickedEvent -= wrapper;
+                this.oneShotWrappers.Remove(callback);
+                return;
+            }
+
             this.OnClickedEvent -= callback;
         }
         
@@ -120,6 +135,7 @@ namespace BranoVex.Interface.Element.NGUI
         public void Clear()
         {
             this.OnClickedEvent = null;
+            this.oneShotWrappers.Clear();
         }
         #endregion
 
