@@ -23,7 +23,7 @@ namespace BranoVex.Interface.Element.NGUI
 			this.timeSpan = timeSpan;
 			// Each call starts another chain; repeated calls leave several timers updating the
 			// same label.
-			StartCoroutine (RunTimer ());
+			StartCoroutine ("RunTimer");
 		}
 
 		private IEnumerator RunTimer()
@@ -36,7 +36,7 @@ namespace BranoVex.Interface.Element.NGUI
 			if(timeRemaining.TotalMilliseconds > 0)
 			{
 				yield return new WaitForSeconds (1);
-				StartCoroutine (RunTimer ());
+				StartCoroutine ("RunTimer");
 			} else {
 				if(OnTimerFinish != null)
 					OnTimerFinish();
@@ -45,7 +45,7 @@ namespace BranoVex.Interface.Element.NGUI
 
 		public void StopTimer()
 		{
-			StopCoroutine (RunTimer ());
+			StopCoroutine ("RunTimer");
 		}
     }
 }
