@@ -18,6 +18,8 @@ namespace BranoVex.Interface.Element.UGUI
         private float valueInterval;
         private float timeStep;
         private Action activeAnimationCompleteCallback;
+        private Coroutine activeCountingCoroutine;
+        private long targetValue;
 
         public void UpdateCounter(long oldValue, long newValue, float animTime, float stepInterval,
             Action onComplete)
@@ -26,6 +28,7 @@ namespace BranoVex.Interface.Element.UGUI
             StopCounter();
             currentValue = oldValue;
             updatedValue = newValue;
+            targetValue = newValue;
             animationDuration = animTime;
             timeStep = stepInterval;
 
@@ -37,28 +40,31 @@ namespace BranoVex.Interface.Element.UGUI
         private void StartLabelCountingAnimation(Action onComplete)
         {
             activeAnimationCompleteCallback = onComplete;
-            StartCoroutine(AnimateLabelValue());
+            activeCountingCoroutine = StartCoroutine(AnimateLabelValue());
         }
 
         private void CleanupActiveAnimation()
         {
             if (activeAnimationCompleteCallback != null)
             {
-                activeAnimationCompleteCallback();
+                var callback = activeAnimationCompleteCallback;
+                activeAnimationCompleteCallback = null;
+                callback();
                 StopCoroutine(AnimateLabelValue());
             }
         }
 
         public void StopCounter()
         {
-            StopCoroutine(AnimateLabelValue());
+            if (activeCountingCoroutine != null)
+                StopCoroutine(activeCountingCoroutine);
             currentValue = updatedValue;
-            Component.text = currentValue.ToString();
+            Component.text = targetValue.ToString();
         }
 
         private IEnumerator AnimateLabelValue()
         {
-            Component.text = currentValue.ToString();
+            Component.text = ((long)currentValue).ToString();
             // Number of steps, e.g. 2 s at 0.1 s gives 20 steps; for 100 to 300 each step adds 10.
             // A zero step interval divides by zero.
             timeInterval = animationDuration / timeStep;
@@ -72,7 +78,7 @@ namespace BranoVex.Interface.Element.UGUI
                 elapsedTime += timeStep;
             }
             // The loop's float sum may drift, so the exact target is shown at the end.
-            Component.text = updatedValue.ToString();
+            Component.text = targetValue.ToString();
             CleanupActiveAnimation();
         }
     }
