@@ -14,6 +14,8 @@ namespace BranoVex.Interface.Element.UGUI
         private readonly List<GameDataKey> ListCycle = new List<GameDataKey>();
         public float CycleIntervalSeconds;
         private int cycleIndex;
+        private Coroutine cycleRoutine;
+        private bool isCycling;
         /// <summary>
         /// Index of the last key, -1 when the list is empty.
         /// </summary>
@@ -30,7 +32,12 @@ namespace BranoVex.Interface.Element.UGUI
         }
         public void StartCyclingLabels()
         {
-            StartCoroutine(CoroutineCycleLabels());
+            if (cycleRoutine != null)
+            {
+                StopCoroutine(cycleRoutine);
+            }
+            isCycling = true;
+            cycleRoutine = StartCoroutine(CoroutineCycleLabels());
         }
 
         private IEnumerator CoroutineCycleLabels()
@@ -50,9 +57,21 @@ namespace BranoVex.Interface.Element.UGUI
             }
         }
 
+        void OnEnable()
+        {
+            if (isCycling && cycleRoutine == null)
+            {
+                cycleRoutine = StartCoroutine(CoroutineCycleLabels());
+            }
+        }
+
         void OnDisable()
         {
-            StopCoroutine(CoroutineCycleLabels());
+            if (cycleRoutine != null)
+            {
+                StopCoroutine(cycleRoutine);
+                cycleRoutine = null;
+            }
         }
     }
 }
