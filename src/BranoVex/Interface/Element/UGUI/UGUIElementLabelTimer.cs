@@ -14,6 +14,7 @@ namespace BranoVex.Interface.Element.UGUI
         private DateTime timeFinish;
         private EnumTimeSpan timeSpan;
         private string[] timeSeperators;
+        private Coroutine timerCoroutine;
         public event Action OnTimerFinish;
 
         public void StartTimer(DateTime timeFinish, EnumTimeSpan timeSpan, params string[] timeSeperators)
@@ -21,7 +22,7 @@ namespace BranoVex.Interface.Element.UGUI
             this.timeSeperators = timeSeperators;
             this.timeFinish = timeFinish;
             this.timeSpan = timeSpan;
-            StartCoroutine(RunTimer());
+            timerCoroutine = StartCoroutine(RunTimer());
         }
         
         IEnumerator RunTimer()
@@ -44,7 +45,11 @@ namespace BranoVex.Interface.Element.UGUI
 
         public void StopTimer()
         {
-            StopCoroutine(RunTimer());
+            if (timerCoroutine != null)
+            {
+                StopCoroutine(timerCoroutine);
+                timerCoroutine = null;
+            }
         }
     }
 }
