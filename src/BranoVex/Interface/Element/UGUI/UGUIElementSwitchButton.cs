@@ -44,7 +44,7 @@ namespace BranoVex.Interface.Element.UGUI
         public void UnregisterButton(IElementButton button, Action<IGuiElement> callback)
         {
             buttons.Single(x => x == (UGUIElementButton)button)
-               .Register(callback);
+               .Unregister(callback);
         }
 
         public void RegisterButton(IElementButton button, Action<IGuiElement> callback, bool removeAfterFired = false)
