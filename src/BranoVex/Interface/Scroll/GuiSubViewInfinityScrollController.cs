@@ -190,9 +190,9 @@ namespace BranoVex.Interface.Scroll
                 item.Index = i;
                 // Items are laid out downward from local y 0 in steps of one item height.
                 item.View.SetLocalPositionY(itemHeight * -i);
-                // Uses <= rather than <, so with 3 data items the pool items at indices 0 to 3
+                // Uses <, so with 3 data items the pool items at indices 0 to 2
                 // stay active.
-                item.View.GameObject.SetActive(i <= dataLength);
+                item.View.GameObject.SetActive(i < dataLength);
 
                 //Call LoadItem whenver the item cell is updated or changed
                 this.LoadItem(item);
@@ -208,8 +208,8 @@ namespace BranoVex.Interface.Scroll
                 buffer = itemGap * SCROLLED_ITEM_BUFFER;
                 globalPosY = View.GetGlobalPositionY();
                 // Radius is the global distance from the view's pivot y to a point half the view
-                // height above its local y. This assumes the pivot is at the center.
-                radius = View.Transform.TransformPoint(new Vector3(0,View.GetLocalPositionY() + (View.RectTransform.sizeDelta.y * 0.5f), 0)).y - globalPosY;
+                // height above its pivot. This assumes the pivot is at the center.
+                radius = View.Transform.TransformPoint(new Vector3(0, View.RectTransform.sizeDelta.y * 0.5f, 0)).y - globalPosY;
                 upperLimit = globalPosY + radius + buffer;
                 lowerLimit = globalPosY - radius - buffer;
             }
