@@ -25,11 +25,11 @@ namespace BranoVex.Interface.UGUI
         }
 
         /// <summary>
-        /// Renames the current sprite instead of swapping it.
+        /// Swaps the current sprite for the one loaded by name.
         /// </summary>
         public void SetPanelImage(string spriteName)
         {
-            Component.sprite.name = spriteName;
+            Component.sprite = Resources.Load<Sprite>(spriteName);
         }
     }
 }
