@@ -1,3 +1,4 @@
+using System.Globalization;
 using CmnTools.Suice;
 using BranoVex.Data;
 using BranoVex.Interface.Views;
@@ -51,7 +52,8 @@ namespace BranoVex.Localization
 		public int GetLocalizedInt(GameDataKey key)
 		{
 			// Parsing uses the current culture and throws if the text is missing or not an
-			// integer. The same holds for the long, float and double getters.
+			// integer. The same holds for the long getter; the float and double getters parse
+			// with the invariant culture.
 			return int.Parse(LanguageManager.Instance.GetTextValue(key.ToString()));
 		}
 
@@ -72,7 +74,7 @@ namespace BranoVex.Localization
 		/// <returns>Return value of that object</returns>
 		public float GetLocalizedFloat(GameDataKey key)
 		{
-			return float.Parse(LanguageManager.Instance.GetTextValue(key.ToString()));
+			return float.Parse(LanguageManager.Instance.GetTextValue(key.ToString()), CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
@@ -82,7 +84,7 @@ namespace BranoVex.Localization
 		/// <returns>Return value of that object</returns>
 		public double GetLocalizedDouble(GameDataKey key)
 		{
-			return double.Parse(LanguageManager.Instance.GetTextValue(key.ToString()));
+			return double.Parse(LanguageManager.Instance.GetTextValue(key.ToString()), CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
