@@ -71,6 +71,15 @@ namespace BranoVex.Network
 				} catch (Exception e) {
 					Debug.LogWarning ("ConnectionImpl Connect Error: " + e);
 					connecting = false;
+					if (socket != null)
+					{
+						socket.Close();
+						socket = null;
+					}
+					if (OnConnected != null)
+					{
+						OnConnected(false);
+					}
 				}
 			}
 			else
