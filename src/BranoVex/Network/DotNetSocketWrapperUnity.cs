@@ -16,6 +16,7 @@ namespace BranoVex.Network
     public class DotNetSocketWrapperUnity : DotNetSocketWrapper
     {
         private bool initializedSyncronousSockets;
+        private ReadStateObject readStateObject;
 
         public DotNetSocketWrapperUnity(System.Net.Sockets.Socket socket, PacketReceivedService packetReceivedService) :
             base(socket, packetReceivedService)
@@ -57,9 +58,9 @@ namespace BranoVex.Network
                 // frame.
                 if (available == 0) return;
 
-                var readStateObject = new ReadStateObject();
+                if (readStateObject == null) readStateObject = new ReadStateObject();
                 var buffer = readStateObject.ReadBuffer;
-                var bytesRead = socket.Receive(buffer.array(), 0, buffer.Capacity, SocketFlags.None);
+                var bytesRead = socket.Receive(buffer.array(), buffer.Limit, buffer.Capacity - buffer.Limit, SocketFlags.None);
 
                 ReadByteBuffer(bytesRead, buffer, readStateObject);
             }
