@@ -47,6 +47,11 @@ namespace BranoVex.Network.Packets
             if (readStateObject.ReadState == ReadState.Start)
             {
                 // The 2-byte size counts itself, so a size of 10 means 8 body bytes follow.
+                if (readBuffer.remaining() < 2)
+                {
+                    return;
+                }
+
                 var packetSize = readBuffer.getShort();
                 if (packetSize < 2 || packetSize > readBuffer.Capacity)
                 {
