@@ -177,8 +177,8 @@ namespace BranoVex.Network
             {
                 serviceConnection.ConnectToServer();
                 // isNotificationPending makes sure one delayed popup is queued per cycle rather
-                // than one every 2000 ms; ShowCommonLoginScreen or ResetReconnectingState clears
-                // it.
+                // than one every 2000 ms; ShowCommonLoginScreen, ResetReconnectingState or the
+                // next connect clears it.
                 if (CanScheduleNotification() && !isUpdatingServer)
                 {
                     UnityEngine.Debug.Log("#reconnection adding notification for ShowReconnectionMessage from Task");
@@ -302,7 +302,8 @@ namespace BranoVex.Network
             initialized = true;
             connected = true;
             
-            // The reconnecting state is reset only if a reconnection popup was ever shown.
+            isNotificationPending = false;
+            // The rest of the reconnecting state is reset only if a reconnection popup was ever shown.
             if (reconnectionPopup != null)
             {
                 ResetReconnectingState();

@@ -134,6 +134,13 @@ namespace TeenPatti.Tests.Settings
             using (var run = GameRun.Start())
             {
                 var port = run.Server.Port;
+                // A drop that ends before the popup is due leaves the next drop its popup.
+                run.Server.Stop();
+                Engine.Run(7f);
+                var logins = run.Logged("<- CM_DEVICE_AUTH");
+                run.StartServer(port);
+                Assert.True(Engine.RunUntil(() => run.Logged("<- CM_DEVICE_AUTH") > logins, 10));
+                Engine.Run(7f);
                 run.Server.Stop();
                 Assert.True(run.WaitFor("ViewPopupMessage/LabelTitle", 3));
                 Assert.Equal("Server restart", Label("ViewPopupMessage/LabelTitle"));
@@ -144,7 +151,7 @@ namespace TeenPatti.Tests.Settings
                 Engine.Run(1f);
                 Assert.Equal("Connection lost", Label("ViewPopupMessage/LabelTitle"));
 
-                var logins = run.Logged("<- CM_DEVICE_AUTH");
+                logins = run.Logged("<- CM_DEVICE_AUTH");
                 run.StartServer(port);
                 Assert.True(Engine.RunUntil(() => run.Logged("<- CM_DEVICE_AUTH") > logins, 10));
                 Assert.True(run.WaitGone("ViewPopupMessage", 5));
