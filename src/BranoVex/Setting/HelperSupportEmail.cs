@@ -87,7 +87,7 @@ namespace BranoVex.Setting
         private void Email(string body)
         {
             var url = new StringBuilder()
-                .AppendFormat("mailto:{0}?subject={1}&body={2}", config.SupportConfig.EmailAddress, config.SupportConfig.DisplayName.EscapeURL(), body)
+                .AppendFormat("mailto:{0}?subject={1}&body={2}", config.SupportConfig.EmailAddress, config.SupportConfig.DisplayName.EscapeURL(), body.EscapeURL())
                 .ToString();
 
             Application.OpenURL(url);

@@ -38,8 +38,8 @@ namespace TeenPatti.Tests.Settings
                 run.Click("ButtonSupport");
                 var mail = Engine.OpenedURLs.Single();
                 Assert.StartsWith("mailto:support@example.com?subject=", mail);
-                Assert.Contains("Player Id: " + playerId, mail);
-                Assert.Contains("Device Id: " + SystemInfo.deviceUniqueIdentifier, mail);
+                Assert.Contains(System.Uri.EscapeDataString("Player Id: " + playerId), mail);
+                Assert.Contains(System.Uri.EscapeDataString("Device Id: " + SystemInfo.deviceUniqueIdentifier), mail);
 
                 run.Restart();
                 run.Click("ElementSettingsButton");

@@ -38,7 +38,7 @@ namespace TeenPatti.Tests.Store
                 Assert.True(run.WaitFor("ViewPopupPurchaseFailure", 5), run.Show());
                 run.Click("ViewPopupPurchaseFailure/ButtonEmail");
                 Assert.StartsWith("mailto:support@example.com?", Engine.OpenedURLs.Single());
-                Assert.Contains("Player Id: " + Me(run).Id, Engine.OpenedURLs.Single());
+                Assert.Contains(Uri.EscapeDataString("Player Id: " + Me(run).Id), Engine.OpenedURLs.Single());
                 Assert.False(Logged(run, "<- CM_GOOGLE_APP_PURCHASE"));
                 Assert.Equal(10000, Me(run).Chips);
                 Assert.Equal("10,000", Label("ElementLabelChips"));
