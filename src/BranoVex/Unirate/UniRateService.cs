@@ -56,7 +56,14 @@ namespace BranoVex.Unirate
             }
             // The handler is attached even when UniRate is disabled in config, because
             // URate.Instance is used either way.
-            URate.Instance.OnPromptedForRating += RemindUserToRate;
+            URate.Instance.OnPromptedForRating += () =>
+            {
+                var handler = RemindUserToRate;
+                if (handler != null)
+                {
+                    handler();
+                }
+            };
         }
 
         public void AttemptToShowPopup()
