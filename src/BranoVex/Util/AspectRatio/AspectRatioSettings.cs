@@ -97,7 +97,7 @@ namespace BranoVex.Util.AspectRatio
 			UIPanel panel = gameObject.GetComponent<UIPanel>();
 			if (CurrentSetting != null && (CurrentSetting.Position != gameObject.transform.position ||
 				CurrentSetting.Scale != gameObject.transform.localScale ||
-				(panel != null && (CurrentSetting.PanelWidth != panel.width || CurrentSetting.ClipSoftness != panel.clipSoftness)))) {
+				(panel != null && (CurrentSetting.PanelWidth != panel.width || CurrentSetting.PanelHeight != panel.height || CurrentSetting.ClipSoftness != panel.clipSoftness)))) {
 				if (!OnlyAffectScrollView) {
 					gameObject.transform.position = CurrentSetting.Position;
 					gameObject.transform.localScale = CurrentSetting.Scale;
