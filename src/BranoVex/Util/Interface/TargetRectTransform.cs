@@ -42,7 +42,7 @@ namespace BranoVex.Util.Interface
 		{
 			// A changed Padding forces a resize even when the target is unchanged. Storing it
 			// below makes that happen only once.
-			if (!setPadding.Equals(Padding) || (TargetRect != null && TargetRect.hasChanged && (CopyWidth || CopyHeight))) {
+			if (TargetRect != null && (!setPadding.Equals(Padding) || (TargetRect.hasChanged && (CopyWidth || CopyHeight)))) {
 
 				// When exactly one flag is set, only that axis is copied; otherwise both axes are.
 				if (CopyWidth != CopyHeight) {
