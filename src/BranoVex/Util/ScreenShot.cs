@@ -14,6 +14,7 @@ namespace BranoVex.Util
 		public static IEnumerator TakeFastPngScreenShot(Action<byte[]> onGetScreenshot)
 		{
 			var screenshotFullPath = Application.persistentDataPath + "/Screenshot.png";
+			File.Delete(screenshotFullPath);
 			Application.CaptureScreenshot("Screenshot.png");
 			var foundScreenshot = false;
 
