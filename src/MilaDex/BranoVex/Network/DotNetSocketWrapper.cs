@@ -121,7 +121,17 @@ namespace MilaDex.BranoVex.Network
         {
             var readStateObject = (ReadStateObject) ar.AsyncState;
             var readBuffer = readStateObject.ReadBuffer;
-            var bytesRead = socket.EndReceive(ar);
+            int bytesRead;
+            try
+            {
+                bytesRead = socket.EndReceive(ar);
+            }
+            catch (Exception error)
+            {
+                Debug.LogError("Socket: Error while executing socket.EndReceive: " + error);
+                active = false;
+                return;
+            }
 
             ReadByteBuffer(bytesRead, readBuffer, readStateObject);
 
@@ -136,6 +146,11 @@ namespace MilaDex.BranoVex.Network
                     socket.BeginReceive(readBuffer.array(), readBuffer.Limit,
                         readBuffer.Capacity - readBuffer.Limit, SocketFlags.None, out socketError,
                         ReceiveCallback, readStateObject);
+                    if (socketError != SocketError.Success && socketError != SocketError.IOPending)
+                    {
+                        Debug.LogError("Socket: Error while executing socket.BeginReceive: " + socketError);
+                        active = false;
+                    }
                 }
                 catch (Exception error)
                 {
