@@ -27,6 +27,7 @@ namespace TeenPatti.GameTable.ActionBetBar
 			this.min = min;
 			this.max = max;
 			this.currentBet = currentBet;
+			lastBet = -1;
 		}
 
 		/// <summary>
