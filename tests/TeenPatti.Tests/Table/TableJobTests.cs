@@ -98,6 +98,20 @@ namespace TeenPatti.Tests.Table
         }
 
         [Fact]
+        public void APauseAtTheTableEndsInTheLobbyOnResume()
+        {
+            using (var run = TableRun.Start(seed: 4))
+            {
+                Sit(run, "ButtonPlayNow");
+                Engine.SendApplicationPause(true);
+                Engine.SendApplicationPause(false);
+                Assert.True(run.WaitFor(LobbyMenu, 10), run.Show());
+                Assert.Null(HostConsole.Find("ViewGameTable/ElementMyPlayerHud", out _));
+                Assert.Empty(Engine.Exceptions);
+            }
+        }
+
+        [Fact]
         public void PackFoldsTheHandAndTheNextRoundDealsAgain()
         {
             using (var run = TableRun.Start(seed: 5))

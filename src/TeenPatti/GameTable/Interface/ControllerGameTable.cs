@@ -395,8 +395,11 @@ namespace TeenPatti.GameTable.Interface {
         public void OnApplicationPause (UnityApplicationPauseEvent evt) {
             if (!evt.IsPaused) {
                 if (guiService.IsViewOpen<ControllerGameTable> ()) {
-                    // On resume, the current camera is enabled again if the table view is open.
-                    Camera.current.enabled = true;
+                    // On resume, the main camera is enabled again if the table view is open.
+                    Camera mainCamera = Camera.main;
+                    if (mainCamera != null) {
+                        mainCamera.enabled = true;
+                    }
                 }
             }
         }
