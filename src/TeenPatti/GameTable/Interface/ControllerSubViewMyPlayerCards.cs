@@ -148,6 +148,10 @@ namespace TeenPatti.GameTable.Interface
 					// Showing seen cards waits until queued hand animations finish; the task
 					// repeats until OnSeeCardsTask returns false, and CurrentState changes only
 					// then.
+					if (seeCardsTask != null && !seeCardsTask.IsCancelled)
+					{
+						seeCardsTask.Cancel();
+					}
 					seeCardsTask = taskManager.AddRepetableTask(OnSeeCardsTask, 10, false);
 					break;
 				case TypePlayerStatus.BLIND:
@@ -157,6 +161,10 @@ namespace TeenPatti.GameTable.Interface
 					break;
 				case TypePlayerStatus.PACKED:
 				case TypePlayerStatus.TIMED_OUT:
+					if (seeCardsTask != null && !seeCardsTask.IsCancelled)
+					{
+						seeCardsTask.Cancel();
+					}
 					cardStates[(int)CARD_STATES.PACKED].Execute();
 					CurrentState = cardStates[(int)CARD_STATES.PACKED];
 					break;
