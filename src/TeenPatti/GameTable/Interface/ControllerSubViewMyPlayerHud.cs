@@ -71,6 +71,12 @@ namespace TeenPatti.GameTable.Interface {
         /// </summary>
         private byte[] screenShotPngBytes;
 
+        /// <summary>
+        /// Set when the player sees or packs after the round starts; the delayed See reset is
+        /// skipped once set.
+        /// </summary>
+        private bool actedSinceStartGame;
+
         public ControllerSubViewMyPlayerHud
         (
             IGuiService guiService,
@@ -218,6 +224,7 @@ namespace TeenPatti.GameTable.Interface {
         /// </summary>
         private void OnClickSee(IGuiElement el)
         {
+            actedSinceStartGame = true;
             UpdateSeeButton(true);
             HasSeen();
 
@@ -378,9 +385,12 @@ namespace TeenPatti.GameTable.Interface {
                     UpdateSeeButton(false);
                     buttonSee.SetActive(false);
                     this.SetLabelNextGameActive(false);
+                    actedSinceStartGame = false;
 
                     taskManager.AddTask(() => {
-                        UpdateSeeButton(false);
+                        if (!actedSinceStartGame) {
+                            UpdateSeeButton(false);
+                        }
                     }, 2500);
                     break;
                 case TypePlayerStatus.BLIND:
@@ -390,6 +400,7 @@ namespace TeenPatti.GameTable.Interface {
 
                 case TypePlayerStatus.PACKED:
                 case TypePlayerStatus.TIMED_OUT:
+                    actedSinceStartGame = true;
                     UpdateSeeButton(true);
                     this.SetLabelNextGameActive(false);
                     break;
