@@ -88,6 +88,7 @@ namespace TeenPatti.GameTable.Interface
 
 		private RepeatableTask currentTimer;
 		private SingleTask chatBubbleHidingTask = null;
+		private IPlayerGameData subscribedPlayer;
 		
 		public ControllerSubViewPlayerHud(
 			IGuiService guiService,
@@ -163,21 +164,32 @@ namespace TeenPatti.GameTable.Interface
 			// GamePlayerNotSetException.
 			GamePlayer = gamePlayer.IsEmpty ? null : gamePlayer;
 
+			if(subscribedPlayer != null)
+			{
+				subscribedPlayer.PlayerInfo.IsVip.OnUpdatedEvent -= this.vipBadge.SetActive;
+				subscribedPlayer.PlayerImage.AvatarImage.OnUpdatedEvent -= AvatarImage.SetTexture;
+				subscribedPlayer.PlayerImage.FacebookImage.OnUpdatedEvent -= SetPlayerTexture;
+				subscribedPlayer = null;
+			}
+
 			if(!gamePlayer.IsEmpty)
 			{
 				this.vipBadge.SetActive(gamePlayer.PlayerInfo.IsVip.Data);
-				// Subscribes again on every call without unsubscribing, so calling this repeatedly
-				// for the same player adds more handlers.
+				// Handlers of the previously shown player are removed above before subscribing.
 				gamePlayer.PlayerInfo.IsVip.OnUpdatedEvent += this.vipBadge.SetActive;
 
 				UpdatePlayerAvatarOnTable(gamePlayer);
 
 				playerMaterial.mainTexture = gamePlayer.PlayerImage.FacebookImage.Data;
 				gamePlayer.PlayerImage.AvatarImage.OnUpdatedEvent += AvatarImage.SetTexture;
-				gamePlayer.PlayerImage.FacebookImage.OnUpdatedEvent += obj =>{
-					playerMaterial.mainTexture = obj;
-				};
+				gamePlayer.PlayerImage.FacebookImage.OnUpdatedEvent += SetPlayerTexture;
+				subscribedPlayer = gamePlayer;
 			}
+		}
+
+		private void SetPlayerTexture(Texture obj)
+		{
+			playerMaterial.mainTexture = obj;
 		}
 
 		private void UpdatePlayerAvatarOnTable( IPlayerGameData gamePlayer )
