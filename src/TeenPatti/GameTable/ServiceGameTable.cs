@@ -406,7 +406,7 @@ namespace TeenPatti.GameTable
 			// AddGamePlayers from the seat list.
 			for (int i = 1; i < gamePlayers.Length; i++)
 			{
-				IPlayerGameData playerGameData = gamePlayers[i] = new PlayerGameData((byte)i, GetSeatNumberByIndex(i));
+				IPlayerGameData playerGameData = gamePlayers[i] = new PlayerGameData((byte)((i + myPlayerSeatIndex) % totalPlayers), i);
 				playerGameData.IsSNG = isSNG;
 			}
 			AddGamePlayers(seats.ToArray());
