@@ -33,6 +33,9 @@ namespace TeenPatti.PopupLeaderboard
 		private readonly DateTime[] lastUpdated = new DateTime[Enum.GetValues(typeof(LeaderboardType)).Length];
 		private readonly Dictionary<LeaderboardType, LeaderboardRank[]> cachedMap = new Dictionary<LeaderboardType, LeaderboardRank[]>();
 
+		private LeaderboardType? selectedType;
+		private bool selectedFriendsOnly;
+
 		private readonly List<LeaderboardRank> handsWonFriends = new List<LeaderboardRank>();
 		private readonly List<LeaderboardRank> mostChipsFriends = new List<LeaderboardRank>();
 		private readonly List<LeaderboardRank> biggestPotFriends = new List<LeaderboardRank>();
@@ -67,6 +70,8 @@ namespace TeenPatti.PopupLeaderboard
 		public void LoadLeaderboard(LeaderboardType type, bool isFriendsOnly = false)
 		{
 			int index = (int) type;
+			this.selectedType = type;
+			this.selectedFriendsOnly = isFriendsOnly;
 
 			if (!isFriendsOnly)
 			{
@@ -213,7 +218,9 @@ namespace TeenPatti.PopupLeaderboard
 
 			// The list is refreshed only while the popup is open; otherwise the data waits in the
 			// cache.
-			if (this.guiService.IsPopupOpen<PopupLeaderboard.Interface.ControllerPopupLeaderboard>())
+			if (this.guiService.IsPopupOpen<PopupLeaderboard.Interface.ControllerPopupLeaderboard>()
+				&& !this.selectedFriendsOnly
+				&& (!this.selectedType.HasValue || this.selectedType.Value == packet.leaderBoardType))
 			{
 				this.controllerLeaderboard.Load(packet.leaderBoardType, this.cachedMap[packet.leaderBoardType]);
 			}
