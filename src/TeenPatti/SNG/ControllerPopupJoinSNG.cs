@@ -221,6 +221,7 @@ namespace TeenPatti.SNG
             ClearPayouts();
             for (int i = 0; i < Enumerable.Count<byte>(template.WinnerRewards); i++)
             {
+                int index = i;
                 IControllerGroupPayout controller = poolManagerPayoutItem.GetControllerGroupPayout(PayoutParent);
                 // The payout row is added to payouts only inside the Enable callback, so
                 // ClearPayouts destroys just the rows whose callback has already run.
@@ -228,7 +229,7 @@ namespace TeenPatti.SNG
                 {
                     // Rewards are percentages of the total prize, e.g. 50 of a 10,000 pool pays
                     // 5,000.
-                    controller.SetPayout(i + 1, template.WinnerRewards[i] * template.GetTotalWinningAmount() / 100L);
+                    controller.SetPayout(index + 1, template.WinnerRewards[index] * template.GetTotalWinningAmount() / 100L);
                     payouts.Add(controller);
                 });
             }
