@@ -246,12 +246,13 @@ namespace TeenPatti.SNG
 
             for (int i = 0; i < activeTemplate.WinnerRewards.Count(); i++)
             {
+                var index = i;
                 var controller = poolManagerPayoutItem.GetControllerGroupPayout(PayoutParent);
                 controller.Enable(() =>
                 {
                     // Treats each reward as a percentage of the total, e.g. 50 with a total of
                     // 2000 gives 1000 for that place. Places are numbered from 1.
-                    controller.SetPayout(i + 1, activeTemplate.WinnerRewards[i] * activeTemplate.GetTotalWinningAmount() / 100);
+                    controller.SetPayout(index + 1, activeTemplate.WinnerRewards[index] * activeTemplate.GetTotalWinningAmount() / 100);
                     
                     payouts.Add(controller);
                 });
