@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using BranoVex.Interface.Element;
 using BranoVex.Interface.Element.UGUI;
 using UnityEngine;
@@ -14,6 +15,7 @@ namespace BranoVex.Interface.UGUI
     {
 	    protected Action<IGuiElement> OnClickedEvent;
 		private bool isSetup;
+		private readonly Dictionary<Action<IGuiElement>, Action<IGuiElement>> oneShotWrappers = new Dictionary<Action<IGuiElement>, Action<IGuiElement>>();
 
 		protected override void Awake()
 		{
@@ -58,15 +60,17 @@ namespace BranoVex.Interface.UGUI
 	    {
 	        if (removeAfterFired)
 	        {
-	            // The wrapper removes itself after its first call, so a later Unregister with the
-	            // original callback finds nothing to remove.
+	            // The wrapper removes itself after its first call; before that, Unregister with the
+	            // original callback removes the wrapper.
 	            Action<IGuiElement> eventToFireOnce = null;
 	            eventToFireOnce = guiElement =>
 	            {
 	                callback(guiElement);
 					OnClickedEvent -= eventToFireOnce;
+					oneShotWrappers.Remove(callback);
 	            };
 				OnClickedEvent += eventToFireOnce;
+				oneShotWrappers[callback] = eventToFireOnce;
 	        }
 	        else
 	        {
@@ -76,6 +80,13 @@ namespace BranoVex.Interface.UGUI
 
 	    public void Unregister(Action<IGuiElement> callback)
 	    {
+			Action<IGuiElement> wrapper;
+			if (oneShotWrappers.TryGetValue(callback, out wrapper))
+			{
+				OnClickedEvent -= wrapper;
+				oneShotWrappers.Remove(callback);
+				return;
+			}
 			OnClickedEvent -= callback;
 	    }
 
@@ -83,6 +94,7 @@ namespace BranoVex.Interface.UGUI
 	    {
 			// Drops every registered callback, including one-shot ones.
 			OnClickedEvent = null;
+			oneShotWrappers.Clear();
 	    }
 
 		public void SetButtonNormalColor (Color color)
