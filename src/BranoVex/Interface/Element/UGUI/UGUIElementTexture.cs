@@ -12,14 +12,14 @@ namespace BranoVex.Interface.Element.UGUI
         /// <summary>
         /// Color is a struct, so it is copied, changed and assigned back.
         /// </summary>
-        public void SetAlpha(float alpha)
+        public override void SetAlpha(float alpha)
         {
             Color color = Component.color;
             color.a = alpha;
             Component.color = color;
         }
 
-        public float GetAlpha()
+        public override float GetAlpha()
         {
             return Component.color.a;
         }
