@@ -12,6 +12,7 @@ namespace BranoVex.Interface.Element.NGUI
     {
         public float CycleIntervalSeconds;
         private int cycleIndex;
+        private bool isCycling;
         private readonly List<GameDataKey> ListCycle = new List<GameDataKey>();
         /// <summary>
         /// Highest valid index, not the count: it is -1 for an empty list.
@@ -23,15 +24,24 @@ namespace BranoVex.Interface.Element.NGUI
             base.Awake();
         }
 
+        private void OnEnable()
+        {
+            if (isCycling)
+            {
+                StartCoroutine("CoroutineCycleLabels");
+            }
+        }
+
         private void OnDisable()
         {
-            // StopCoroutine is given a fresh iterator here, so it does not match the running one.
-            StopCoroutine(CoroutineCycleLabels());
+            StopCoroutine("CoroutineCycleLabels");
         }
 
         public void StartCyclingLabels()
         {
-            StartCoroutine(CoroutineCycleLabels());
+            isCycling = true;
+            StopCoroutine("CoroutineCycleLabels");
+            StartCoroutine("CoroutineCycleLabels");
         }
 
         private IEnumerator CoroutineCycleLabels()
@@ -46,7 +56,7 @@ namespace BranoVex.Interface.Element.NGUI
             yield return new WaitForSeconds(CycleIntervalSeconds);
             // Each pass starts a new coroutine rather than looping, so the chain lasts until the
             // object is disabled or destroyed.
-            StartCoroutine(CoroutineCycleLabels());
+            StartCoroutine("CoroutineCycleLabels");
         }
 
         public void AddKey(GameDataKey key)
