@@ -163,7 +163,7 @@ namespace TeenPatti.GameTable
 		[PacketListener]
 		public void OnTableInfoPacket(SM_TABLE_INFO packet)
 		{
-			Debug.Log((object)("#seat number: " + packet.seats.Count()));
+			Debug.Log("#seat number: " + packet.seats.Count());
 			tableId = packet.id;
 			Dealer = packet.dealer;
 			tableName = packet.name;
@@ -200,12 +200,12 @@ namespace TeenPatti.GameTable
 				// all other seats update profile chips.
 				if (isSNG && IsMyPlayer(packet.seatId))
 				{
-					Debug.Log((object)("#chips Update chips at table for my player: " + packet.chips));
+					Debug.Log("#chips Update chips at table for my player: " + packet.chips);
 					GetGamePlayerByIndex(packet.seatId).PlayerInfo.TableChips.Data = packet.chips;
 				}
 				else
 				{
-					Debug.Log((object)("#chips Update chips at table for seat:" + packet.seatId + " chips: " + packet.chips));
+					Debug.Log("#chips Update chips at table for seat:" + packet.seatId + " chips: " + packet.chips);
 					GetGamePlayerByIndex(packet.seatId).PlayerInfo.Chips.Data = packet.chips;
 				}
 			});
@@ -249,7 +249,7 @@ namespace TeenPatti.GameTable
 			// only the join message is shown for it.
 			if (!IsMyPlayer(packet.tableSeat.seatIndex))
 			{
-				Debug.Log((object)("#seat NEW_SEAT: " + packet.tableSeat.displayName));
+				Debug.Log("#seat NEW_SEAT: " + packet.tableSeat.displayName);
 				AddGamePlayers(packet.tableSeat);
 				UpdateSeatedPlayerStatus();
 				UpdateWaitingState(packet.tableSeat.seatIndex);
@@ -301,7 +301,7 @@ namespace TeenPatti.GameTable
 						typePlayerStatus = TypePlayerStatus.BLIND;
 					}
 					controllerGameTable.UpdateStateForPlayer(typePlayerStatus, gamer.SeatId);
-					Debug.Log((object)("#player SeatId: " + gamer.SeatId + " ,SeatNumber: " + GetSeatNumberByIndex(gamer.SeatId) + " ,Status: " + typePlayerStatus + " ,Balance: " + gamePlayerByIndex.PlayerInfo.Chips.Data.IndianCommaFormat()));
+					Debug.Log("#player SeatId: " + gamer.SeatId + " ,SeatNumber: " + GetSeatNumberByIndex(gamer.SeatId) + " ,Status: " + typePlayerStatus + " ,Balance: " + gamePlayerByIndex.PlayerInfo.Chips.Data.IndianCommaFormat());
 				}
 				controllerGameTable.UpdateSeatedPlayers(gamePlayers);
 			});
@@ -440,7 +440,7 @@ namespace TeenPatti.GameTable
 				// replaced, not merged.
 				IPlayerGameData obj = (gamePlayers[GetSeatNumberByIndex(seatIndex)] = new PlayerGameData(playerData, seatIndex, GetSeatNumberByIndex(seatIndex)));
 				obj.IsSNG = isSNG;
-				Debug.Log((object)("#gift AddGamePlayer SeatId: " + seatIndex + " SeatNumber: " + GetSeatNumberByIndex(seatIndex) + ", Name: " + obj.PlayerInfo.DisplayName.Data + ", ProfileChips: " + obj.PlayerInfo.Chips.Data + ", TableChips: " + playerData.PlayerInfo.Chips.Data));
+				Debug.Log("#gift AddGamePlayer SeatId: " + seatIndex + " SeatNumber: " + GetSeatNumberByIndex(seatIndex) + ", Name: " + obj.PlayerInfo.DisplayName.Data + ", ProfileChips: " + obj.PlayerInfo.Chips.Data + ", TableChips: " + playerData.PlayerInfo.Chips.Data);
 				controllerGiftShop.AddActivePlayer(seatIndex);
 				if (serviceGift.IsValidGift(tableSeatPacketData.gift))
 				{

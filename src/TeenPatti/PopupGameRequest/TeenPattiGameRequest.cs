@@ -81,7 +81,7 @@ namespace TeenPatti.PopupGameRequest
         [PacketListener]
         private void EventOnReceivedGameRequest(SM_GAME_REQUESTS packet)
         {
-            UnityEngine.Debug.Log((object) ("Received game requests TeenPattiGameRequest : " + packet.gameRequests.Count<TeenPatti.Network.Packets.GameRequest>().ToString()));
+            UnityEngine.Debug.Log("Received game requests TeenPattiGameRequest : " + packet.gameRequests.Count<TeenPatti.Network.Packets.GameRequest>().ToString());
 
             // gameRequests and creationTimestamps are parallel arrays. The timestamp at each index
             // belongs to the request at the same index, so creationTimestamps must be at least as
@@ -99,7 +99,7 @@ namespace TeenPatti.PopupGameRequest
 
         private void SaveGameRequest(IGameRequest gameRequest)
         {
-            Debug.Log((object) ("Adding new game request from: " +  gameRequest.RequesterId + " for table: " + gameRequest.TableId));
+            Debug.Log("Adding new game request from: " +  gameRequest.RequesterId + " for table: " + gameRequest.TableId);
             // Only one request is kept per requester. A newer one replaces the older one, for
             // example a second invite from the same friend for another table.
             if (this.gameRequests.ContainsKey(gameRequest.RequesterId))

@@ -71,7 +71,7 @@ namespace TeenPatti.PopupGeneric.Interface
         protected override void OnDisabled()
         {
             base.OnDisabled();
-            Debug.Log((object)"#Generic popup disabled");
+            Debug.Log("#Generic popup disabled");
         }
 
         [PacketListener]
@@ -88,7 +88,7 @@ namespace TeenPatti.PopupGeneric.Interface
 
         protected override void OnClickOpenUrl(string[] args)
         {
-            Debug.Log((object) "#Generic handler for Open Url");
+            Debug.Log("#Generic handler for Open Url");
             // args[0] is opened as a URL as received, then the popup closes.
             Application.OpenURL(args[0]);
             this.Disable();
@@ -96,20 +96,20 @@ namespace TeenPatti.PopupGeneric.Interface
 
         protected override void OnClickAvatarSelect(string[] args)
         {
-            Debug.Log((object) "#Generic handler for Avatar Popup");
+            Debug.Log("#Generic handler for Avatar Popup");
             this.guiService.OpenPopup<ControllerPopupEditAvatar>(null, true, false);
         }
 
         protected override void OnClickBuyIAPPack(string[] args)
         {
-            Debug.Log((object) ("#Generic handler for Buy IAP Pack: " + args[0]));
+            Debug.Log("#Generic handler for Buy IAP Pack: " + args[0]);
             this.purchaseService.PurchaseProduct(args[0], new Dictionary<string, string>());
             this.Disable();
         }
 
         protected override void OnClickOpenStore(string[] args)
         {
-            Debug.Log((object) ("#Generic handler for open IAP store TAb: " + args[0]));
+            Debug.Log("#Generic handler for open IAP store TAb: " + args[0]);
             this.guiService.OpenPopup<ControllerPopupIAP>((Action<ControllerPopupIAP>)(controller =>
             {
                 // Case-insensitive substring match. If args[0] mentions neither chips nor gold,
@@ -127,7 +127,7 @@ namespace TeenPatti.PopupGeneric.Interface
 
         protected override void OnClickSalePopup(string[] args)
         {
-            Debug.Log((object) ("#Generic handler for Sale popup id: " + args[0]));
+            Debug.Log("#Generic handler for Sale popup id: " + args[0]);
             // long.Parse throws FormatException if args[0] is not numeric. An unknown sale id just
             // closes this popup.
             DataContainer<AppProduct> saleIap = this.serviceIAP.GetAppProdctOnSale(long.Parse(args[0]));
@@ -143,7 +143,7 @@ namespace TeenPatti.PopupGeneric.Interface
 
         protected override void OnClickInviteFriends(string[] args)
         {
-            Debug.Log((object) "#Generic handler for invite FB friends");
+            Debug.Log("#Generic handler for invite FB friends");
             this.guiService.OpenPopup<ControllerPopupInviteFriends>((Action<ControllerPopupInviteFriends>)(controller => controller.SetTabInviteFriends()), true, false);
         }
 
@@ -153,18 +153,18 @@ namespace TeenPatti.PopupGeneric.Interface
             // "true" or "false" in args[1]. Otherwise these lines throw.
             var type = (TeenPattiGameType)Enum.Parse(typeof(TeenPattiGameType), args[0]);
             bool flag = bool.Parse(args[1]);
-            Debug.Log((object) ("#Generic handler for joining a new game: " + args[0] + ", " + args[1]));
-            Debug.Log((object) ("#Generic handler for joining a new game: " + type + ", " + flag));
+            Debug.Log("#Generic handler for joining a new game: " + args[0] + ", " + args[1]);
+            Debug.Log("#Generic handler for joining a new game: " + type + ", " + flag);
             // In any state other than TABLE or LOBBY nothing is requested, but the popup still
             // closes.
             if (this.gameState == GameState.TABLE)
             {
-                Debug.Log((object) "#Generic already on table, leave first before starting new game");
+                Debug.Log("#Generic already on table, leave first before starting new game");
                 this.LeaveAndJoinTable(type, flag);
             }
             else if (this.gameState == GameState.LOBBY)
             {
-                Debug.Log((object) "#Generic handler for new game EventLobbyRequestJoinGame");
+                Debug.Log("#Generic handler for new game EventLobbyRequestJoinGame");
                 this.ged.BroadcastEvent(new EventLobbyRequestJoinGame()
                 {
                     GameType = type,
