@@ -138,7 +138,7 @@ namespace TeenPatti.PopupGameRequest
 
         public void SendRequest(long tableId, long friendId)
         {
-            this.connection.SendPacket((Packet) new CM_SEND_GAME_REQUEST()
+            this.connection.SendPacket(new CM_SEND_GAME_REQUEST()
             {
                 tableId = tableId,
                 friendId = friendId
@@ -151,7 +151,7 @@ namespace TeenPatti.PopupGameRequest
             // request being answered.
             if (this.gameRequests.ContainsKey(gameRequest.RequesterId))
                 this.gameRequests.Remove(gameRequest.RequesterId);
-            this.connection.SendPacket((Packet) new CM_GAME_REQUEST_RESPONSE()
+            this.connection.SendPacket(new CM_GAME_REQUEST_RESPONSE()
             {
                 accept = accepted,
                 gameRequest = (TeenPatti.Network.Packets.GameRequest) gameRequest

@@ -62,7 +62,7 @@ namespace TeenPatti.PopupChat.Interface
     /// </summary>
     public override void SendMessage(string message)
     {
-      this.connection.SendPacket((Packet) new CM_SEND_CHAT_MESSAGE_TO_TABLE()
+      this.connection.SendPacket(new CM_SEND_CHAT_MESSAGE_TO_TABLE()
       {
         message = message.ReplaceAbusiveWords()
       });

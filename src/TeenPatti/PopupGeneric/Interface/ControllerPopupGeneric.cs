@@ -180,7 +180,7 @@ namespace TeenPatti.PopupGeneric.Interface
         /// </summary>
         private void LeaveAndJoinTable(TeenPattiGameType type, bool limitedTable)
         {
-            this.connection.SendPacket((Packet) new CM_LEAVE_TABLE()
+            this.connection.SendPacket(new CM_LEAVE_TABLE()
             {
                 tableId = this.tableId
             });
@@ -190,7 +190,7 @@ namespace TeenPatti.PopupGeneric.Interface
                 loadingInterface.SetLoadingStatus(new LoadingStatus("Jumping Tables Loading Screen"));
             }), true);
             
-            this.connection.SendPacket((Packet) new CM_REQUEST_JOIN_GAME()
+            this.connection.SendPacket(new CM_REQUEST_JOIN_GAME()
             {
                 gameType = type,
                 limitTable = limitedTable
