@@ -367,8 +367,7 @@ namespace TeenPatti.GameTable
 		public void ResetAllPlayersData()
 		{
 			CheckGamePlayers();
-			IPlayerGameData[] array = gamePlayers;
-			foreach (IPlayerGameData gamePlayerData in array)
+			foreach (IPlayerGameData gamePlayerData in gamePlayers)
 			{
 				gamePlayerData.ResetPlayerData();
 			}
@@ -414,23 +413,20 @@ namespace TeenPatti.GameTable
 
 		private void AddGamePlayers(params TableSeatPacketData[] seats)
 		{
-			TableSeatPacketData[] array = seats;
-			foreach (TableSeatPacketData tableSeatPacketData in array)
+			foreach (TableSeatPacketData tableSeatPacketData in seats)
 			{
 				byte seatIndex = tableSeatPacketData.seatIndex;
-				bool flag = seatIndex == myPlayerSeatIndex;
-				global::BranoVex.Player.IPlayerData mPlayerData;
-				if (flag)
+				bool isMyPlayer = seatIndex == myPlayerSeatIndex;
+				global::BranoVex.Player.IPlayerData playerData;
+				if (isMyPlayer)
 				{
-					global::BranoVex.Player.IPlayerData myPlayerData = servicePlayer.MyPlayerData;
-					mPlayerData = myPlayerData;
+					playerData = servicePlayer.MyPlayerData;
 				}
 				else
 				{
-					mPlayerData = managerPlayer.Instantiate(tableSeatPacketData.playerInfo, tableSeatPacketData.playerStats, tableSeatPacketData.facebookUserId);
+					playerData = managerPlayer.Instantiate(tableSeatPacketData.playerInfo, tableSeatPacketData.playerStats, tableSeatPacketData.facebookUserId);
 				}
-				global::BranoVex.Player.IPlayerData playerData = mPlayerData;
-				if (flag)
+				if (isMyPlayer)
 				{
 					// The local player keeps the shared profile data object, so only its table
 					// chips are overwritten from the seat packet.
@@ -438,9 +434,9 @@ namespace TeenPatti.GameTable
 				}
 				// Stored by local seat number, not by server seat index; an occupied slot is
 				// replaced, not merged.
-				IPlayerGameData obj = (gamePlayers[GetSeatNumberByIndex(seatIndex)] = new PlayerGameData(playerData, seatIndex, GetSeatNumberByIndex(seatIndex)));
-				obj.IsSNG = isSNG;
-				Debug.Log("#gift AddGamePlayer SeatId: " + seatIndex + " SeatNumber: " + GetSeatNumberByIndex(seatIndex) + ", Name: " + obj.PlayerInfo.DisplayName.Data + ", ProfileChips: " + obj.PlayerInfo.Chips.Data + ", TableChips: " + playerData.PlayerInfo.Chips.Data);
+				IPlayerGameData gamePlayer = gamePlayers[GetSeatNumberByIndex(seatIndex)] = new PlayerGameData(playerData, seatIndex, GetSeatNumberByIndex(seatIndex));
+				gamePlayer.IsSNG = isSNG;
+				Debug.Log("#gift AddGamePlayer SeatId: " + seatIndex + " SeatNumber: " + GetSeatNumberByIndex(seatIndex) + ", Name: " + gamePlayer.PlayerInfo.DisplayName.Data + ", ProfileChips: " + gamePlayer.PlayerInfo.Chips.Data + ", TableChips: " + playerData.PlayerInfo.Chips.Data);
 				controllerGiftShop.AddActivePlayer(seatIndex);
 				if (serviceGift.IsValidGift(tableSeatPacketData.gift))
 				{
@@ -458,8 +454,7 @@ namespace TeenPatti.GameTable
 			List<byte> indexes = seatIndexes.ToList();
 			// Where never returns null, so this check passes for any input and the exception below
 			// is not reached through it.
-			bool flag = indexes.TrueForAll((byte index) => gamePlayers.Where((IPlayerGameData player) => !player.IsEmpty && player.SeatIndex == index) != null);
-			if (flag)
+			if (indexes.TrueForAll((byte index) => gamePlayers.Where((IPlayerGameData player) => !player.IsEmpty && player.SeatIndex == index) != null))
 			{
 				foreach (byte b in seatIndexes)
 				{

@@ -158,8 +158,7 @@ namespace TeenPatti.SNG
         private void SetupPlayersRequired()
         {
             currentPlayers = anyPlayers;
-            int[] array = possiblePlayerCounts;
-            foreach (int playerCount in array)
+            foreach (int playerCount in possiblePlayerCounts)
             {
                 if (!templates.Exists((ISNGTemplateData template) => template.PlayerCount == playerCount))
                 {

@@ -152,15 +152,15 @@ namespace TeenPatti.PopupGeneric.Interface
             // Enum.Parse needs a TeenPattiGameType name or number in args[0], and bool.Parse needs
             // "true" or "false" in args[1]. Otherwise these lines throw.
             var type = (TeenPattiGameType)Enum.Parse(typeof(TeenPattiGameType), args[0]);
-            bool flag = bool.Parse(args[1]);
+            bool limitedTable = bool.Parse(args[1]);
             Debug.Log("#Generic handler for joining a new game: " + args[0] + ", " + args[1]);
-            Debug.Log("#Generic handler for joining a new game: " + type + ", " + flag);
+            Debug.Log("#Generic handler for joining a new game: " + type + ", " + limitedTable);
             // In any state other than TABLE or LOBBY nothing is requested, but the popup still
             // closes.
             if (this.gameState == GameState.TABLE)
             {
                 Debug.Log("#Generic already on table, leave first before starting new game");
-                this.LeaveAndJoinTable(type, flag);
+                this.LeaveAndJoinTable(type, limitedTable);
             }
             else if (this.gameState == GameState.LOBBY)
             {
@@ -168,7 +168,7 @@ namespace TeenPatti.PopupGeneric.Interface
                 this.ged.BroadcastEvent(new EventLobbyRequestJoinGame()
                 {
                     GameType = type,
-                    NoLimitTable = !flag
+                    NoLimitTable = !limitedTable
                 });
             }
 
