@@ -66,10 +66,9 @@ namespace BranoVex.Friend {
             {
                 this.friendsData[friendData.Id] = friendData;
             }
-            Action friendsUpdated = OnFriendsUpdated;
-            if (friendsUpdated != null)
+            if (OnFriendsUpdated != null)
             {
-                friendsUpdated();
+                OnFriendsUpdated();
             }
 		}
 
@@ -92,10 +91,9 @@ namespace BranoVex.Friend {
 			{
                 friendsData.Remove(evt.FriendId);
 				// Raised only when something has subscribed to OnFriendsUpdated.
-				Action friendsUpdated = OnFriendsUpdated;
-				if (friendsUpdated != null)
+				if (OnFriendsUpdated != null)
 				{
-					friendsUpdated();
+					OnFriendsUpdated();
 				}
                 eventDispatcher.BroadcastEvent(new EventRemoveFriend(removedFriendData));
 			}

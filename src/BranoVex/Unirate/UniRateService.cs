@@ -58,10 +58,9 @@ namespace BranoVex.Unirate
             // URate.Instance is used either way.
             URate.Instance.OnPromptedForRating += () =>
             {
-                var handler = RemindUserToRate;
-                if (handler != null)
+                if (RemindUserToRate != null)
                 {
-                    handler();
+                    RemindUserToRate();
                 }
             };
         }

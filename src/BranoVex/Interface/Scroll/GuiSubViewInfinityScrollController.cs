@@ -190,8 +190,7 @@ namespace BranoVex.Interface.Scroll
                 item.Index = i;
                 // Items are laid out downward from local y 0 in steps of one item height.
                 item.View.SetLocalPositionY(itemHeight * -i);
-                // Uses <, so with 3 data items the pool items at indices 0 to 2
-                // stay active.
+                // Only pool items with a data item stay active: with 3 data items, indices 0 to 2.
                 item.View.GameObject.SetActive(i < dataLength);
 
                 //Call LoadItem whenver the item cell is updated or changed
