@@ -38,10 +38,10 @@ namespace TeenPatti.Network.Packets
 			this.potActions = new PotAction[(int)buffer.getShort()];
 			for (int i = 0; i < (int)this.potActions.Length; i++)
 			{
-				int num = protocol.ReadShort(buffer);
-				int position = buffer.Position;
+				int packetLength = protocol.ReadShort(buffer);
+				int packetDataStart = buffer.Position;
 				this.potActions[i] = (PotAction)pf.CreatePacket(buffer, null);
-				buffer.position(position + num);
+				buffer.position(packetDataStart + packetLength);
 			}
 		}
 

@@ -25,10 +25,10 @@ public  SM_DEALER_TEMPLATES (){}
         this.dealers = new DealerTemplatePacketData[buffer.getShort()];
         for (int i = 0; i < this.dealers.Length; i++)
         {
-            int num2 = protocol.ReadShort(buffer);
-            int position = buffer.Position;
+            int packetLength = protocol.ReadShort(buffer);
+            int packetDataStart = buffer.Position;
             this.dealers[i] = (DealerTemplatePacketData) pf.CreatePacket(buffer, null);
-            buffer.position(position + num2);
+            buffer.position(packetDataStart + packetLength);
         }
     }
 

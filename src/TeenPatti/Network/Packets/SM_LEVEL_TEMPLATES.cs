@@ -28,10 +28,10 @@ public  SM_LEVEL_TEMPLATES (){}
         {
             // Per-level length prefix; the position is reset to start plus this length after
             // parsing the nested packet.
-            int num2 = protocol.ReadShort(buffer);
-            int position = buffer.Position;
+            int packetLength = protocol.ReadShort(buffer);
+            int packetDataStart = buffer.Position;
             this.Levels[i] = (LevelTemplatePacketData) pf.CreatePacket(buffer, null);
-            buffer.position(position + num2);
+            buffer.position(packetDataStart + packetLength);
         }
     }
 

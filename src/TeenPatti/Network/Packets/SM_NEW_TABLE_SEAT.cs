@@ -20,10 +20,10 @@ namespace TeenPatti.Network.Packets
 		{
 			// The short prefix is the nested packet's length; after parsing, the position jumps to
 			// start plus that length so a reader that consumes more or less still stays aligned.
-			int num = protocol.ReadShort(buffer);
-			int position = buffer.Position;
+			int packetLength = protocol.ReadShort(buffer);
+			int packetDataStart = buffer.Position;
 			this.tableSeat = (TableSeatPacketData)pf.CreatePacket(buffer, null);
-			buffer.position(position + num);
+			buffer.position(packetDataStart + packetLength);
 		}
 
 		protected override void WritePacketData(IProtocol protocol, ByteBuffer buffer, IPacketFactory pf)

@@ -49,23 +49,23 @@ namespace TeenPatti.Network.Packets
 			{
 				// Each seat is prefixed by its byte length and skipped to by that length, as in
 				// the nested pattern elsewhere.
-				int num = protocol.ReadShort(buffer);
-				int position = buffer.Position;
+				int packetLength = protocol.ReadShort(buffer);
+				int packetDataStart = buffer.Position;
 				this.seats[i] = (TableSeatPacketData)pf.CreatePacket(buffer, null);
-				buffer.position(position + num);
+				buffer.position(packetDataStart + packetLength);
 			}
 			// Enums are read through the protocol but written as a single byte, so values must fit
 			// in a byte.
 			this.tableState = (TableState)protocol.ReadEnum(buffer, typeof(TableState));
 			this.gameStartTime = protocol.ReadLong(buffer);
-			int num1 = protocol.ReadShort(buffer);
-			int position1 = buffer.Position;
+			int packetLength1 = protocol.ReadShort(buffer);
+			int packetDataStart1 = buffer.Position;
 			this.config = (TeenpattiGameConfig)pf.CreatePacket(buffer, null);
-			buffer.position(position1 + num1);
-			int num2 = protocol.ReadShort(buffer);
-			int num3 = buffer.Position;
+			buffer.position(packetDataStart1 + packetLength1);
+			int packetLength2 = protocol.ReadShort(buffer);
+			int packetDataStart2 = buffer.Position;
 			this.dealer = (DealerPacketData)pf.CreatePacket(buffer, null);
-			buffer.position(num3 + num2);
+			buffer.position(packetDataStart2 + packetLength2);
 			// Retired field still read and written to keep the following fields at their offsets.
 			this.removed_fairDealTable = protocol.ReadBool(buffer);
 			this.themeId = protocol.ReadInt(buffer);

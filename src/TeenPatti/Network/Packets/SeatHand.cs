@@ -20,10 +20,10 @@ namespace TeenPatti.Network.Packets
 		protected override void ReadPacketData(IProtocol protocol, ByteBuffer buffer, IPacketFactory pf)
 		{
 			this.seat = protocol.ReadByte(buffer);
-			int num = protocol.ReadShort(buffer);
-			int position = buffer.Position;
+			int packetLength = protocol.ReadShort(buffer);
+			int packetDataStart = buffer.Position;
 			this.hand = (TeenpattiHand)pf.CreatePacket(buffer, null);
-			buffer.position(position + num);
+			buffer.position(packetDataStart + packetLength);
 		}
 
 		protected override void WritePacketData(IProtocol protocol, ByteBuffer buffer, IPacketFactory pf)

@@ -36,20 +36,20 @@ namespace TeenPatti.Network.Packets
 			this.displayName = protocol.ReadString(buffer);
 			// Each nested packet is read then the position is forced to start plus the prefixed
 			// length.
-			int num = protocol.ReadShort(buffer);
-			int position = buffer.Position;
+			int packetLength = protocol.ReadShort(buffer);
+			int packetDataStart = buffer.Position;
 			this.playerInfo = (PlayerInfoPacketData)pf.CreatePacket(buffer, null);
-			buffer.position(position + num);
-			int num1 = protocol.ReadShort(buffer);
-			int num2 = buffer.Position;
+			buffer.position(packetDataStart + packetLength);
+			int packetLength1 = protocol.ReadShort(buffer);
+			int packetDataStart1 = buffer.Position;
 			this.playerStats = (PublicPlayerStats)pf.CreatePacket(buffer, null);
-			buffer.position(num2 + num1);
+			buffer.position(packetDataStart1 + packetLength1);
 			// Retired long id is still consumed so the string id after it lines up.
 			this.removed_facebookUserId = protocol.ReadLong(buffer);
-			int num3 = protocol.ReadShort(buffer);
-			int num4 = buffer.Position;
+			int packetLength2 = protocol.ReadShort(buffer);
+			int packetDataStart2 = buffer.Position;
 			this.gift = (GiftPacketData)pf.CreatePacket(buffer, null);
-			buffer.position(num4 + num3);
+			buffer.position(packetDataStart2 + packetLength2);
 			this.previousGameWinner = protocol.ReadBool(buffer);
 			this.facebookUserId = protocol.ReadString(buffer);
 		}

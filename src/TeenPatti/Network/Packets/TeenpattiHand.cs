@@ -25,10 +25,10 @@ namespace TeenPatti.Network.Packets
 			this.cards = new Card[(int)buffer.getShort()];
 			for (int i = 0; i < (int)this.cards.Length; i++)
 			{
-				int num = protocol.ReadShort(buffer);
-				int position = buffer.Position;
+				int packetLength = protocol.ReadShort(buffer);
+				int packetDataStart = buffer.Position;
 				this.cards[i] = (Card)pf.CreatePacket(buffer, null);
-				buffer.position(position + num);
+				buffer.position(packetDataStart + packetLength);
 			}
 			this.handType = (TeenPattiHandType)protocol.ReadEnum(buffer, typeof(TeenPattiHandType));
 		}
