@@ -137,12 +137,12 @@ namespace TeenPatti.PrivateTables
         {
             // Rebuilt on every open because the chip balance may have changed since the last time.
             tables = new List<PrivateTablePacketData>();
-            long num = playerService.MyPlayerData.PlayerInfo.Chips.Data;
+            long chips = playerService.MyPlayerData.PlayerInfo.Chips.Data;
             foreach (PrivateTablePacketData template in privateTableService.Templates)
             {
                 // A template is offered only when the player's chip balance covers its pot limit,
                 // so the slider lists only stakes the player can afford.
-                if (num >= template.PotLimit)
+                if (chips >= template.PotLimit)
                 {
                     tables.Add(template);
                 }
@@ -184,10 +184,10 @@ namespace TeenPatti.PrivateTables
         {
             // The slider runs from 1 to tables.Count while the list is zero-based, so a slider
             // value of 3 selects tables[2].
-            int num = (int)val - 1;
-            if (num >= 0 && num < tables.Count)
+            int tableIndex = (int)val - 1;
+            if (tableIndex >= 0 && tableIndex < tables.Count)
             {
-                selectedIndex = num;
+                selectedIndex = tableIndex;
                 UpdateSelectedElement();
             }
             else

@@ -209,10 +209,10 @@ namespace TeenPatti.SNG
         {
             // The slider is one-based, so a template at index 0 shows as slider value 1; if the
             // template is not found, FindIndex returns -1 and the slider is set to 0.
-            int num = templates.FindIndex((ISNGTemplateData t) => t.Id == template.Id);
+            int templateIndex = templates.FindIndex((ISNGTemplateData t) => t.Id == template.Id);
             BuyInSlider.SetMinValue(1f);
             BuyInSlider.SetMaxValue(templates.Count);
-            BuyInSlider.SetValue(num + 1);
+            BuyInSlider.SetValue(templateIndex + 1);
         }
 
         private void UpdatePayouts(ISNGTemplateData template)
@@ -241,15 +241,15 @@ namespace TeenPatti.SNG
 
         private void SelectionUpdated(float updatedIndex)
         {
-            int num = (int)updatedIndex - 1;
+            int templateIndex = (int)updatedIndex - 1;
             if (possibleTemplates != null && possibleTemplates.Count > 0)
             {
-                int num2 = possibleTemplates.FindIndex((ISNGTemplateData template) => template.Id == currentTemplate.Id);
+                int currentIndex = possibleTemplates.FindIndex((ISNGTemplateData template) => template.Id == currentTemplate.Id);
                 // Only reacts when the slider points at a different template, so the SetValue call
                 // in OnUpdate does not trigger another update.
-                if (num != num2)
+                if (templateIndex != currentIndex)
                 {
-                    currentTemplate = possibleTemplates[num];
+                    currentTemplate = possibleTemplates[templateIndex];
                     OnUpdate();
                 }
             }

@@ -19,17 +19,17 @@ namespace TeenPatti.GameTable.Avatar
 		{
 			avatarStates [(int)TypePlayerStatus.BLIND] = new MyStateAvatar(ColorNormal, ScaleNormal, POSITION_NORMAL);
 			avatarStates [(int)TypePlayerStatus.CHAAL] = new MyStateAvatar(ColorNormal, ScaleNormal, POSITION_NORMAL);
-			StateAvatar a3 = new MyStateAvatar(ColorNormal, ScaleNormal, POSITION_NORMAL);
+			StateAvatar roundState = new MyStateAvatar(ColorNormal, ScaleNormal, POSITION_NORMAL);
 			// The start and the two end-of-round states share one instance.
-			avatarStates [(int)TypePlayerStatus.GAME_LOSER] = avatarStates [(int)TypePlayerStatus.START_GAME] = avatarStates [(int)TypePlayerStatus.GAME_WINNER] = a3;
+			avatarStates [(int)TypePlayerStatus.GAME_LOSER] = avatarStates [(int)TypePlayerStatus.START_GAME] = avatarStates [(int)TypePlayerStatus.GAME_WINNER] = roundState;
 
 			avatarStates [(int)TypePlayerStatus.ALL_IN] = new MyStateAvatar(ColorNormal, ScaleNormal, POSITION_NORMAL);
 			avatarStates [(int)TypePlayerStatus.SIDESHOW] = new MyStateAvatar(ColorNormal, ScaleNormal, POSITION_NORMAL);
 			avatarStates [(int)TypePlayerStatus.SEEN] = new MyStateAvatar(ColorNormal, ScaleNormal, POSITION_NORMAL);
 			avatarStates [(int)TypePlayerStatus.WAITING_FOR_SEE_RESPONSE] = new MyStateAvatar(ColorNormal, ScaleNormal, POSITION_NORMAL);
-			StateAvatar a2 = new MyStateAvatar(ColorTint, ScaleShrunk, PositionShrunk);
+			StateAvatar outOfPlayState = new MyStateAvatar(ColorTint, ScaleShrunk, PositionShrunk);
 			// Out-of-play states share the tinted, shrunk look.
-			avatarStates [(int)TypePlayerStatus.TIMED_OUT] = avatarStates [(int)TypePlayerStatus.PACKED] = avatarStates [(int)TypePlayerStatus.WAITING_FOR_NEXT_ROUND] = avatarStates [(int)TypePlayerStatus.WAITING_FOR_PLAYERS] = a2;
+			avatarStates [(int)TypePlayerStatus.TIMED_OUT] = avatarStates [(int)TypePlayerStatus.PACKED] = avatarStates [(int)TypePlayerStatus.WAITING_FOR_NEXT_ROUND] = avatarStates [(int)TypePlayerStatus.WAITING_FOR_PLAYERS] = outOfPlayState;
 		}
 	}
 }

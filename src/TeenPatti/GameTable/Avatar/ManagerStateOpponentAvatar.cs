@@ -22,13 +22,13 @@ namespace TeenPatti.GameTable.Avatar
 			this.avatarStates [(int)TypePlayerStatus.SIDESHOW] = new OpponentStateAvatar(GameDataKeyHelper.ToLocalizationText(GameDataKey.Opponent_PlayingHud_SideShow), ColorNormal, SCALE_NORMAL, POSITION_NORMAL);
 			this.avatarStates [(int)TypePlayerStatus.BLIND] = new OpponentStateAvatar(GameDataKeyHelper.ToLocalizationText(GameDataKey.None), ColorNormal, SCALE_NORMAL, POSITION_NORMAL);
 			this.avatarStates [(int)TypePlayerStatus.WAITING_FOR_SEE_RESPONSE] = new OpponentStateAvatar(GameDataKeyHelper.ToLocalizationText(GameDataKey.None), ColorNormal, SCALE_NORMAL, POSITION_NORMAL);
-			OpponentStateAvatar a3 = new OpponentStateAvatar(GameDataKeyHelper.ToLocalizationText(GameDataKey.Opponent_PlayingHud_Blind), ColorNormal, SCALE_NORMAL, POSITION_NORMAL);
+			OpponentStateAvatar roundState = new OpponentStateAvatar(GameDataKeyHelper.ToLocalizationText(GameDataKey.Opponent_PlayingHud_Blind), ColorNormal, SCALE_NORMAL, POSITION_NORMAL);
 			// Start, loss and win share one entry labelled with the blind text.
-			this.avatarStates [(int)TypePlayerStatus.GAME_LOSER] =  this.avatarStates [(int)TypePlayerStatus.START_GAME] = this.avatarStates [(int)TypePlayerStatus.GAME_WINNER] = a3;
+			this.avatarStates [(int)TypePlayerStatus.GAME_LOSER] =  this.avatarStates [(int)TypePlayerStatus.START_GAME] = this.avatarStates [(int)TypePlayerStatus.GAME_WINNER] = roundState;
 
-			OpponentStateAvatar a2 = new OpponentStateAvatar(GameDataKeyHelper.ToLocalizationText(GameDataKey.Opponent_PlayingHud_Packed), ColorTint, ScaleShrunk, PositionShrunk);
+			OpponentStateAvatar packedState = new OpponentStateAvatar(GameDataKeyHelper.ToLocalizationText(GameDataKey.Opponent_PlayingHud_Packed), ColorTint, ScaleShrunk, PositionShrunk);
 			// Packed and waiting for players share the tinted look and the packed label.
-			this.avatarStates [(int)TypePlayerStatus.PACKED] = this.avatarStates [(int)TypePlayerStatus.WAITING_FOR_PLAYERS] = a2;
+			this.avatarStates [(int)TypePlayerStatus.PACKED] = this.avatarStates [(int)TypePlayerStatus.WAITING_FOR_PLAYERS] = packedState;
 			// Timed out keeps the normal, untinted look with no label.
 			this.avatarStates [(int)TypePlayerStatus.TIMED_OUT] = new OpponentStateAvatar(GameDataKeyHelper.ToLocalizationText(GameDataKey.None), ColorNormal, SCALE_NORMAL, POSITION_NORMAL);
 			// Waiting for the next round is tinted and shrunk like packed players but uses a separate label.
