@@ -13,13 +13,12 @@ namespace BranoVex.Interface.Element.UGUI
     {
         private float currentValue;
         private float animationDuration;
-        private float updatedValue;
+        private long updatedValue;
         private float timeInterval;
         private float valueInterval;
         private float timeStep;
         private Action activeAnimationCompleteCallback;
         private Coroutine activeCountingCoroutine;
-        private long targetValue;
 
         public void UpdateCounter(long oldValue, long newValue, float animTime, float stepInterval,
             Action onComplete)
@@ -28,7 +27,6 @@ namespace BranoVex.Interface.Element.UGUI
             StopCounter();
             currentValue = oldValue;
             updatedValue = newValue;
-            targetValue = newValue;
             animationDuration = animTime;
             timeStep = stepInterval;
 
@@ -59,7 +57,7 @@ namespace BranoVex.Interface.Element.UGUI
             if (activeCountingCoroutine != null)
                 StopCoroutine(activeCountingCoroutine);
             currentValue = updatedValue;
-            Component.text = targetValue.ToString();
+            Component.text = updatedValue.ToString();
         }
 
         private IEnumerator AnimateLabelValue()
@@ -78,7 +76,7 @@ namespace BranoVex.Interface.Element.UGUI
                 elapsedTime += timeStep;
             }
             // The loop's float sum may drift, so the exact target is shown at the end.
-            Component.text = targetValue.ToString();
+            Component.text = updatedValue.ToString();
             CleanupActiveAnimation();
         }
     }
