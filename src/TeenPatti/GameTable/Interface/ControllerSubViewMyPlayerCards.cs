@@ -148,10 +148,7 @@ namespace TeenPatti.GameTable.Interface
 					// Showing seen cards waits until queued hand animations finish; the task
 					// repeats until OnSeeCardsTask returns false, and CurrentState changes only
 					// then.
-					if (seeCardsTask != null && !seeCardsTask.IsCancelled)
-					{
-						seeCardsTask.Cancel();
-					}
+					CancelSeeCardsTask();
 					seeCardsTask = taskManager.AddRepetableTask(OnSeeCardsTask, 10, false);
 					break;
 				case TypePlayerStatus.BLIND:
@@ -161,10 +158,7 @@ namespace TeenPatti.GameTable.Interface
 					break;
 				case TypePlayerStatus.PACKED:
 				case TypePlayerStatus.TIMED_OUT:
-					if (seeCardsTask != null && !seeCardsTask.IsCancelled)
-					{
-						seeCardsTask.Cancel();
-					}
+					CancelSeeCardsTask();
 					cardStates[(int)CARD_STATES.PACKED].Execute();
 					CurrentState = cardStates[(int)CARD_STATES.PACKED];
 					break;
@@ -182,12 +176,17 @@ namespace TeenPatti.GameTable.Interface
 		private void ClearHandAnimations()
 		{
 			Debug.Log("#hand clear hand animations");
+			CancelSeeCardsTask();
+			handAnimations.Clear();
+		}
+
+		private void CancelSeeCardsTask()
+		{
 			if (seeCardsTask != null && !seeCardsTask.IsCancelled)
 			{
 				seeCardsTask.Cancel();
 				seeCardsTask = null;
 			}
-			handAnimations.Clear();
 		}
 
 		/// <summary>
