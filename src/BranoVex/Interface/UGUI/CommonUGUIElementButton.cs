@@ -67,7 +67,11 @@ namespace BranoVex.Interface.UGUI
 	            {
 	                callback(guiElement);
 					OnClickedEvent -= eventToFireOnce;
-					oneShotWrappers.Remove(callback);
+					Action<IGuiElement> mapped;
+					if (oneShotWrappers.TryGetValue(callback, out mapped) && mapped == eventToFireOnce)
+					{
+						oneShotWrappers.Remove(callback);
+					}
 	            };
 				OnClickedEvent += eventToFireOnce;
 				oneShotWrappers[callback] = eventToFireOnce;
