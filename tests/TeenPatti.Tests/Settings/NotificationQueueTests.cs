@@ -81,27 +81,40 @@ namespace TeenPatti.Tests.Settings
             Assert.Empty(Engine.Exceptions);
         }
 
+        void Add(string title, EnumNotificationPriority priority)
+        {
+            banner.AddNotification(new TaskNotification(Text(title), Text("now"), GameState.LOBBY, priority));
+        }
+
         [Fact]
-        public void AnUrgentNotificationTakesTheBannerAndTheInterruptedOneShowsBeforeTheNext()
+        public void AnUrgentNotificationTakesTheBannerForItsTimeAndTheInterruptedOneShowsAgainAfter()
         {
             Start();
             Receive("Normal", "one");
             Engine.Run(1f);
-            banner.AddNotification(new TaskNotification(
-                Text("Urgent"), Text("now"),
-                GameState.LOBBY, EnumNotificationPriority.URGENT));
+            Add("Urgent", EnumNotificationPriority.URGENT);
             Engine.Run(0.1f);
             Assert.Equal("Urgent", Title());
             Assert.Equal(1f, Scale());
-            Engine.Run(4f);
+            // The interrupted one's time is up, but the urgent one keeps the banner for its own.
+            Engine.Run(2.5f);
+            Assert.Equal("Urgent", Title());
+            Assert.Equal(1f, Scale());
+
+            // The interrupted one went back on the queue and comes next.
+            Engine.Run(1.2f);
+            Assert.Equal("Normal", Title());
+            Assert.Equal(1f, Scale());
+            Engine.Run(3f);
             Assert.Equal(0f, Scale());
 
-            // The interrupted one went back on the queue, ahead of what comes next.
+            // An optional one waits, even when queued before an urgent one.
             Receive("Next", "two");
             Engine.Run(0.5f);
-            Assert.Equal("Normal", Title());
-            Engine.Run(3f);
+            Add("Optional", EnumNotificationPriority.OPTIONAL);
             Assert.Equal("Next", Title());
+            Add("Urgent again", EnumNotificationPriority.URGENT);
+            Assert.Equal("Urgent again", Title());
             Assert.Empty(Engine.Exceptions);
         }
     }

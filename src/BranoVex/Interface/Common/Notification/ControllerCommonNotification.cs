@@ -27,8 +27,8 @@ namespace BranoVex.Interface.Common.Notification
         protected readonly IUnityTaskManager TaskManager;
 
         /// <summary>
-        /// Kept sorted in ascending order of Priority.CompareTo, so the next notification to show
-        /// is always First().
+        /// Kept sorted from the highest Priority down, so the next notification to show is always
+        /// First().
         /// </summary>
         private readonly List<TaskNotification> priorityQueue = new List<TaskNotification>();
         /// <summary>
@@ -173,10 +173,10 @@ namespace BranoVex.Interface.Common.Notification
             if (!isShowing) ShowWithAnim(newNotification.Style, () => newNotification.StartEventCallback());
             else newNotification.StartEventCallback();
 
-            // The hide is scheduled after DurationMs. The callback chains to the next queued item
-            // only if this same notification is still current. A replaced notification's timer
-            // just clears the current one.
-            TaskManager.AddTask(() => HideWithAnim(newNotification.Style, ()=>
+            // The hide is scheduled after DurationMs, and only if this same notification is still
+            // current; a replaced notification's timer does nothing. The callback then chains to the
+            // next queued item.
+            TaskManager.AddTask(() => { if (currentNotification == newNotification) HideWithAnim(newNotification.Style, ()=>
             {
                 if (currentNotification != null)
                 {
@@ -194,7 +194,7 @@ namespace BranoVex.Interface.Common.Notification
                         currentNotification = null;
                     }
                 }
-            }), newNotification.DurationMs);
+            }); }, newNotification.DurationMs);
 
             // Assigned last, because the checks above must still see the previous notification as
             // current.
@@ -253,11 +253,11 @@ namespace BranoVex.Interface.Common.Notification
         }
 
         /// <summary>
-        /// Ascending comparison for List.Sort. The order is unstable between equal priorities.
+        /// Descending comparison for List.Sort. The order is unstable between equal priorities.
         /// </summary>
         private static Int32 SortByPriority(TaskNotification taskA, TaskNotification taskB)
         {
-            return taskA.Priority.CompareTo(taskB.Priority);
+            return taskB.Priority.CompareTo(taskA.Priority);
         }
 
         private void OnClickNotification(IGuiElement el)
