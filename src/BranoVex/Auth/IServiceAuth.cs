@@ -9,6 +9,7 @@ namespace BranoVex.Auth
     public interface IServiceAuth
     {
         bool IsAuthenticated { get; }
+        bool IsAuthenticating { get; }
 
         void Authenticate(AuthenticationType authType);
         void Logout();

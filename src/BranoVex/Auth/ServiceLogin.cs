@@ -178,7 +178,7 @@ namespace BranoVex.Auth
 
 		private void LogoutIfAuthenticated()
 		{
-			if(authService.IsAuthenticated)
+			if(authService.IsAuthenticated || authService.IsAuthenticating)
 				authService.Logout();
 		}
 

@@ -88,8 +88,14 @@ namespace TeenPatti.Tests.Start
             using (var run = Start())
             {
                 var guest = Me(run);
+                // Clicked while the client logs in again after a drop, its request not answered yet.
+                var port = run.Server.Port;
+                run.Server.Stop();
+                Engine.Run(3f);
+                run.StartServer(port);
+                Assert.True(Engine.RunUntil(() => run.Logged("<- CM_DEVICE_AUTH") == 2, 10));
                 FacebookStandIn.UserId = "555";
-                run.Click("ButtonFacebookConnect");
+                Assert.Equal("", HostConsole.Click("ButtonFacebookConnect"));
                 WaitForLobbyOf(run, "Facebook 555");
                 Assert.NotSame(guest, Me(run));
                 Assert.Contains("<- CM_FACEBOOK_AUTH", run.ServerLog);
