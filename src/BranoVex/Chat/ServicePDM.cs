@@ -46,8 +46,8 @@ namespace BranoVex.Chat
         }
 
         /// <summary>
-        /// Blank entries are skipped. Only entries that differ from the defaults are saved,
-        /// comma-joined, so the saved list holds custom phrases alone.
+        /// Blank entries are skipped. Only entries that differ from the defaults are saved, each
+        /// escaped and comma-joined, so the saved list holds custom phrases alone, commas and all.
         /// </summary>
         public void Insert(params string[] pdms)
         {
@@ -56,7 +56,7 @@ namespace BranoVex.Chat
                 pdm.IfNotEmpty(() => PDMs.Add(pdm));
             }
             PDMs.Sort();
-            PlayerPrefs.SetString(CUSTOM_PDM,string.Join(",", PDMs.Where(b => !defaultPDMs.Contains(b)).ToArray()));
+            PlayerPrefs.SetString(CUSTOM_PDM,string.Join(",", PDMs.Where(b => !defaultPDMs.Contains(b)).Select(Uri.EscapeDataString).ToArray()));
             PlayerPrefs.Save();
         }
 
@@ -77,7 +77,7 @@ namespace BranoVex.Chat
         {
             // An empty preference splits into one empty string, which this filter drops, leaving
             // no custom phrases.
-            return PlayerPrefs.GetString(CUSTOM_PDM, string.Empty).Split(',').Where(customPDM => !string.IsNullOrEmpty(customPDM) && !defaultPDMs.Contains(customPDM));
+            return PlayerPrefs.GetString(CUSTOM_PDM, string.Empty).Split(',').Select(Uri.UnescapeDataString).Where(customPDM => !string.IsNullOrEmpty(customPDM) && !defaultPDMs.Contains(customPDM));
         }
 
         void LoadDefaultPDMs()

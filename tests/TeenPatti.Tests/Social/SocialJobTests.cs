@@ -98,15 +98,15 @@ namespace TeenPatti.Tests.Social
             using (var run = Seated())
             {
                 run.Click("ElementChatButton");
-                Assert.Equal("", HostConsole.Type("ButtonAddNewPDM", "Chai break?"));
+                Assert.Equal("", HostConsole.Type("ButtonAddNewPDM", "Chai break, anyone?"));
                 Engine.Run(0.2f);
-                Assert.Contains("Chai break?", QuickMessages());
+                Assert.Contains("Chai break, anyone?", QuickMessages());
 
                 run.Restart();
                 SitDown(run);
                 run.Click("ElementChatButton");
                 Assert.Equal(12, QuickMessages().Length);
-                Assert.Contains("Chai break?", QuickMessages());
+                Assert.Contains("Chai break, anyone?", QuickMessages());
             }
         }
 
