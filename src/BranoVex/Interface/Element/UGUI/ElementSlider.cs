@@ -90,9 +90,9 @@ namespace BranoVex.Interface.Element.UGUI
         public void SetSwitch(bool on)
         {
             IsOn = on;
-            // Renames the current sprites instead of assigning new ones.
-            handleImage.sprite.name = IsOn ? OnSpriteName : OffSpriteName;
-            fillAreaImage.sprite.name = IsOn ? OnSpriteName : OffSpriteName;
+            // The sprite of the new state is loaded by name, as UGUIElementPanel does.
+            handleImage.sprite = Resources.Load<Sprite>(IsOn ? OnSpriteName : OffSpriteName);
+            fillAreaImage.sprite = Resources.Load<Sprite>(IsOn ? OnSpriteName : OffSpriteName);
             if (OnUpdatedEvent != null)
             {
                 OnUpdatedEvent(IsOn);
