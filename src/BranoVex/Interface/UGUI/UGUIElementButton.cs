@@ -21,12 +21,9 @@ namespace BranoVex.Interface.UGUI
 
 		public void SetButtonSpriteName(string normalSprite = null, string hoverSprite = null, string pressedSprite = null, string disableSprite = null)
 		{
-			// These assignments rename existing sprite assets and do not swap sprites; a missing
-			// sprite throws.
-			image.sprite.name = normalSprite;
-			Component.spriteState.highlightedSprite.name = hoverSprite;
-			Component.spriteState.pressedSprite.name = pressedSprite;
-			Component.spriteState.disabledSprite.name = disableSprite;
+			// Each sprite is loaded by name, as UGUIElementPanel does.
+			image.sprite = Resources.Load<Sprite>(normalSprite);
+			Component.spriteState = new SpriteState { highlightedSprite = Resources.Load<Sprite>(hoverSprite), pressedSprite = Resources.Load<Sprite>(pressedSprite), disabledSprite = Resources.Load<Sprite>(disableSprite) };
 		}
 
 		public void SetButtonSpriteTransition(Selectable.Transition transition)
