@@ -41,8 +41,8 @@ namespace BranoVex.Util.Extension
 
 		public static long ConvertMsToSeconds(this long millliseconds)
 		{
-			// Integer division truncates before rounding, so 1999 ms gives 1.
-			return Mathf.RoundToInt(millliseconds / 1000);
+			// Rounded to the nearest second in double precision, so 1999 ms gives 2.
+			return (long) System.Math.Round(millliseconds / 1000d);
 		}
 
 		/// <summary>
