@@ -14,7 +14,7 @@ namespace BranoVex.Interface.Scroll
         where T : IGuiViewController where U : IGuiSubViewController where V : IGuiPoolItemController
     {
         private const float COVERAGE_MULTIPLIER = 8f;       //The number of extra item heights covered beyond the scroll window
-        private const float SCROLLED_ITEM_BUFFER = 10f;     //The number of item gaps used as the buffer for the scroll limits
+        private const float SCROLLED_ITEM_BUFFER = COVERAGE_MULTIPLIER / 2;     //The number of item gaps used as the buffer for the scroll limits: half the extra coverage, on each side of the window
 
         private int itemCount;                      //The amount of dynamic scroll items being displayed within the scroller
         private float itemGap;                      //The vertical distance between each of the scroll items
@@ -203,7 +203,7 @@ namespace BranoVex.Interface.Scroll
             if (itemGap == 0 && dataLength > 1)
             {
                 itemGap = Items[0].GetGlobalPositionY() - Items[1].GetGlobalPositionY();
-                // The buffer is ten item gaps past each window edge before an item is recycled.
+                // The buffer is four item gaps past each window edge before an item is recycled.
                 buffer = itemGap * SCROLLED_ITEM_BUFFER;
                 globalPosY = View.GetGlobalPositionY();
                 // Radius is the global distance from the view's pivot y to a point half the view
