@@ -74,7 +74,7 @@ public class UniWebViewEdgeInsets {
     /// <param name="inset1">Edge insets on its left.</param>
     /// <param name="inset2">Edge insets on its right.</param>
     public static bool operator ==(UniWebViewEdgeInsets inset1, UniWebViewEdgeInsets inset2) {
-        return inset1.Equals(inset2);
+        return Equals(inset1, inset2);
     }
 
     /// <summary>
@@ -83,7 +83,7 @@ public class UniWebViewEdgeInsets {
     /// <param name="inset1">Edge insets on its left.</param>
     /// <param name="inset2">Edge insets on its right.</param>
     public static bool operator !=(UniWebViewEdgeInsets inset1, UniWebViewEdgeInsets inset2) {
-        return !inset1.Equals(inset2);
+        return !Equals(inset1, inset2);
     }
 }
 
