@@ -60,16 +60,16 @@ namespace BranoVex.Interface.RectTrans
         {
             RectData rectData = SavedData.Single((c) => c.Key == key);
 
-            RectTransform.localPosition = rectData.LocalPosition;
             // Rotation is stored as Euler angles and rebuilt into a quaternion.
             RectTransform.localRotation = Quaternion.Euler(rectData.LocalRotation);
             RectTransform.localScale = rectData.LocalScale;
-            // sizeDelta is set before anchors, so its meaning follows the new anchors, which can
-            // shift the result.
-            RectTransform.sizeDelta = rectData.DeltaSize;
+            // Anchors and pivot are set first, so the position and size are taken against the saved
+            // ones.
             RectTransform.anchorMin = rectData.AnchorMin;
             RectTransform.anchorMax = rectData.AnchorMax;
             RectTransform.pivot = rectData.Pivot;
+            RectTransform.sizeDelta = rectData.DeltaSize;
+            RectTransform.localPosition = rectData.LocalPosition;
         }
 
         public void Remove(string key)
