@@ -91,8 +91,9 @@ namespace BranoVex.Interface.Element.UGUI
         {
             IsOn = on;
             // The sprite of the new state is loaded by name, as UGUIElementPanel does.
-            handleImage.sprite = Resources.Load<Sprite>(IsOn ? OnSpriteName : OffSpriteName);
-            fillAreaImage.sprite = Resources.Load<Sprite>(IsOn ? OnSpriteName : OffSpriteName);
+            var sprite = Resources.Load<Sprite>(IsOn ? OnSpriteName : OffSpriteName);
+            handleImage.sprite = sprite;
+            fillAreaImage.sprite = sprite;
             if (OnUpdatedEvent != null)
             {
                 OnUpdatedEvent(IsOn);
