@@ -203,7 +203,8 @@ namespace BranoVex.Interface.Scroll
             if (itemGap == 0 && dataLength > 1)
             {
                 itemGap = Items[0].GetGlobalPositionY() - Items[1].GetGlobalPositionY();
-                // The buffer is four item gaps past each window edge before an item is recycled.
+                // The buffer is SCROLLED_ITEM_BUFFER item gaps past each window edge before an item is
+                // recycled.
                 buffer = itemGap * SCROLLED_ITEM_BUFFER;
                 globalPosY = View.GetGlobalPositionY();
                 // Radius is the global distance from the view's pivot y to a point half the view
